@@ -1,0 +1,112 @@
+namespace NORLETEC.Framework.Forms.Designer
+{
+	/// <summary>
+	/// Enumerates font types.
+	/// </summary>
+	public enum FontType : int
+	{
+		/// <summary>
+		/// Values are implicit from each explicit start: HLV4_SML_FTR 0 through TIM12 17, TIM12B
+		/// 20, HLV4BCR_SML_BNR 25, HLV5 34, HLV4B 37, so ARIAL_HLV4_SML_FTR falls at 67; inserting
+		/// a member shifts every later value.
+		/// </summary>
+		HLV4_SML_FTR = 0,
+		HLV6C_LRG_FTR,
+		HLV6BC,
+		HLV7_LRG_HDR,
+		HLV7BC,
+		HLV7I,
+		HLV8,
+		HLV8C_LABEL,
+		HLV8B,
+		HLV8BC_BLD_LBL,
+		HLV8I_ITL_LBL,
+		HLV9C,
+		HLV9B,
+		HLV10C,
+		HLV10B,
+		HLV12BC_FRM_TTL,
+		TIM8,
+		TIM12,
+		/// <summary>
+		/// 18 and 19 are skipped, as are 24 and 27 to 33 and 36 further down.
+		/// </summary>
+		TIM12B = 20,
+		TIM14B,
+		ELITE10_DATA,
+		VSM10,
+		HLV4BCR_SML_BNR = 25,
+		HLV8BCR_LRG_BNR,
+		HLV5 = 34,
+		HLV7C,
+		HLV4B = 37,
+		HLV4I,
+		HLV6IC,
+		HLV9I,
+		HLV10I,
+		HLV11,
+		HLV11I,
+		HLV11B,
+		HLV12,
+		HLV12I,
+		HLV13,
+		HLV13I,
+		HLV13B,
+		HLV14,
+		HLV14I,
+		HLV14B,
+		TIM8B,
+		TIM9,
+		TIM9B,
+		TIM10,
+		TIM10B,
+		TIM11,
+		TIM11B,
+		TIM13,
+		TIM13B,
+		TIM14,
+		TIM7,
+		TIM7B,
+		TIM6,
+		TIM6B,
+		/// <summary>
+		/// The ARIAL_ run continues counting from TIM6B (66), so it starts at 67.
+		/// </summary>
+		ARIAL_HLV4_SML_FTR,
+		ARIAL_HLV6C_LRG_FTR,
+		ARIAL_HLV6B,
+		ARIAL_HLV7_LRG_HDR,
+		ARIAL_HLV7BC,
+		ARIAL_HLV7I,
+		ARIAL_HLV8_LABEL,
+		ARIAL_HLV8C,
+		ARIAL_HLV8B,
+		ARIAL_HLV8BC_BLD_LBL,
+		ARIAL_HLV8I_ITL_LBL,
+		ARIAL_HLV9C,
+		ARIAL_HLV9B,
+		ARIAL_HLV10C,
+		ARIAL_HLV10B,
+		ARIAL_HLV12BC_FRM_TTL,
+		ARIAL_HLV4BCR_SML_BNR,
+		ARIAL_HLV8BCR_LRG_BNR,
+		ARIAL_HLV5,
+		ARIAL_HLV7C,
+		ARIAL_HLV4B,
+		ARIAL_HLV4I,
+		ARIAL_HLV6IC,
+		ARIAL_HLV9I,
+		ARIAL_HLV10I,
+		ARIAL_HLV11,
+		ARIAL_HLV11I,
+		ARIAL_HLV11B,
+		ARIAL_HLV12,
+		ARIAL_HLV12I,
+		ARIAL_HLV13,
+		ARIAL_HLV13I,
+		ARIAL_HLV13B,
+		ARIAL_HLV14,
+		ARIAL_HLV14I,
+		ARIAL_HLV14B
+	}
+}

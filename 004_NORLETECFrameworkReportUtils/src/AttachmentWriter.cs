@@ -1,0 +1,47 @@
+using System.IO;
+using NORLETEC.Framework.FileSystem;
+
+namespace NORLETEC.Framework.ReportUtils
+{
+    public class AttachmentWriter : IAttachmentWriter
+    {
+        private const string AttachmentsFolder = @"\ATTACHMENTS\";
+        #region Properties and Fields
+        public IReportFile ReportFile { get; private set; }
+
+        #endregion
+
+        #region Construction / Destruction
+
+        public AttachmentWriter(IReportFile reportFile)
+        {
+            ReportFile = reportFile;
+        }
+
+        #endregion
+
+        #region IAttachmentWriter Implementation
+
+        public void Write(byte[] data, string filename)
+        {
+            var fi = new FileInfo(filename);
+            // An empty extension leaves the period: "photo.jpg" becomes "photo.", trimmed below to
+            // "photo".
+            var onlyname = Path.ChangeExtension(fi.Name, string.Empty);
+            // A name that is only "." is left as it is.
+            if (onlyname.Length > 1 && '.' == onlyname[onlyname.Length - 1]) //cannot end with period
+            {
+                onlyname = onlyname.Substring(0, onlyname.Length - 1);
+            }
+            // The extension goes only into the config entry; the data tag is \ATTACHMENTS\ plus
+            // the bare name, so "photo.jpg" and "photo.png" share one tag name.
+            ReportFile.DefaultConfigIniFile.PakEntryList.Add(new PakEntry(fi.Extension, onlyname));
+
+            var tagName = AttachmentsFolder + onlyname;
+            var tagInfo = new TagInfo() { DataStream = new NORLETECCompoundStream(tagName, data) };
+            ReportFile.WriteTagInfo(tagName, tagInfo, TagOptions.DataFirstTime);
+        }
+
+        #endregion
+    }
+}

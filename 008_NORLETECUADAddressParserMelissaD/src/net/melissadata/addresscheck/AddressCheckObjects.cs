@@ -1,0 +1,331 @@
+namespace NORLETEC.UAD.AddressParser.MelissaData.net.melissadata.addresscheck
+{
+    using System.Xml.Serialization;
+    using System.Diagnostics;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:mdWebServiceAddress")]
+    public partial class RequestArray {
+        
+        private string transmissionReferenceField;
+        
+        private string customerIDField;
+        
+        private string optAddressParsedField;
+        
+        private RequestArrayRecord[] recordField;
+        
+        /// <remarks/>
+        public string TransmissionReference {
+            get {
+                return this.transmissionReferenceField;
+            }
+            set {
+                this.transmissionReferenceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string CustomerID {
+            get {
+                return this.customerIDField;
+            }
+            set {
+                this.customerIDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string OptAddressParsed {
+            get {
+                return this.optAddressParsedField;
+            }
+            set {
+                this.optAddressParsedField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Record")]
+        public RequestArrayRecord[] Record {
+            get {
+                return this.recordField;
+            }
+            set {
+                this.recordField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="urn:mdWebServiceAddress")]
+    public partial class RequestArrayRecord {
+        
+        private string recordIDField;
+        
+        private string companyField;
+        
+        private string lastNameField;
+        
+        private string urbanizationField;
+        
+        private string addressLine1Field;
+        
+        private string addressLine2Field;
+        
+        private string suiteField;
+        
+        private string cityField;
+        
+        private string stateField;
+        
+        private string zipField;
+        
+        private string plus4Field;
+        
+        private string countryField;
+        
+        /// <remarks/>
+        public string RecordID {
+            get {
+                return this.recordIDField;
+            }
+            set {
+                this.recordIDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Company {
+            get {
+                return this.companyField;
+            }
+            set {
+                this.companyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string LastName {
+            get {
+                return this.lastNameField;
+            }
+            set {
+                this.lastNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Urbanization {
+            get {
+                return this.urbanizationField;
+            }
+            set {
+                this.urbanizationField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string AddressLine1 {
+            get {
+                return this.addressLine1Field;
+            }
+            set {
+                this.addressLine1Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string AddressLine2 {
+            get {
+                return this.addressLine2Field;
+            }
+            set {
+                this.addressLine2Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Suite {
+            get {
+                return this.suiteField;
+            }
+            set {
+                this.suiteField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string City {
+            get {
+                return this.cityField;
+            }
+            set {
+                this.cityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string State {
+            get {
+                return this.stateField;
+            }
+            set {
+                this.stateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Zip {
+            get {
+                return this.zipField;
+            }
+            set {
+                this.zipField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Plus4 {
+            get {
+                return this.plus4Field;
+            }
+            set {
+                this.plus4Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Country {
+            get {
+                return this.countryField;
+            }
+            set {
+                this.countryField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:mdWebServiceAddress")]
+    public partial class ResponseArray {
+        
+        private string versionField;
+        
+        private string transmissionReferenceField;
+        
+        private string resultsField;
+        
+        private string totalRecordsField;
+        
+        private ResponseArrayRecord[] recordField;
+        
+        /// <remarks/>
+        public string Version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TransmissionReference {
+            get {
+                return this.transmissionReferenceField;
+            }
+            set {
+                this.transmissionReferenceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Results {
+            get {
+                return this.resultsField;
+            }
+            set {
+                this.resultsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TotalRecords {
+            get {
+                return this.totalRecordsField;
+            }
+            set {
+                this.totalRecordsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Record")]
+        public ResponseArrayRecord[] Record {
+            get {
+                return this.recordField;
+            }
+            set {
+                this.recordField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="urn:mdWebServiceAddress")]
+    public partial class ResponseArrayRecord {
+        
+        private string recordIDField;
+        
+        private string resultsField;
+        
+        private ResponseArrayRecordAddress addressField;
+        
+        /// <remarks/>
+        public string RecordID {
+            get {
+                return this.recordIDField;
+            }
+            set {
+                this.recordIDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Results {
+            get {
+                return this.resultsField;
+            }
+            set {
+                this.resultsField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ResponseArrayRecordAddress Address {
+            get {
+                return this.addressField;
+            }
+            set {
+                this.addressField = value;
+            }
+        }
+    }
+}
