@@ -276,6 +276,7 @@ namespace NORLETEC.Framework.Tags
 			FormName = String.Empty;
 			_groupName = String.Empty;
 			TagName = String.Empty;
+			_nonConformingTag = null;
 			_groupType = FormGroup.Unknown;
 			_groupIteration = InvalidIteration;
 
@@ -677,6 +678,21 @@ namespace NORLETEC.Framework.Tags
                 case FormGroup.ComparableSalesPathGroup:
                     {
                         nameOut = CompSalesPathGroup;
+                        break;
+                    }
+                case FormGroup.RoomGroup:
+                    {
+                        nameOut = String.Format("{0}{1}", RoomGroup, groupIteration);
+                        break;
+                    }
+                case FormGroup.AddendumGroup:
+                    {
+                        nameOut = AddendumGroup;
+                        break;
+                    }
+                case FormGroup.CompanyInfoGroup:
+                    {
+                        nameOut = CompanyInfoGroup;
                         break;
                     }
 				default:

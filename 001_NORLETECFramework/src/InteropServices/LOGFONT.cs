@@ -41,28 +41,27 @@ namespace NORLETEC.Framework.InteropServices {
     /// face name starts at 28.
     /// </summary>
     [ComVisible(false)]
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public struct LOGFONT {
         public const int LF_FACESIZE = 32;
-        [FieldOffset(0)] public int lfHeight;
-        [FieldOffset(4)] public int lfWidth;
-        [FieldOffset(8)] public int lfEscapement;
-        [FieldOffset(12)] public int lfOrientation;
-        [FieldOffset(16)] public int lfWeight;
-        [FieldOffset(20)] public byte lfItalic;
-        [FieldOffset(21)] public byte lfUnderline;
-        [FieldOffset(22)] public byte lfStrikeOut;
-        [FieldOffset(23)] public byte lfCharSet;
-        [FieldOffset(24)] public byte lfOutPrecision;
-        [FieldOffset(25)] public byte lfClipPrecision;
-        [FieldOffset(26)] public byte lfQuality;
-        [FieldOffset(27)] public byte lfPitchAndFamily;
+        public int lfHeight;
+        public int lfWidth;
+        public int lfEscapement;
+        public int lfOrientation;
+        public int lfWeight;
+        public byte lfItalic;
+        public byte lfUnderline;
+        public byte lfStrikeOut;
+        public byte lfCharSet;
+        public byte lfOutPrecision;
+        public byte lfClipPrecision;
+        public byte lfQuality;
+        public byte lfPitchAndFamily;
         /// <summary>
         /// ByValTStr with the default Ansi char set gives 32 bytes, so the struct marshals to 60
         /// bytes; names longer than 31 characters are cut to leave the terminator.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = LF_FACESIZE)]
-        [FieldOffset(28)]
         public string lfFaceName;
     }
 }
