@@ -23,6 +23,17 @@ namespace NORLETEC.XmlMap.ComInterfaces
             ResultCode = code;
         }
 
+        public TranslatorResult(ErrorCode code)
+            : this(code.ToString(), code)
+        {
+        }
+
+        public void Update(ErrorCode code, string description)
+        {
+            ResultCode = code;
+            Description = description;
+        }
+
         public string Description { get; private set; }
 
         public ErrorCode ResultCode { get; private set; }

@@ -32,7 +32,7 @@ namespace NORLETEC.XmlMap.Processing
 
                     if (childNode.DoNotAddIfEmpty)
                     {
-                        if (childNode.HasData || childNode.HasValue)
+                        if (childNode.HasData || childNode.HasChildren || childNode.HasValue)
                         {
                             this.ParentMapNode.AddChild(childNode);
                         }

@@ -1,4 +1,5 @@
 using System;
+using NORLETEC.XmlMap.ComInterfaces;
 
 namespace NORLETEC.XmlMap.Processing
 {
