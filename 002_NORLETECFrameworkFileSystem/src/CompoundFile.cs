@@ -106,10 +106,10 @@ namespace NORLETEC.Framework.FileSystem
 		}
 	
 		/// <summary>
-		/// Convenience constructor that will open the passed in filename with <see cref="LegacyOpenFlags.Read"/>.
+		/// Convenience constructor that will open the passed in filename with <see cref="LegacyOpenFlags.OpenReadWrite"/>.
 		/// </summary>
 		/// <param name="filename">The filename of the RAPID file to open.</param>
-		public CompoundFile(string filename) : this(filename, LegacyOpenFlags.Read)
+		public CompoundFile(string filename) : this(filename, LegacyOpenFlags.OpenReadWrite)
 		{
 		}
 		
@@ -355,7 +355,7 @@ namespace NORLETEC.Framework.FileSystem
 		{
 			// Obsolete with the error flag set, so callers fail to compile. All overloads forward
 			// to OpenFile, which throws rather than returning false.
-			return Open(filename, LegacyOpenFlags.Read);
+			return Open(filename, LegacyOpenFlags.OpenReadWrite);
 		}
 	
 		/// <summary>

@@ -21,7 +21,7 @@ namespace NORLETEC.Framework.FileSystem
         }
 
         public FileSystemException( Exception inner, uint hresult, string message, params object[] args )
-            : base( inner, string.Format( message, args ) )
+            : base( inner, message, args )
         {
             // The unsigned HRESULT is cast to int, so values with the high bit set become
             // negative.

@@ -3,7 +3,6 @@ using System.Text;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
-using RapidFileX;
 using NORLETEC.Framework;
 using System;
 
@@ -88,10 +87,8 @@ namespace NORLETEC.Framework.FileSystem
             }
 
             _Name = streamName;
-            // The array is sized to the full stream length and filled from the stream's current
-            // position.
-            _RawData = new byte[ stream.Length ];
-            stream.Read( _RawData, 0, (int)stream.Length );
+            // The whole stream is copied, whatever its current position.
+            _RawData = stream.ToArray();
             _DataType = RawDataTypes.Unknown;
         }
 

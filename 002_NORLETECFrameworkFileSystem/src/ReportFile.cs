@@ -455,12 +455,12 @@ namespace NORLETEC.Framework.FileSystem
             ITagInfo ti = new TagInfo();
             // Redirected tags need the data stream too, because it holds the key that
             // RedirectedData.Read uses. That read must come after this one.
-            if (TagOptions.Data == (options & TagOptions.Data) ||
-                TagOptions.Redirected == (options & TagOptions.Redirected))
+            if (TagOptions.TagStream == (options & TagOptions.TagStream) ||
+                TagOptions.RedirectedData == (options & TagOptions.RedirectedData))
             {
                 ti.DataStream = this.ReadStream(tni.FullTagDataPath);
             }
-            if (TagOptions.Addendum == (options & TagOptions.Addendum))
+            if (TagOptions.AddendumData == (options & TagOptions.AddendumData))
             {
                 string addendumTagName = tni.FullTagAddenumPath;
                 if (!String.IsNullOrEmpty(addendumTagName))
@@ -472,12 +472,12 @@ namespace NORLETEC.Framework.FileSystem
                     }
                 }
             }
-            if (TagOptions.RMResults == (options & TagOptions.RMResults))
+            if (TagOptions.ReviewMasterResult == (options & TagOptions.ReviewMasterResult))
             {
                 string rmrTagName = this.NormalizeRMResultTagName(tni.FullTagDataPath);
                 ti.RMResultList = RMResultBuilder.BuildRMResultList(this, rmrTagName);
             }
-            if (TagOptions.Redirected == (options & TagOptions.Redirected))
+            if (TagOptions.RedirectedData == (options & TagOptions.RedirectedData))
             {
                 ti.RedirectedData = RedirectedData.Read(this, ti);
             }
@@ -511,7 +511,7 @@ namespace NORLETEC.Framework.FileSystem
 
 
             // Only the Data option is acted on here; the other options are ignored when writing.
-            if (TagOptions.Data == (options & TagOptions.Data) && null != tagInfo.DataStream)
+            if (TagOptions.TagStream == (options & TagOptions.TagStream) && null != tagInfo.DataStream)
             {
                 if (String.IsNullOrEmpty(tagInfo.DataStream.Name))
                 {
@@ -624,7 +624,7 @@ namespace NORLETEC.Framework.FileSystem
                 throw new NORLETECCompoundFileException(HResults.E_InvalidFileHandle);
             }
 
-            NodeTypes retVal = NodeTypes.None;
+            NodeTypes retVal = NodeTypes.Invalid;
             // Opening the stream only tests that the node exists; the handle is closed right away.
             int streamHandle = this.RapidFileClass.OpenStream(this.FileHandle, nodePath, 0);
             if (0 != streamHandle)
@@ -638,16 +638,16 @@ namespace NORLETEC.Framework.FileSystem
                 // value tag holding an empty string looks like a directory too.
                 if (0 != dirName.Length)
                 {
-                    retVal = NodeTypes.IsValue;
+                    retVal = NodeTypes.StreamWithData;
                 }
                 else
                 {
-                    retVal = NodeTypes.IsDirectory;
+                    retVal = NodeTypes.EmptyStream;
                 }
             }
             else
             {
-                retVal = NodeTypes.IsInvalid;
+                retVal = NodeTypes.NotExists;
             }
             return retVal;
         }
@@ -701,10 +701,10 @@ namespace NORLETEC.Framework.FileSystem
             {
                 using (BinaryReader br = new BinaryReader(new MemoryStream(stream.RawData)))
                 {
-                    // Each record is taken as 68 bytes: a 2-byte count, the font struct, the face
-                    // name and a 4-byte colour. Leftover bytes are ignored, for example 140 bytes
-                    // give 2 records.
-                    int fiSize = stream.RawData.Length / 68;
+                    // Each record is 56 bytes: a 2-byte count, the font struct, the face name and
+                    // a 4-byte colour. Leftover bytes are ignored, for example 120 bytes give 2
+                    // records.
+                    int fiSize = stream.RawData.Length / (2 + logFontSize + fontNameSize + 4);
                     for (int i = 0; i < fiSize; ++i)
                     {
                         ReportFontInfo info = new ReportFontInfo();

@@ -7,11 +7,11 @@ namespace NORLETEC.Framework.FileSystem
         #region IReportFileFactory Members
 
         /// <summary>
-        /// With no flag given, the file opens read-only.
+        /// With no flag given, the existing file is opened.
         /// </summary>
         public IReportFile Create(string reportFileName)
         {
-            return Create(reportFileName, LegacyOpenFlags.OCF_OPEN_READONLY);
+            return Create(reportFileName, LegacyOpenFlags.OpenReadWrite);
         }
 
         public IReportFile Create(string reportFileName, LegacyOpenFlags openFlag)

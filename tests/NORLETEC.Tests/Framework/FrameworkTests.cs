@@ -34,7 +34,6 @@ namespace NORLETEC.Tests.Framework
         }
     }
 
-    [Collection("Services")]
     public class FrameworkTests
     {
         [Fact]
