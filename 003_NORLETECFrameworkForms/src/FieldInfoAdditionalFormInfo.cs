@@ -44,7 +44,7 @@ namespace NORLETEC.Framework.Forms
             e.Expand(s, o);
             // Decoding must use the same Encoding.Default that SaveDescriptions writes with, or
             // non-ASCII descriptions would not round-trip.
-            return System.Text.Encoding.Default.GetString(o.ToArray());
+            return new StreamReader(new MemoryStream(o.ToArray()), System.Text.Encoding.Default).ReadToEnd();
         }
 
         public AdditionalFormInfo SaveDescriptions(System.Collections.Generic.IEnumerable<IField> fields)
@@ -81,7 +81,7 @@ namespace NORLETEC.Framework.Forms
 
 
                     MemoryStream x = this.CompressFieldInfo(stream);
-                    return new AdditionalFormInfo(AdditionalFormInfoType.FieldDescriptions, x.ToArray());
+                    return new AdditionalFormInfo(AdditionalFormInfoType.FieldInfoList, x.ToArray());
                 }
             }
         }

@@ -6,7 +6,7 @@ using System.ComponentModel;
 namespace NORLETEC.Framework.Forms
 {
     [ComVisible(false)]
-    public class FormHeader : NORLETEC.Framework.IFormHeader
+    public class FormHeader : NORLETEC.Framework.Forms.IFormHeader
     {
         public static readonly string FormHeaderText = @"SampleWebForm, Copyright (c) 2000, Example Imaging Corp.";
 
@@ -218,7 +218,7 @@ namespace NORLETEC.Framework.Forms
             // New headers are stamped with local time, and Save stores that as an OLE Automation
             // date.
             _created = DateTime.Now;
-            _formIconId = StockFormIcon.Blank;
+            _formIconId = StockFormIcon.Generic;
             _originalSectionSize = 0;
         }
 

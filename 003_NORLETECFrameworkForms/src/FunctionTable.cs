@@ -51,223 +51,223 @@ namespace NORLETEC.Framework.Forms
             pEntry.FunctionName = "e.HLINE";
             pEntry.ParameterId = new ParameterId[]
             									{
-            										ParameterId.k_HMI, ParameterId.k_INTEGER, ParameterId.k_LINE_WIDTH
+            										ParameterId.IntHMI, ParameterId.Int, ParameterId.LineType
             									};
             // ListDictionary.Add throws on a duplicate key, so each FormFunctionId may be
             // registered only once.
-            m_FunctionDictionary.Add(FormFunctionId.k_HLINE, pEntry);
+            m_FunctionDictionary.Add(FormFunctionId.DrawHLine, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.VLINE";
             pEntry.ParameterId = new ParameterId[]
             									{
-            										ParameterId.k_VMI, ParameterId.k_INTEGER, ParameterId.k_INTEGER
+            										ParameterId.IntVMI, ParameterId.Int, ParameterId.Int
             									};
-            m_FunctionDictionary.Add(FormFunctionId.k_VLINE, pEntry);
+            m_FunctionDictionary.Add(FormFunctionId.DrawVLine, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.SHADE";
             pEntry.ParameterId = new ParameterId[]
             									{
-            										ParameterId.k_VMI, ParameterId.k_HMI, ParameterId.k_INTEGER
+            										ParameterId.IntVMI, ParameterId.IntHMI, ParameterId.Int
             									};
-            m_FunctionDictionary.Add(FormFunctionId.k_SHADE, pEntry);
+            m_FunctionDictionary.Add(FormFunctionId.DrawShade, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.LINEBOX";
             pEntry.ParameterId = new ParameterId[]
             									{
-            										ParameterId.k_VMI, ParameterId.k_HMI, ParameterId.k_INTEGER
+            										ParameterId.IntVMI, ParameterId.IntHMI, ParameterId.Int
             									};
-            m_FunctionDictionary.Add(FormFunctionId.k_LINEBOX, pEntry);
+            m_FunctionDictionary.Add(FormFunctionId.DrawLineBox, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.BOX";
-            // BOX takes a single parameter of type k_E_LINEBOX.
+            // BOX takes a single parameter of type BoxType.
             pEntry.ParameterId = new ParameterId[]
-            												{ParameterId.k_E_LINEBOX};
-            m_FunctionDictionary.Add(FormFunctionId.k_BOX, pEntry);
+            												{ParameterId.BoxType};
+            m_FunctionDictionary.Add(FormFunctionId.DrawBox, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.TEXT";
             pEntry.ParameterId = new ParameterId[]
-            												{ParameterId.k_STRING};
-            m_FunctionDictionary.Add(FormFunctionId.k_TEXT, pEntry);
+            												{ParameterId.String};
+            m_FunctionDictionary.Add(FormFunctionId.DrawText, pEntry);
 
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.BANNER";
             pEntry.ParameterId = new ParameterId[]
             	                        {
-            	                        	ParameterId.k_LINE_TYPE, ParameterId.k_FONT_NUMBER, ParameterId.k_VMI,
-            	                        	ParameterId.k_HMI, ParameterId.k_STRING, ParameterId.k_HORIZ_JUSTIFY,ParameterId.k_VERT_JUSTIFY
+            	                        	ParameterId.BannerType, ParameterId.FontType, ParameterId.IntVMI,
+            	                        	ParameterId.IntHMI, ParameterId.String, ParameterId.JustifyType,ParameterId.InversionType
             	                        };
-            m_FunctionDictionary.Add(FormFunctionId.k_BANNER, pEntry);
+            m_FunctionDictionary.Add(FormFunctionId.DrawBanner, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.BANNEREX";
-            // Same layout as e.BANNER except the font is given by k_FONTEX_ID rather than
-            // k_FONT_NUMBER.
+            // Same layout as e.BANNER except the font is given by LogFont rather than
+            // FontType.
             pEntry.ParameterId = new ParameterId[]
-            		    {ParameterId.k_LINE_TYPE,ParameterId.k_FONTEX_ID,ParameterId.k_VMI,
-            		    ParameterId.k_HMI, ParameterId.k_STRING, ParameterId.k_HORIZ_JUSTIFY, ParameterId.k_VERT_JUSTIFY};
-            m_FunctionDictionary.Add(FormFunctionId.k_BANNER_EX, pEntry);
+            		    {ParameterId.BannerType,ParameterId.LogFont,ParameterId.IntVMI,
+            		    ParameterId.IntHMI, ParameterId.String, ParameterId.JustifyType, ParameterId.InversionType};
+            m_FunctionDictionary.Add(FormFunctionId.DrawBannerEx, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.BANNER2";
             // As e.BANNER but with no font parameter: six parameters instead of seven.
             pEntry.ParameterId = new ParameterId[]
- 				                        {ParameterId.k_LINE_TYPE,ParameterId.k_VMI,ParameterId.k_HMI, 
-                                            ParameterId.k_STRING, ParameterId.k_HORIZ_JUSTIFY, ParameterId.k_VERT_JUSTIFY};
+ 				                        {ParameterId.BannerType,ParameterId.IntVMI,ParameterId.IntHMI, 
+                                            ParameterId.String, ParameterId.JustifyType, ParameterId.InversionType};
 
-            m_FunctionDictionary.Add(FormFunctionId.k_BANNER_2, pEntry);
+            m_FunctionDictionary.Add(FormFunctionId.DrawBanner2, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.FONT";
             pEntry.ParameterId = new ParameterId[]
-                                { ParameterId.k_FONT_NUMBER, ParameterId.k_FONT_ID};
-            m_FunctionDictionary.Add(FormFunctionId.k_FONT, pEntry);
+                                { ParameterId.FontType, ParameterId.Orientation};
+            m_FunctionDictionary.Add(FormFunctionId.SetFont, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.FONTEX";
             pEntry.ParameterId = new ParameterId[]
-            				    {ParameterId.k_FONTEX_ID};
-            m_FunctionDictionary.Add(FormFunctionId.k_FONT_EX, pEntry);
+            				    {ParameterId.LogFont};
+            m_FunctionDictionary.Add(FormFunctionId.SetFontEx, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.FONT2";
             pEntry.ParameterId = new ParameterId[]
-					{ParameterId.k_STRING, ParameterId.k_INTEGER, ParameterId.k_DIMENSION, ParameterId.k_COLOR, ParameterId.k_FONT_ID};
-            m_FunctionDictionary.Add(FormFunctionId.k_FONT_2, pEntry);
+					{ParameterId.String, ParameterId.Int, ParameterId.FontWarp, ParameterId.FontStyle, ParameterId.Orientation};
+            m_FunctionDictionary.Add(FormFunctionId.SetFont2, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.ABS";
             pEntry.ParameterId = new ParameterId[]
-            				    { ParameterId.k_INTEGER, ParameterId.k_INTEGER };
-            m_FunctionDictionary.Add(FormFunctionId.k_ABS, pEntry);
+            				    { ParameterId.Int, ParameterId.Int };
+            m_FunctionDictionary.Add(FormFunctionId.SetAbs, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.HABS";
             pEntry.ParameterId = new ParameterId[]
-            				    { ParameterId.k_INTEGER, ParameterId.k_HMI };
-            m_FunctionDictionary.Add(FormFunctionId.k_H_ABS, pEntry);
+            				    { ParameterId.Int, ParameterId.IntHMI };
+            m_FunctionDictionary.Add(FormFunctionId.SetHAbs, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.VABS";
             pEntry.ParameterId = new ParameterId[]
-            				    { ParameterId.k_INTEGER, ParameterId.k_VMI };
-            m_FunctionDictionary.Add(FormFunctionId.k_V_ABS, pEntry);
+            				    { ParameterId.Int, ParameterId.IntVMI };
+            m_FunctionDictionary.Add(FormFunctionId.SetVAbs, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.HREL";
             pEntry.ParameterId = new ParameterId[]
-            				    { ParameterId.k_HMI };
-            m_FunctionDictionary.Add(FormFunctionId.k_H_REL, pEntry);
+            				    { ParameterId.IntHMI };
+            m_FunctionDictionary.Add(FormFunctionId.SetHRel, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.VREL";
             pEntry.ParameterId = new ParameterId[]
-            				    { ParameterId.k_VMI };
-            m_FunctionDictionary.Add(FormFunctionId.k_V_REL, pEntry);
+            				    { ParameterId.IntVMI };
+            m_FunctionDictionary.Add(FormFunctionId.SetVRel, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.JUMP";
             pEntry.ParameterId = new ParameterId[]
-            				    { ParameterId.k_HMI, ParameterId.k_VMI };
-            m_FunctionDictionary.Add(FormFunctionId.k_JUMP, pEntry);
+            				    { ParameterId.IntHMI, ParameterId.IntVMI };
+            m_FunctionDictionary.Add(FormFunctionId.Jump, pEntry);
 
             // JUMP, JUMPH and JUMPV all list both an HMI and a VMI parameter.
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.JUMPH";
             pEntry.ParameterId = new ParameterId[]
-            				    { ParameterId.k_HMI, ParameterId.k_VMI };
-            m_FunctionDictionary.Add(FormFunctionId.k_JUMP_H, pEntry);
+            				    { ParameterId.IntHMI, ParameterId.IntVMI };
+            m_FunctionDictionary.Add(FormFunctionId.JumpH, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.JUMPV";
             pEntry.ParameterId = new ParameterId[]
-            				    { ParameterId.k_HMI, ParameterId.k_VMI };
-            m_FunctionDictionary.Add(FormFunctionId.k_JUMP_V, pEntry);
+            				    { ParameterId.IntHMI, ParameterId.IntVMI };
+            m_FunctionDictionary.Add(FormFunctionId.JumpV, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.SAVE";
             // A null list, not an empty array, marks a command with no parameters; ParamCount maps
             // it to 0.
             pEntry.ParameterId = null;
-            m_FunctionDictionary.Add(FormFunctionId.k_SAVE, pEntry);
+            m_FunctionDictionary.Add(FormFunctionId.Save, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.SETLMARGIN";
-            // The left margin is the one parameter typed k_DPI.
-            pEntry.ParameterId = new ParameterId[] { ParameterId.k_DPI };
-            m_FunctionDictionary.Add(FormFunctionId.k_SET_LMARGIN, pEntry);
+            // The left margin is the one parameter typed IntLMargin.
+            pEntry.ParameterId = new ParameterId[] { ParameterId.IntLMargin };
+            m_FunctionDictionary.Add(FormFunctionId.SetLMargin, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.HMI";
             pEntry.ParameterId = new ParameterId[]
-            				    { ParameterId.k_HMI };
-            m_FunctionDictionary.Add(FormFunctionId.k_H_MI, pEntry);
+            				    { ParameterId.IntHMI };
+            m_FunctionDictionary.Add(FormFunctionId.SetHMI, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.VMI";
             pEntry.ParameterId = new ParameterId[]
-            				    { ParameterId.k_VMI };
-            m_FunctionDictionary.Add(FormFunctionId.k_V_MI, pEntry);
+            				    { ParameterId.IntVMI };
+            m_FunctionDictionary.Add(FormFunctionId.SetVMI, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.CR";
             pEntry.ParameterId = null;
-            m_FunctionDictionary.Add(FormFunctionId.k_CR, pEntry);
+            m_FunctionDictionary.Add(FormFunctionId.SetCR, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.CRLF";
             pEntry.ParameterId = null;
-            m_FunctionDictionary.Add(FormFunctionId.k_CRLF, pEntry);
+            m_FunctionDictionary.Add(FormFunctionId.SetCRLF, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.LF";
             pEntry.ParameterId = null;
-            m_FunctionDictionary.Add(FormFunctionId.k_LF, pEntry);
+            m_FunctionDictionary.Add(FormFunctionId.SetLF, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.CHARSPACING";
             pEntry.ParameterId = new ParameterId[]
-					{ParameterId.k_INTEGER};
-            m_FunctionDictionary.Add(FormFunctionId.k_CHAR_SPACING, pEntry);
+					{ParameterId.Int};
+            m_FunctionDictionary.Add(FormFunctionId.CharSpacing, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.ABSCHARSPACING";
             pEntry.ParameterId = new ParameterId[]
-					{ParameterId.k_INTEGER};			
-            m_FunctionDictionary.Add(FormFunctionId.k_ABS_CHAR_SPACING, pEntry);
+					{ParameterId.Int};			
+            m_FunctionDictionary.Add(FormFunctionId.AbsCharSpacing, pEntry);
 
             pEntry = new FunctionTableEntry();
-            // The field entry has an empty command name, so FunctionName returns "" for k_FIELD.
+            // The field entry has an empty command name, so FunctionName returns "" for AddField.
             pEntry.FunctionName = "";
             // Ten parameters: a string, two HMI and VMI pairs, a horizontal justification and four
             // integers.
             pEntry.ParameterId = new ParameterId[]
-					{ParameterId.k_STRING, ParameterId.k_HMI, ParameterId.k_VMI, ParameterId.k_HMI, ParameterId.k_VMI, ParameterId.k_HORIZ_JUSTIFY, ParameterId.k_INTEGER,
-					ParameterId.k_INTEGER, ParameterId.k_INTEGER, ParameterId.k_INTEGER};				
-            m_FunctionDictionary.Add(FormFunctionId.k_FIELD, pEntry);
+					{ParameterId.String, ParameterId.IntHMI, ParameterId.IntVMI, ParameterId.IntHMI, ParameterId.IntVMI, ParameterId.JustifyType, ParameterId.Int,
+					ParameterId.Int, ParameterId.Int, ParameterId.Int};				
+            m_FunctionDictionary.Add(FormFunctionId.AddField, pEntry);
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.INSERTBMP";
             pEntry.ParameterId = new ParameterId[] 
-                   {ParameterId.k_BITMAP };
-            m_FunctionDictionary.Add(FormFunctionId.k_INSERT_BMP, pEntry);
+                   {ParameterId.Bitmap };
+            m_FunctionDictionary.Add(FormFunctionId.InsertBMP, pEntry);
 
                 pEntry = new FunctionTableEntry();
                 pEntry.FunctionName = "e.INSERTBMPBYFILE";
-                pEntry.ParameterId = new ParameterId[] { ParameterId.k_STRING };
-                m_FunctionDictionary.Add(FormFunctionId.k_INSERT_BMP_BY_FILE, pEntry);
+                pEntry.ParameterId = new ParameterId[] { ParameterId.String };
+                m_FunctionDictionary.Add(FormFunctionId.InsertBMPByFile, pEntry);
 
 
             pEntry = new FunctionTableEntry();
             pEntry.FunctionName = "e.CLEARFIELD";
             pEntry.ParameterId = new ParameterId[]
-            						{ParameterId.k_STRING};
-            m_FunctionDictionary.Add(FormFunctionId.k_CLEARFIELD, pEntry);
+            						{ParameterId.String};
+            m_FunctionDictionary.Add(FormFunctionId.ClearField, pEntry);
         }
 
         // Return Parameter Count

@@ -104,6 +104,7 @@ namespace NORLETEC.Framework.Forms
             _name = ReadString( stream );
 
             LoadHeader( stream );
+            LoadFunctions( stream );
 
             byte[] buffer = new byte[14];
             stream.Read( buffer, 0, 14 );
@@ -139,6 +140,7 @@ namespace NORLETEC.Framework.Forms
         {
             WriteString( _name, writer );
             SaveHeader( writer );
+            SaveFunctions( writer );
 
             writer.Write( PageType );
             writer.Write( VMI );

@@ -88,10 +88,10 @@ namespace NORLETEC.Framework.Forms
             {
                 // Only these four group types count as comparable. The check reads GroupType, so
                 // it can trigger the cached scan of the fields.
-                return FormGroup.RealComp == GroupType ||
-                    FormGroup.ImageComp == GroupType ||
-                        FormGroup.CRealComp == GroupType ||
-                            FormGroup.CImageComp == GroupType;
+                return FormGroup.ComparableSalesGroup == GroupType ||
+                    FormGroup.ComparableRentalGroup == GroupType ||
+                        FormGroup.ComparableLandGroup == GroupType ||
+                            FormGroup.ComparableListingGroup == GroupType;
             }
         }
 

@@ -86,7 +86,7 @@ namespace NORLETEC.Framework.Forms.Sky
         public AbstractCanvas()
         {
             _currentPos = new Point( 0, 0 );
-            _currentOrientation = OrientationType.Normal;
+            _currentOrientation = OrientationType.Portrait;
             
         }
 
@@ -95,7 +95,7 @@ namespace NORLETEC.Framework.Forms.Sky
             Page = page;
 
             _currentPos = new Point( page.AreaRect.Left, page.AreaRect.Top );
-            _currentOrientation = OrientationType.Normal;
+            _currentOrientation = OrientationType.Portrait;
             _charSpacing = 0;
             _leftMargin = 0;
         }
@@ -212,11 +212,11 @@ namespace NORLETEC.Framework.Forms.Sky
         {
             var height = -(int)( pitch / 0.24 + 0.5 ) - (int)fontWarp;
 
-            var weight = ( FontStyle.Bold == fontStyle ) ? 700 : 400;
-            var isItalic = (byte)( ( FontStyle.Italic == ( fontStyle & FontStyle.Italic ) ) ? 1 : 0 );
+            var weight = ( FontStyle.styleBold == ( fontStyle & FontStyle.styleBold ) ) ? 700 : 400;
+            var isItalic = (byte)( ( FontStyle.styleItalic == ( fontStyle & FontStyle.styleItalic ) ) ? 1 : 0 );
             _currentLogFont = GlobalFontTable.Create( height, weight, isItalic, fontName );
 
-            _currentLogFont.lfStrikeOut = (byte)( ( FontStyle.Strikeout == ( fontStyle & FontStyle.Strikeout ) ) ? 1 : 0 );
+            _currentLogFont.lfStrikeOut = (byte)( ( FontStyle.styleStikeOut == ( fontStyle & FontStyle.styleStikeOut ) ) ? 1 : 0 );
 
             _currentLogFont.lfOrientation = _currentLogFont.lfEscapement = (int)orientation;
             _currentOrientation = orientation;

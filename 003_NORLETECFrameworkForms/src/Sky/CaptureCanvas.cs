@@ -30,7 +30,7 @@ namespace NORLETEC.Framework.Forms.Sky
 
         public override void DrawBanner( BannerType type, int font, int length, int height, string text, JustifyType justify, InversionType inverse )
         {
-            SetFont( (FontType)font, OrientationType.Normal );
+            SetFont( (FontType)font, OrientationType.Portrait );
 
             PageDefinition.AddBanner( _currentPos, type, _currentLogFont, text, _charSpacing, length, height, justify, inverse );
 

@@ -37,7 +37,7 @@ namespace NORLETEC.Framework.Forms.Sky
             var onLocationMethods = BuildMethods( _onLocations, OnLocationTemplate, EventsBase.OnLocationName );
             var onSizeMethods = BuildMethods( _onSizes, OnSizeTemplate, EventsBase.OnSizeName );
 
-            var classSource = ClassTemplate.Replace( "{{class-name}}", String.Format( "EventsFor{0}", formId ) );
+            var classSource = ClassTemplate.Replace( "\r\n", "\n" ).Replace( "\n", "\r\n" ).Replace( "{{class-name}}", String.Format( "EventsFor{0}", formId ) );
             classSource = AddMethods( classSource, onDisplayMethods, "// OnDisplay\r\n" ); 
             classSource = AddMethods( classSource, onLocationMethods, "// OnLocation\r\n" );
             classSource = AddMethods( classSource, onSizeMethods, "// OnSize\r\n" );
