@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Drawing;
 using NORLETEC.Framework;
 using NORLETEC.Framework.Extensions;
@@ -9,24 +8,9 @@ namespace NORLETEC.Tests.Framework
 {
     public class FieldExtensionsTests
     {
-        private class TestField : IField
-        {
-            public string TagName { get; set; }
-            public string Description { get; set; }
-            public FieldFlags Flags { get; set; }
-            public FieldFormat Format { get; set; }
-            public int FormIndex { get; set; }
-            public int PageIndex { get; set; }
-            public int SectionIndex { get; set; }
-            public int SubSectionIndex { get; set; }
-            public int FieldIndex { get; set; }
-            public IForm ParentForm { get; set; }
-            public List<Rectangle> Positions { get; set; } = new List<Rectangle>();
-        }
-
         private static IField Field(FieldFlags flags, int positions = 0)
         {
-            var field = new TestField { Flags = flags };
+            var field = new NORLETEC.Framework.Forms.Field("T", string.Empty, flags, 0);
             for (int i = 0; i < positions; i++)
                 field.Positions.Add(new Rectangle(0, i, 10, 1));
             return field;
@@ -87,7 +71,7 @@ namespace NORLETEC.Tests.Framework
             Assert.False(format.IsCommas());
             Assert.True(format.IsRightJustified());
             Assert.False(format.IsLeftJustified() || format.IsCentered());
-            Assert.True(new TestField { Format = FieldFormat.EnableUserAssist }.IsUserAssistHightlight());
+            Assert.True(new NORLETEC.Framework.Forms.Field("T", string.Empty, FieldFlags.Text, FieldFormat.EnableUserAssist).IsUserAssistHightlight());
         }
     }
 }
