@@ -41,8 +41,6 @@ namespace Ninject {
             var binding = _bindings.LastOrDefault(b => b.Service == service);
             if (binding != null)
                 return Activate(binding);
-            if (!service.IsAbstract && !service.IsInterface && !service.IsPrimitive && service != typeof(string))
-                return Activate(new Binding(service) { Implementation = service });
             throw new ActivationException("No binding is available for " + service.FullName + ".");
         }
 
