@@ -91,8 +91,7 @@ namespace NORLETEC.Tests.Forms
         {
             var canvas = new FontCanvas();
 
-            // The text metrics that follow the font need gdi32, which Mono lacks (EntryPointNotFoundException).
-            Record.Exception(() => canvas.SetFont2("Arial", 10, FontWarp.warpCondensed, FontStyle.styleBold | FontStyle.styleItalic, OrientationType.Landscape));
+            canvas.SetFont2("Arial", 10, FontWarp.warpCondensed, FontStyle.styleBold | FontStyle.styleItalic, OrientationType.Landscape);
 
             Assert.Equal(new object[] { -41, 700, (byte)1, 900, "Arial" }, new object[] { canvas.Font.lfHeight, canvas.Font.lfWeight, canvas.Font.lfItalic, canvas.Font.lfEscapement, canvas.Font.lfFaceName });
         }
