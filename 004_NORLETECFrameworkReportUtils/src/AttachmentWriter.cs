@@ -39,7 +39,7 @@ namespace NORLETEC.Framework.ReportUtils
 
             var tagName = AttachmentsFolder + onlyname;
             var tagInfo = new TagInfo() { DataStream = new NORLETECCompoundStream(tagName, data) };
-            ReportFile.WriteTagInfo(tagName, tagInfo, TagOptions.DataFirstTime);
+            ReportFile.WriteTagInfo(tagName, tagInfo, TagOptions.TagStream);
         }
 
         #endregion

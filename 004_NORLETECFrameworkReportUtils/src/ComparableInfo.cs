@@ -52,7 +52,7 @@ namespace NORLETEC.Framework.ReportUtils
             }
 
             bool isPrimary;
-            foreach (var entry in configIniFile.PakEntryList)
+            foreach (IPakEntry entry in configIniFile.PakEntryList)
             {
                 // The primary form is matched by moniker ignoring case.
                 isPrimary = 0 == string.Compare(configIniFile.Primary, entry.Moniker, true);

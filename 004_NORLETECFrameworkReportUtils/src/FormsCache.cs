@@ -17,8 +17,7 @@ namespace NORLETEC.Framework.ReportUtils
         }
 
         /// <summary>
-        /// Returns TheForm null and Iteration -1 when nothing matches; Iteration is set only for a
-        /// %NUM% match.
+        /// Returns null when nothing matches; Iteration is set only for a %NUM% match, else -1.
         /// </summary>
         public PakBuilderEntry GetPakBuilderEntry(string dataStorage)
         {
@@ -76,10 +75,7 @@ namespace NORLETEC.Framework.ReportUtils
                     }
                 }
             }
-            // Reset because the loop leaves TheForm at the last form tried.
-            entry.TheForm = null;
-            entry.Iteration = -1;
-            return entry;
+            return null;
         }
     }
 }

@@ -230,7 +230,7 @@ namespace NORLETEC.Framework.ReportUtils
                 }
             };
 
-            ReportFile.WriteTagInfo(specialCasePath, tagInfo, TagOptions.UseLengthInfo);
+            ReportFile.WriteTagInfo(specialCasePath, tagInfo, TagOptions.TagStream);
         }
 
         private void WriteImageData(Context ctx)
@@ -269,7 +269,7 @@ namespace NORLETEC.Framework.ReportUtils
                     DataStream = new NORLETECCompoundStream { Name = @"\DATA\" + specialCasePath, TagData = ctx.ImageRecord.MetaData[metaDataIndex], Flags = (UInt16)ctx.SlotInfo.MetaDataTags[metaDataIndex].Flags, Format = (UInt16)ctx.SlotInfo.MetaDataTags[metaDataIndex].Format },
                 };
 
-                ReportFile.WriteTagInfo(specialCasePath, tagInfo, TagOptions.UseLengthInfo);
+                ReportFile.WriteTagInfo(specialCasePath, tagInfo, TagOptions.TagStream);
             }
         }
 
@@ -299,7 +299,7 @@ namespace NORLETEC.Framework.ReportUtils
                 // recorded.
                 return path;
             }
-            Regex rex = new Regex("\\@\\d");
+            Regex rex = new Regex("\\@\\d+");
             Match m = rex.Match(path);
             while (m.Success)
             {

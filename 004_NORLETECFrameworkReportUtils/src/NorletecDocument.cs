@@ -72,7 +72,7 @@ namespace NORLETEC.Framework.ReportUtils
         /// </summary>
         public void Open(string filename, string configIni)
         {
-            ReportFile = new ReportFile(filename, LegacyOpenFlags.ReadOnly);
+            ReportFile = new ReportFile(filename, LegacyOpenFlags.OpenReadWrite);
             if (string.IsNullOrEmpty(configIni))
             {
                 ConfigIni = ReportFile.DefaultConfigIniFile;
@@ -106,7 +106,7 @@ namespace NORLETEC.Framework.ReportUtils
 
         public ITagInfo GetTagInfo(FieldEle field)
         {
-            return ReportFile.ReadTagInfo(field.TagName, TagOptions.DecodeData);
+            return ReportFile.ReadTagInfo(field.TagName, TagOptions.TagStream);
         }
         public ReportFontInfo GetFontInfo(int fontIndex)
         {
@@ -118,7 +118,7 @@ namespace NORLETEC.Framework.ReportUtils
         /// </summary>
         public Image GetImage(FieldEle field)
         {
-            var tagInfo = ReportFile.ReadTagInfo(field.TagName, TagOptions.ProcessRedirectedData);
+            var tagInfo = ReportFile.ReadTagInfo(field.TagName, TagOptions.RedirectedData);
             if (null != tagInfo.RedirectedData)
             {
                 return ((RedirectedImageData)tagInfo.RedirectedData).Image;
@@ -164,7 +164,7 @@ namespace NORLETEC.Framework.ReportUtils
             int entryIndex;
             IForm form;
             FormDefinition formDef;
-            foreach (var entry in ConfigIni.PakEntryList)
+            foreach (IPakEntry entry in ConfigIni.PakEntryList)
             {
                 // An index is taken for every entry, even one that is neither a form nor an
                 // attachment, so such entries still advance the count.

@@ -1,6 +1,8 @@
 namespace NORLETEC.Framework.ReportUtils
 {
+    using System;
     using System.Collections.Generic;
+    using System.Linq;
 
     using NORLETEC.Framework.FileSystem;
 
@@ -12,6 +14,9 @@ namespace NORLETEC.Framework.ReportUtils
     /// </summary>
     public class SketchWriter : ISketchWriter
     {
+        private const string SketchTag = @"\DATA\FLOORPLANPAGE1\DRAW_FILE.1";
+        private const string SketchRaster = "RASTER.1";
+
         /// <summary>
         /// Gets the report file we are writing our sketch data to.
         /// </summary>
@@ -33,8 +38,31 @@ namespace NORLETEC.Framework.ReportUtils
         /// <returns>Any errors that may have occurred.</returns>
         public IEnumerable<Models.Error> Write(byte[] data)
         {
-            // Nothing is written. Callers get null back, not an empty list.
-            return null;
+            var errors = new List<Models.Error>();
+            try
+            {
+                // As the MISMO import writes a sketch: the drawing tag of the sketch form, with
+                // the drawing flag (16384) and format 12288, names the raster stream that holds
+                // the sketch, and the sketch form joins the pack once.
+                ITagInfo tagInfo = new TagInfo
+                {
+                    DataStream = new NORLETECCompoundStream { Name = SketchTag, TagData = SketchRaster, Flags = 16384, Format = 12288 }
+                };
+                ReportFile.WriteTagInfo(SketchTag, tagInfo, TagOptions.TagStream);
+                ReportFile.WriteStream(new NORLETECCompoundStream(string.Format(RedirectedImageData.DrawingWMFPathTempl, SketchRaster), data));
+
+                var config = ReportFile.DefaultConfigIniFile;
+                if (!config.PakEntryList.Any(f => f.CommandLineText.ToUpper().Contains("FLOORPLANPAGE1")))
+                {
+                    config.PakEntryList.Add(new PakEntry(string.Format("SKETCH,FLOORPLANPAGE1,{0},Company_Logo_1", config.Primary)));
+                }
+            }
+            catch (Exception ex)
+            {
+                errors.Add(new Models.Error { Description = string.Format("Unhandled exception attempting to write sketch. '{0}'", ex.Message), Exception = ex });
+            }
+
+            return errors;
         }
     }
 }

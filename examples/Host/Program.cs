@@ -4,6 +4,9 @@ using System;
 using System.IO;
 
 using NORLETEC.Framework.FileSystem;
+using NORLETEC.Framework.Forms;
+using NORLETEC.Framework.Forms.Sky;
+using NORLETEC.Framework.ReportUtils;
 
 namespace NORLETEC.Host
 {
@@ -14,12 +17,15 @@ namespace NORLETEC.Host
             if (args.Length == 0)
             {
                 Console.Error.WriteLine("usage: Host tags <report file> [TAG=VALUE ...]");
+                Console.Error.WriteLine("       Host document <report file> [forms folder]");
                 return 2;
             }
             switch (args[0])
             {
                 case "tags":
                     return Tags(args);
+                case "document":
+                    return Document(args);
                 default:
                     Console.Error.WriteLine("unknown verb: " + args[0]);
                     return 2;
@@ -62,6 +68,50 @@ namespace NORLETEC.Host
                     Console.WriteLine("{0}={1}", tag, report.ReadTagData(tag));
                 }
                 report.Close();
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Opens a report file as a document with the forms of the forms folder given (else the
+        /// common forms folder) and prints its items, with the text of each form's filled fields.
+        /// </summary>
+        private static int Document(string[] args)
+        {
+            if (args.Length < 2)
+            {
+                Console.Error.WriteLine("usage: Host document <report file> [forms folder]");
+                return 2;
+            }
+            if (!LicenseUtilities.Validate())
+            {
+                Console.Error.WriteLine("the file-system library is not licensed");
+                return 1;
+            }
+            var formFileManager = args.Length > 2 ? new FormFileManager(Path.GetFullPath(args[2])) : new FormFileManager();
+            var factory = new NorletecDocumentFactory(formFileManager, new FormDefinitionConverter());
+            using (var document = factory.Create(Path.GetFullPath(args[1])))
+            {
+                foreach (var item in document.Items)
+                {
+                    Console.WriteLine("{0} {1} #{2}: {3}", item.Type, item.Name, item.ReplicatedIndex, item.PakEntry.CompleteEntry);
+                    var form = item as IFormDocumentItem;
+                    if (null == form)
+                    {
+                        continue;
+                    }
+                    foreach (var page in form.FormDef.Pages)
+                    {
+                        foreach (var field in page.Fields)
+                        {
+                            string text = document.GetTextData(field);
+                            if (!string.IsNullOrEmpty(text))
+                            {
+                                Console.WriteLine("  {0}={1}", field.TagName, text);
+                            }
+                        }
+                    }
+                }
             }
             return 0;
         }
