@@ -273,10 +273,6 @@ public class NorletecMismoTranslatorNet : INorletecMismoTranslatorNet
 
     private string MergePDF(XDocument doc, string pdfFilePath, string primaryForm)
     {
-        // This clears AddendumText, so a FORM created below gets an empty AppraisalAddendumText
-        // even when called after TranslateToXml.
-        ResetState(); 
-
         // The whole PDF is read into memory and stored as base64, so the XML grows by about four
         // thirds of the PDF size.
         var imagedPdf = Convert.ToBase64String(File.ReadAllBytes(pdfFilePath));

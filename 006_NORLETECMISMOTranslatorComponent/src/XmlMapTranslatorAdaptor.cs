@@ -75,7 +75,7 @@ namespace NORLETEC.MISMOTranslator.Components.Adaptors
                 
                 NORLETEC.XmlMap.Translator translator = new NORLETEC.XmlMap.Translator();
                 // The generated MISMO XML is written as UTF-8.
-                translator.Encoding = NORLETEC.XmlMap.ComInterfaces.XmlEncoding.UTF8;
+                translator.Encoding = NORLETEC.XmlMap.ComInterfaces.XmlEncoding.Utf8;
 
                 result = translator.LoadMap(xmlMap);
 

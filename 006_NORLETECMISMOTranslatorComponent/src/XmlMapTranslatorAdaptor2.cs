@@ -175,53 +175,53 @@ namespace NORLETEC.MISMOTranslator.Components.Adaptors
             AdaptorErrorCode errorCode = AdaptorErrorCode.Success;
             switch (resultCode)
             {
-                case XmlMap.ComInterfaces.ErrorCode.eTranslatorSucess:
+                case XmlMap.ComInterfaces.ErrorCode.Success:
                     errorCode = AdaptorErrorCode.Success;
                     break;
 
-                case XmlMap.ComInterfaces.ErrorCode.eTranslatorInvalidArguments:
+                case XmlMap.ComInterfaces.ErrorCode.InvalidArgument:
                     errorCode = AdaptorErrorCode.InvalidArgument;
                     break;
 
-                case XmlMap.ComInterfaces.ErrorCode.eTranslatorUnsupportedObjectType:
+                case XmlMap.ComInterfaces.ErrorCode.UnsupportedObjectType:
                     errorCode = AdaptorErrorCode.UnsupportedObjectType;
                     break;
 
-                case XmlMap.ComInterfaces.ErrorCode.eTranslatorMapXmlIsNotValid:
+                case XmlMap.ComInterfaces.ErrorCode.MalformedXmlMap:
                     errorCode = AdaptorErrorCode.MalformedXmlMap;
                     break;
 
-                case XmlMap.ComInterfaces.ErrorCode.eTranslatorMapXmlFileNotFound:
+                case XmlMap.ComInterfaces.ErrorCode.XmlMapNotFound:
                     errorCode = AdaptorErrorCode.XmlMapNotFound;
                     break;
 
-                // This is distinct from eTranslatorMapXmlIsNotValid above, which maps to
+                // This is distinct from MalformedXmlMap above, which maps to
                 // MalformedXmlMap; the two must stay separate cases.
-                case XmlMap.ComInterfaces.ErrorCode.eTranslatorMapXmlNotValid:
+                case XmlMap.ComInterfaces.ErrorCode.MapXmlIsNotValid:
                     errorCode = AdaptorErrorCode.MapXmlIsNotValid;
                     break;
 
-                case XmlMap.ComInterfaces.ErrorCode.eTranslatorMapXmlMissingRootElement:
+                case XmlMap.ComInterfaces.ErrorCode.MapXmlMissingRootElement:
                     errorCode = AdaptorErrorCode.MapXmlMissingRootElement;
                     break;
 
-                case XmlMap.ComInterfaces.ErrorCode.eTranslatorMapCannotLoadSchema:
+                case XmlMap.ComInterfaces.ErrorCode.SchemaLoadFailed:
                     errorCode = AdaptorErrorCode.SchemaLoadFailed;
                     break;
 
-                case XmlMap.ComInterfaces.ErrorCode.eTranslatorInvalidObjectState:
+                case XmlMap.ComInterfaces.ErrorCode.InvalidObjectState:
                     errorCode = AdaptorErrorCode.InvalidObjectState;
                     break;
 
-                case XmlMap.ComInterfaces.ErrorCode.eTranslatorInvalidOperation:
+                case XmlMap.ComInterfaces.ErrorCode.InvalidOperation:
                     errorCode = AdaptorErrorCode.InvalidOperation;
                     break;
 
-                case XmlMap.ComInterfaces.ErrorCode.eTranslatorReportFileError:
+                case XmlMap.ComInterfaces.ErrorCode.ErrorOpeningReportFile:
                     errorCode = AdaptorErrorCode.ErrorOpeningReportFile;
                     break;
 
-                case XmlMap.ComInterfaces.ErrorCode.eTranslatorNotLicensed:
+                case XmlMap.ComInterfaces.ErrorCode.NotLicensed:
                     errorCode = AdaptorErrorCode.NotLicensed;
                     break;
 

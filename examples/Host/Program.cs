@@ -4,6 +4,7 @@ using System;
 using System.IO;
 
 using NORLETEC.Framework.FileSystem;
+using NORLETEC.MISMOTranslator.Components.Adaptors;
 
 namespace NORLETEC.Host
 {
@@ -14,12 +15,18 @@ namespace NORLETEC.Host
             if (args.Length == 0)
             {
                 Console.Error.WriteLine("usage: Host tags <report file> [TAG=VALUE ...]");
+                Console.Error.WriteLine("       Host translate <report file> <export map> <out.xml>");
+                Console.Error.WriteLine("       Host import <MISMO xml> <report file> <import map>");
                 return 2;
             }
             switch (args[0])
             {
                 case "tags":
                     return Tags(args);
+                case "translate":
+                    return Translate(args);
+                case "import":
+                    return Import(args);
                 default:
                     Console.Error.WriteLine("unknown verb: " + args[0]);
                     return 2;
@@ -64,6 +71,58 @@ namespace NORLETEC.Host
                 report.Close();
             }
             return 0;
+        }
+
+        /// <summary>
+        /// Translates a report file to MISMO XML through an export map and writes the XML to a file.
+        /// </summary>
+        private static int Translate(string[] args)
+        {
+            if (args.Length != 4)
+            {
+                Console.Error.WriteLine("usage: Host translate <report file> <export map> <out.xml>");
+                return 2;
+            }
+            if (!LicenseUtilities.Validate())
+            {
+                Console.Error.WriteLine("the file-system library is not licensed");
+                return 1;
+            }
+            var adaptor = new XmlMapTranslatorAdaptor2();
+            IAdaptorResult result = adaptor.TranslateFile(Path.GetFullPath(args[1]), Path.GetFullPath(args[2]));
+            Console.WriteLine("{0}: {1}", result.ResultCode, result.Description);
+            if (result.Failed)
+            {
+                return 1;
+            }
+            File.WriteAllText(args[3], adaptor.Xml);
+            Console.WriteLine("wrote {0}", args[3]);
+            if (!string.IsNullOrEmpty(adaptor.AddendumText))
+            {
+                Console.WriteLine("addendum text: {0}", adaptor.AddendumText);
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Brings a MISMO XML file into a report file (created when it does not exist) through an
+        /// import map.
+        /// </summary>
+        private static int Import(string[] args)
+        {
+            if (args.Length != 4)
+            {
+                Console.Error.WriteLine("usage: Host import <MISMO xml> <report file> <import map>");
+                return 2;
+            }
+            if (!LicenseUtilities.Validate())
+            {
+                Console.Error.WriteLine("the file-system library is not licensed");
+                return 1;
+            }
+            IAdaptorResult result = new XmlMapTranslatorAdaptor2().TranslateXmlFile(Path.GetFullPath(args[1]), Path.GetFullPath(args[2]), Path.GetFullPath(args[3]));
+            Console.WriteLine("{0}: {1}", result.ResultCode, result.Description);
+            return result.Succeeded ? 0 : 1;
         }
     }
 }

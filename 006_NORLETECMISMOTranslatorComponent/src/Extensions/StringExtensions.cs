@@ -9,9 +9,9 @@ namespace NORLETEC.MISMOTranslator.Components.Adaptors.Extensions
     {
         public static string FormatCase(this string text, TextCaseFormat textCaseFormat)
         {
-            // None returns the input untouched, including null; every other format dereferences
+            // NoChange returns the input untouched, including null; every other format dereferences
             // text and throws on null.
-            if (textCaseFormat == TextCaseFormat.None)
+            if (textCaseFormat == TextCaseFormat.NoChange)
             {
                 return text;
             }

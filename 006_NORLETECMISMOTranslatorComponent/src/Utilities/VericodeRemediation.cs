@@ -27,8 +27,9 @@ public class VericodeRemediation
         {
             // The result is lowercased, so names that differ only by case map to the same value.
             inputString = inputString.ToLower();
-            //Remove bad file extensions
-            inputString = inputString.Replace(".rem", string.Empty).Replace(".soap", string.Empty).Replace(".bat", string.Empty).
+            //Remove bad file extensions from the file name; the folders keep their names
+            int nameStart = inputString.LastIndexOfAny(new[] { '\\', '/' }) + 1;
+            inputString = inputString.Substring(0, nameStart) + inputString.Substring(nameStart).Replace(".rem", string.Empty).Replace(".soap", string.Empty).Replace(".bat", string.Empty).
                 Replace(".exe", string.Empty).Replace(".com", string.Empty).Replace(".dll", string.Empty).Replace(".ocx", string.Empty);
 
             //Removes ..\ which negates leaving the local file path
