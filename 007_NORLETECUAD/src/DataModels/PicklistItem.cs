@@ -16,7 +16,7 @@ namespace NORLETEC.UAD.DataModels
 		/// lookup throws.
 		/// </summary>
 		public PicklistItem(string name)
-			: this(name, PicklistLookupContent.AcceptsExpansionOnly)
+			: this(name, PicklistLookupContent.Required)
 			{}
 
 		public PicklistItem(string name, PicklistLookupContent lookup)
@@ -82,7 +82,7 @@ namespace NORLETEC.UAD.DataModels
 			// which may itself be null.
 			if (expandedEntry == null)
 			{
-				if (Lookup == PicklistLookupContent.AcceptsExpansionOnly)
+				if (Lookup == PicklistLookupContent.Required)
 					throw new ApplicationException("Abbreviated Entry not found in Picklist item.  Expanded Entry: NULL.");
 
 				return this.NotFoundResult;
@@ -94,7 +94,7 @@ namespace NORLETEC.UAD.DataModels
 
 			// An empty entry returns empty only when both forms are accepted and NotFoundResult is
 			// set. In other modes it goes on to a lookup.
-			if (Lookup == PicklistLookupContent.AcceptsAbbreviationAndExpansion &&
+			if (Lookup == PicklistLookupContent.Optional &&
 				null != this.NotFoundResult)
 			{
 				if (String.IsNullOrEmpty(expandedEntry))
@@ -116,7 +116,7 @@ namespace NORLETEC.UAD.DataModels
 				// get the first abbreviated entry in the result set
 				output = matchingAbbreviatedEntries.First();
 			}
-			else if (Lookup == PicklistLookupContent.AcceptsExpansionOnly)
+			else if (Lookup == PicklistLookupContent.Required)
 			{
 				// A miss in other modes returns NotFoundResult or an empty string.
 				throw new ApplicationException(String.Format("Abbreviated Entry not found in Picklist item.  Expanded Entry: \"{0}\".", expandedEntry));
@@ -138,7 +138,7 @@ namespace NORLETEC.UAD.DataModels
 
 			string output = string.Empty;
 
-			if ( Lookup == PicklistLookupContent.AcceptsAbbreviationAndExpansion &&
+			if ( Lookup == PicklistLookupContent.Optional &&
 				 null != this.NotFoundResult &&
 				!String.IsNullOrEmpty(abbreviatedEntry))
 			{
@@ -160,7 +160,7 @@ namespace NORLETEC.UAD.DataModels
 			{
 				// Unlike the abbreviated lookup, a miss here never throws. It only traces and
 				// returns an empty string.
-				if (Lookup == PicklistLookupContent.AcceptsExpansionOnly)
+				if (Lookup == PicklistLookupContent.Required)
 				{
 					Trace.ForPicklistItem("Expanded Entry not found in Picklist item. Abbreviated Entry: \"{0}\".", abbreviatedEntry);
 				}

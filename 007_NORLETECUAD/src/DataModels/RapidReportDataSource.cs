@@ -86,7 +86,7 @@ namespace NORLETEC.UAD.DataModels
 			// Closes the current file first so that only one file is open at a time, then opens
 			// the new one for writing.
 			ReportFile.Close();
-			ReportFile.Open(dataSourceName, LegacyOpenFlags.ForWrite);
+			ReportFile.Open(dataSourceName, LegacyOpenFlags.OpenReadWrite);
 		}
 
 		/// <summary>

@@ -53,7 +53,7 @@ namespace NORLETEC.UAD.DataModels
         /// <summary>
         /// Initializes a new instance of the <see cref="TagItem"/> class.  Syntax:  
         /// public TagItem ( string formName, int pageNumber, string tagName, 
-        /// FormGroup group, TagValidProcessCollection validProcessCollection, 
+        /// TagGroupType group, TagValidProcessCollection validProcessCollection, 
         /// string pdfViewTemplate, string parseValue, string rawPath )
         /// Action:  This method initializes a new instance of the <see cref="TagItem"/> class.
         /// </summary>
@@ -65,7 +65,7 @@ namespace NORLETEC.UAD.DataModels
         /// <param name="pdfViewTemplate">The pdf view template.</param>
         /// <param name="parseValue">The parse value.</param>
         /// <param name="rawPath">The raw path.</param>
-        public TagItem(string formName, int pageNumber, string tagName, FormGroup group, TagValidProcessCollection validProcessCollection,
+        public TagItem(string formName, int pageNumber, string tagName, TagGroupType group, TagValidProcessCollection validProcessCollection,
                        string pdfViewTemplate, string parseValue, string rawPath)
             : this(formName, pageNumber, tagName, group, validProcessCollection,
                 pdfViewTemplate, parseValue, new Dictionary<string, IParsePathData>(), rawPath)
@@ -79,7 +79,7 @@ namespace NORLETEC.UAD.DataModels
         /// <summary>
         /// Initializes a new instance of the <see cref="TagItem"/> class.  Syntax:  
         /// public TagItem ( string formName, int pageNumber, string tagName, 
-        /// FormGroup group, TagValidProcessCollection validProcessCollection, 
+        /// TagGroupType group, TagValidProcessCollection validProcessCollection, 
         /// string pdfViewTemplate, string parseValue, 
         /// Dictionary&lt;string, IParsePathData> parsePaths, 
         /// string rawPath )
@@ -94,7 +94,7 @@ namespace NORLETEC.UAD.DataModels
         /// <param name="parseValue">The parse value.</param>
         /// <param name="parsePaths">The parse paths.</param>
         /// <param name="rawPath">The raw path.</param>
-        public TagItem(string formName, int pageNumber, string tagName, FormGroup group, TagValidProcessCollection validProcessCollection,
+        public TagItem(string formName, int pageNumber, string tagName, TagGroupType group, TagValidProcessCollection validProcessCollection,
                        string pdfViewTemplate, string parseValue, Dictionary<string, IParsePathData> parsePaths, string rawPath)
             : this(formName, pageNumber, tagName, group, validProcessCollection,
                 new PdfViewData(pdfViewTemplate), new ParseValueData(parseValue), parsePaths, rawPath)
@@ -108,7 +108,7 @@ namespace NORLETEC.UAD.DataModels
         /// <summary>
         /// Initializes a new instance of the <see cref="TagItem"/> class.  Syntax:  
         /// public TagItem ( string formName, int pageNumber, string tagName, 
-        /// FormGroup group, TagValidProcessCollection validProcessCollection, 
+        /// TagGroupType group, TagValidProcessCollection validProcessCollection, 
         /// IPdfViewData pdfViewTemplate, IParseValueData parseValue, 
         /// Dictionary&lt;string, IParsePathData> parsePaths, 
         /// string rawPath )
@@ -123,7 +123,7 @@ namespace NORLETEC.UAD.DataModels
         /// <param name="parseValue">The parse value.</param>
         /// <param name="parsePaths">The parse paths.</param>
         /// <param name="rawPath">The raw path.</param>
-        public TagItem(string formName, int pageNumber, string tagName, FormGroup group, TagValidProcessCollection validProcessCollection,
+        public TagItem(string formName, int pageNumber, string tagName, TagGroupType group, TagValidProcessCollection validProcessCollection,
                        IPdfViewData pdfViewTemplate, IParseValueData parseValue, Dictionary<string, IParsePathData> parsePaths, string rawPath)
         {
             Trace.ForTagItem("TagItem() Constructor 3");
@@ -203,7 +203,7 @@ namespace NORLETEC.UAD.DataModels
         /// <summary>
         /// Gets or sets the Group.
         /// </summary>
-        public FormGroup Group { get; set; }
+        public TagGroupType Group { get; set; }
 
 
         /// <summary>
@@ -1029,7 +1029,7 @@ namespace NORLETEC.UAD.DataModels
                 string resultAbbr = picklistDataModel.LookupExpandedEntry(data);
                 // Typed text that is not in an expanded-lookup picklist is kept in the "other"
                 // field, while the returned value is the picklist's not-found result.
-                if ( PicklistLookupContent.Expanded.Equals(picklistDataModel.Lookup) &&
+                if ( PicklistLookupContent.Optional.Equals(picklistDataModel.Lookup) &&
                      picklistDataModel.NotFoundResult == resultAbbr && 0 < picklistOtherPath.Length )
                 {
                     dataSource.WriteTagData(picklistOtherPath, data);
@@ -1077,7 +1077,7 @@ namespace NORLETEC.UAD.DataModels
                 // Unlike expansion, an ApplicationException here returns the original data,
                 // because the result is not cleared first.
                 result = picklistDataModel.LookupAbbreviatedEntry(data);
-                if ( PicklistLookupContent.Expanded.Equals(picklistDataModel.Lookup) &&
+                if ( PicklistLookupContent.Optional.Equals(picklistDataModel.Lookup) &&
                      picklistDataModel.NotFoundResult == result && 0 < picklistOtherPath.Length )
                 {
                     // This reads back the text that expansion stored in the "other" field, so

@@ -36,7 +36,7 @@ namespace NORLETEC.UAD.DataModels
             }
         }
 
-        public ITagItemList GetFilteredList(string formName, int pageNumber, FormGroup formGroup, string tagName)
+        public ITagItemList GetFilteredList(string formName, int pageNumber, TagGroupType formGroup, string tagName)
         {
             // Always returns a list, never null; it is empty when the tag is unknown or nothing
             // matches all three filters.

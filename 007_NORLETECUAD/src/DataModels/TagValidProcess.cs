@@ -11,7 +11,7 @@ namespace NORLETEC.UAD.DataModels
         public TagValidProcess()
         {
             WhenTagname = string.Empty;
-            Condition = TagValidProcessCondition.NoCondition;
+            Condition = TagValidProcessCondition.None;
             Pattern = string.Empty;
         }
 
@@ -57,24 +57,24 @@ namespace NORLETEC.UAD.DataModels
         {
             switch (Condition)
             {
-                // TagValidProcessCondition.NoCondition
-                case TagValidProcessCondition.NoCondition:
+                // TagValidProcessCondition.None
+                case TagValidProcessCondition.None:
                     return true;
 
-                // TagValidProcessCondition.HasNoData
-                case TagValidProcessCondition.HasNoData:
+                // TagValidProcessCondition.Blank
+                case TagValidProcessCondition.Blank:
                     return string.IsNullOrEmpty(data);
 
-                // TagValidProcessCondition.HasData
-                case TagValidProcessCondition.HasData:
+                // TagValidProcessCondition.NotBlank
+                case TagValidProcessCondition.NotBlank:
                     return ! string.IsNullOrEmpty(data);
 
-                // TagValidProcessCondition.IsMatch
-                case TagValidProcessCondition.IsMatch:
+                // TagValidProcessCondition.Match
+                case TagValidProcessCondition.Match:
                     return DoRegExMatch(data);
 
-                // TagValidProcessCondition.NotMatch
-                case TagValidProcessCondition.NotMatch:
+                // TagValidProcessCondition.NoMatch
+                case TagValidProcessCondition.NoMatch:
                     return ! DoRegExMatch(data);
             }
 

@@ -36,7 +36,7 @@ namespace NORLETEC.UAD.Implementation
 
             Trace.ForFct("NORLETEC.UAD - Fct - ParsePdfView(): IsLicensed()");
             API.ParsePdfViewResult returnValue = this.IsLicensed();
-            if ( API.ParsePdfViewResult.Successful != returnValue ) {
+            if ( API.ParsePdfViewResult.Success != returnValue ) {
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(1) ParsePdfView()");
                 return returnValue;
             }
@@ -49,7 +49,7 @@ namespace NORLETEC.UAD.Implementation
             
             Trace.ForFct("NORLETEC.UAD - Fct - ParsePdfView(): fctParser.ParsePdfView");
             API.ParsePdfViewResult result = fctParser.ParsePdfView(reportFile);
-            if ( API.ParsePdfViewResult.Successful != result ) {
+            if ( API.ParsePdfViewResult.Success != result ) {
                 this.LastErrorText = fctParser.LastErrorText;
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(2) ParsePdfView()");
                 return result;
@@ -61,11 +61,11 @@ namespace NORLETEC.UAD.Implementation
             if (!this.Permissions.ConsumeLicense()) {
                 this.LastErrorText = "License consumption failed.";
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(2) ParsePdfView()");
-                return API.ParsePdfViewResult.RapidtoAddonException;
+                return API.ParsePdfViewResult.LicenseConsumptionFailed;
             }
 
             Trace.ForFct("NORLETEC.UAD - Fct - Exiting ParsePdfView()");
-            return API.ParsePdfViewResult.Successful;
+            return API.ParsePdfViewResult.Success;
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace NORLETEC.UAD.Implementation
 
             Trace.ForFct("NORLETEC.UAD - Fct - ParsePdfViewFromDataSource(): IsLicensed()");
             API.ParsePdfViewResult returnValue = this.IsLicensed();
-            if (API.ParsePdfViewResult.Successful != returnValue) {
+            if (API.ParsePdfViewResult.Success != returnValue) {
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(1) ParsePdfViewFromDataSource()");
                 return returnValue;
             }
@@ -89,7 +89,7 @@ namespace NORLETEC.UAD.Implementation
 
             Trace.ForFct("NORLETEC.UAD - Fct - ParsePdfViewFromDataSource(): fctParser.ParsePdfView");
             API.ParsePdfViewResult result = fctParser.ParsePdfView(reportDataSource);
-            if (API.ParsePdfViewResult.Successful != result) {
+            if (API.ParsePdfViewResult.Success != result) {
                 this.LastErrorText = fctParser.LastErrorText;
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(2) ParsePdfViewFromDataSource()");
                 return result;
@@ -99,11 +99,11 @@ namespace NORLETEC.UAD.Implementation
             if ( !this.Permissions.ConsumeLicense() ) {
                 this.LastErrorText = "License consumption failed.";
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(3) ParsePdfViewFromDataSource()");
-                return API.ParsePdfViewResult.RapidtoAddonException;
+                return API.ParsePdfViewResult.LicenseConsumptionFailed;
             }
 
             Trace.ForFct("NORLETEC.UAD - Fct - Exiting ParsePdfViewFromDataSource()");
-            return API.ParsePdfViewResult.Successful;
+            return API.ParsePdfViewResult.Success;
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace NORLETEC.UAD.Implementation
             // building it threw.
             if (null == this._fctMap) {
                 API.ParsePdfViewResult result = this.InitializeFctMap(this._dataSource);
-                if (API.ParsePdfViewResult.Successful != result) {
+                if (API.ParsePdfViewResult.Success != result) {
                     Trace.ForFct("NORLETEC.UAD - Fct - Exiting(2) ParsePdfViewForFormFieldLocation()");
                     return result;
                 }
@@ -172,11 +172,11 @@ namespace NORLETEC.UAD.Implementation
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(3) ParsePdfViewForFormFieldLocation()");
-                return API.ParsePdfViewResult.ExceptionOccurred;
+                return API.ParsePdfViewResult.Exception;
             }
 
             Trace.ForFct("NORLETEC.UAD - Fct - Exiting ParsePdfViewForFormFieldLocation()");
-            return API.ParsePdfViewResult.Successful;
+            return API.ParsePdfViewResult.Success;
         }
 
         public void SetProvider(IACIPermissionsProvider provider)
@@ -212,17 +212,17 @@ namespace NORLETEC.UAD.Implementation
             if (null == this.Permissions) {
                 this.LastErrorText = "License provider was not provided";
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(1) IsLicensed()");
-                return API.ParsePdfViewResult.ProviderNotSpecified;
+                return API.ParsePdfViewResult.LicenseProviderNotSet;
             }
 
             if (!this.Permissions.IsLicensed) {
                 this.LastErrorText = "This service was not licensed by the supplied license provider.";
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(2) IsLicensed()");
-                return API.ParsePdfViewResult.ProviderNotLicensed;
+                return API.ParsePdfViewResult.NotLicensed;
             }
 
             Trace.ForFct("NORLETEC.UAD - Fct - Exiting IsLicensed()");
-            return API.ParsePdfViewResult.Successful;
+            return API.ParsePdfViewResult.Success;
         }
 
         [ComVisible(false)]
@@ -247,14 +247,14 @@ namespace NORLETEC.UAD.Implementation
             try {
                 if (string.IsNullOrEmpty(this.RuleFile)) {
                     System.Diagnostics.Trace.WriteLine("Rule file was not specified.");
-                    return API.ParsePdfViewResult.Successful;
+                    return API.ParsePdfViewResult.Success;
                 }
 
                 string message;
                 if (!System.IO.File.Exists(this.RuleFile)) {
                     message = string.Format("Rule file \"{0}\" does not exist.", this.RuleFile);
                     System.Diagnostics.Trace.WriteLine(message);
-                    return API.ParsePdfViewResult.Successful;
+                    return API.ParsePdfViewResult.Success;
                 }
 
                 using (TordavikReviewMaster reviewMaster = new TordavikReviewMaster()) {
@@ -265,7 +265,7 @@ namespace NORLETEC.UAD.Implementation
                     if (!reviewMaster.Init(dialectPath)) {
                         System.Diagnostics.Trace.WriteLine("Review Master Init failed.");
                         this.LastErrorText = "Review Master Init failed.";
-                        return API.ParsePdfViewResult.RulesInitException;
+                        return API.ParsePdfViewResult.RulesDidNotInitialize;
                     }
 
                     if (!reviewMaster.RunRules(reportFile, ruleFile)) {
@@ -273,7 +273,7 @@ namespace NORLETEC.UAD.Implementation
                             reportFile, ruleFile);
                         System.Diagnostics.Trace.WriteLine(message);
                         this.LastErrorText = message;
-                        return API.ParsePdfViewResult.RulesRunException;
+                        return API.ParsePdfViewResult.RunRulesFailed;
                     }
 
                     // A failed rule check is only traced, not returned. The report still counts as
@@ -285,19 +285,19 @@ namespace NORLETEC.UAD.Implementation
                     }
                 }
 
-                return API.ParsePdfViewResult.Successful;
+                return API.ParsePdfViewResult.Success;
             }
             catch (TordavikReviewMasterException ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
-                return API.ParsePdfViewResult.ExceptionOccurred;
+                return API.ParsePdfViewResult.Exception;
             }
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
-                return API.ParsePdfViewResult.ExceptionOccurred;
+                return API.ParsePdfViewResult.Exception;
             }
         }
 
@@ -326,32 +326,32 @@ namespace NORLETEC.UAD.Implementation
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(2) InitializeFctMap()");
-                return API.ParsePdfViewResult.ConfigFileNotValid;
+                return API.ParsePdfViewResult.InvalidMapFile;
             }
             catch (XmlException ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(3) InitializeFctMap()");
-                return API.ParsePdfViewResult.ConfigFileNotValid;
+                return API.ParsePdfViewResult.InvalidMapFile;
             }
             catch (ArgumentException ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(4) InitializeFctMap()");
-                return API.ParsePdfViewResult.ConfigFileNotSpecified;
+                return API.ParsePdfViewResult.MapFileNotSpecified;
             }
             catch (Exception ex)
             {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(5) InitializeFctMap()");
-                return API.ParsePdfViewResult.ExceptionOccurred;
+                return API.ParsePdfViewResult.Exception;
             }
 
             Trace.ForFct("NORLETEC.UAD - Fct - Exiting InitializeFctMap()");
-            return API.ParsePdfViewResult.Successful;
+            return API.ParsePdfViewResult.Success;
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace NORLETEC.UAD.Implementation
             int formNumber = formFieldLocation.ComparableNumber;
             API.TagGroupType tagGroupType = formFieldLocation.TagGroup;
             if (-1 == formFieldLocation.ComparableNumber) {
-                tagGroupType = API.TagGroupType.Body;
+                tagGroupType = API.TagGroupType.Subject;
             }
 
             formNumber++;
@@ -457,10 +457,14 @@ namespace NORLETEC.UAD.Implementation
                                                         currentTagItem.Group == formFieldLocation.TagGroup
                                                         select currentTagItem;
 
+            // The descriptor takes the form group of the same name (ComparableSales is
+            // ComparableSalesGroup); a tag group with no such form group is Unknown.
+            Framework.FormGroup formGroup;
+            Enum.TryParse(formFieldLocation.TagGroup + "Group", out formGroup);
             TagNameDescriptor tagNameDescriptor = new TagNameDescriptor
             {
                 FormName = formFieldLocation.FormName,
-                GroupType = formFieldLocation.TagGroup,
+                GroupType = formGroup,
                 TagName = formFieldLocation.TagName
             };
             // The iteration is set only for group types that repeat, such as comparables. For

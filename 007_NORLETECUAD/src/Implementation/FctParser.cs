@@ -59,19 +59,19 @@ namespace NORLETEC.UAD.Implementation {
                 {
                     Trace.ForFct("NORLETEC.UAD - FctParser - ParsePdfView(): InitializeFctMap");
                     API.ParsePdfViewResult result = this.InitializeFctMap(rapidReportDataSource);
-                    if (API.ParsePdfViewResult.Successful != result) {
+                    if (API.ParsePdfViewResult.Success != result) {
                         return result;
                     }
 
                     Trace.ForFct("NORLETEC.UAD - FctParser - ParsePdfView(): ValidateReportFile");
                     API.ParsePdfViewResult validationResult = this.ValidateReportFile(reportFile);
-                    if (API.ParsePdfViewResult.Successful != validationResult) {
+                    if (API.ParsePdfViewResult.Success != validationResult) {
                         return validationResult;
                     }
 
                     Trace.ForFct("NORLETEC.UAD - FctParser - ParsePdfView(): ProcessTagItems");
                     API.ParsePdfViewResult processResult = this.ProcessTagItems(rapidReportDataSource);
-                    if (API.ParsePdfViewResult.Successful != processResult) {
+                    if (API.ParsePdfViewResult.Success != processResult) {
                         return processResult;
                     }
                 }
@@ -79,15 +79,15 @@ namespace NORLETEC.UAD.Implementation {
             catch (NORLETECCompoundFileException ex) {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
-                return API.ParsePdfViewResult.ReportFileNotValid; 
+                return API.ParsePdfViewResult.UnableToOpenReportFile; 
             }
             catch ( Exception ex ) {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
-                return API.ParsePdfViewResult.ExceptionOccurred;
+                return API.ParsePdfViewResult.Exception;
             }
 
-            return API.ParsePdfViewResult.Successful;
+            return API.ParsePdfViewResult.Success;
         }
 
         public API.ParsePdfViewResult ParsePdfView(API.IReportDataSource reportDataSource)
@@ -97,23 +97,23 @@ namespace NORLETEC.UAD.Implementation {
             {
                 Trace.ForFct("NORLETEC.UAD - FctParser - ParsePdfView(reportDataSource): InitializeFctMap");
                 API.ParsePdfViewResult result = this.InitializeFctMap(reportDataSource);
-                if (API.ParsePdfViewResult.Successful != result) {
+                if (API.ParsePdfViewResult.Success != result) {
                     return result;
                 }
 
                 Trace.ForFct("NORLETEC.UAD - FctParser - ParsePdfView(reportDataSource): ProcessTagItems");
                 API.ParsePdfViewResult processResult = this.ProcessTagItems(reportDataSource);
-                if (API.ParsePdfViewResult.Successful != processResult) {
+                if (API.ParsePdfViewResult.Success != processResult) {
                     return processResult;
                 }
             }
             catch (Exception ex) {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
-                return API.ParsePdfViewResult.ExceptionOccurred;
+                return API.ParsePdfViewResult.Exception;
             }
 
-            return API.ParsePdfViewResult.Successful;
+            return API.ParsePdfViewResult.Success;
         }
 
         #region Private Methods
@@ -128,19 +128,19 @@ namespace NORLETEC.UAD.Implementation {
             catch (ArgumentException ex) {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
-                return API.ParsePdfViewResult.ExceptionOccurred;
+                return API.ParsePdfViewResult.Exception;
             }
             catch (InvalidOperationException ex) {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
-                return API.ParsePdfViewResult.ExceptionOccurred;
+                return API.ParsePdfViewResult.Exception;
             }
             catch (Exception ex) {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
-                return API.ParsePdfViewResult.ExceptionOccurred;
+                return API.ParsePdfViewResult.Exception;
             }
-            return API.ParsePdfViewResult.Successful;
+            return API.ParsePdfViewResult.Success;
         }
 
         private API.ParsePdfViewResult InitializeFctMap(API.IReportDataSource dataSource)
@@ -156,25 +156,25 @@ namespace NORLETEC.UAD.Implementation {
             catch (InvalidOperationException ex) {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
-                return API.ParsePdfViewResult.ConfigFileNotValid;
+                return API.ParsePdfViewResult.InvalidMapFile;
             }
             catch (XmlException ex) {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
-                return API.ParsePdfViewResult.ConfigFileNotValid;
+                return API.ParsePdfViewResult.InvalidMapFile;
             }
             catch (ArgumentException ex) {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
-                return API.ParsePdfViewResult.ConfigFileNotSpecified;
+                return API.ParsePdfViewResult.MapFileNotSpecified;
             }
             catch (Exception ex) {
                 System.Diagnostics.Trace.WriteLine(ex);
                 this.LastErrorText = ex.Message;
-                return API.ParsePdfViewResult.ExceptionOccurred;
+                return API.ParsePdfViewResult.Exception;
             }
 
-            return API.ParsePdfViewResult.Successful;
+            return API.ParsePdfViewResult.Success;
         }
 
         private API.ParsePdfViewResult ValidateReportFile(string reportFile)
@@ -200,10 +200,10 @@ namespace NORLETEC.UAD.Implementation {
                 message = string.Format("Report file \"{0}\" is ReadOnly.", reportFile);
                 System.Diagnostics.Trace.WriteLine(message);
                 this.LastErrorText = message;
-                return API.ParsePdfViewResult.ReportFileNotValid;
+                return API.ParsePdfViewResult.UnableToOpenReportFile;
             }
 
-            return API.ParsePdfViewResult.Successful;
+            return API.ParsePdfViewResult.Success;
         }
 
         #endregion Private Methods

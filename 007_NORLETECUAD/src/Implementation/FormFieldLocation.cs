@@ -3,7 +3,7 @@ using System;
 
 namespace NORLETEC.UAD.Implementation
 {
-	internal class FormFieldLocation : IFormFieldLocation
+	public class FormFieldLocation : IFormFieldLocation
 	{
 		public FormFieldLocation()
 			: this(String.Empty, 0, String.Empty, TagGroupType.Subject, ComparableIndex.Subject)
@@ -36,7 +36,7 @@ namespace NORLETEC.UAD.Implementation
 					// path stays as TagName under Subject.
 					if (int.TryParse(tokens[1].Substring(11), out i))
 					{
-						TagGroup = TagGroupType.Sales;
+						TagGroup = TagGroupType.ComparableSales;
 						ComparableNumber = i;
 						TagName = tokens[tokens.Length - 1];
 					}
@@ -45,7 +45,7 @@ namespace NORLETEC.UAD.Implementation
 				{
 					if (int.TryParse(tokens[1].Substring(10), out i))
 					{
-						TagGroup = TagGroupType.Listing;
+						TagGroup = TagGroupType.ComparableListing;
 						ComparableNumber = i;
 						TagName = tokens[tokens.Length - 1];
 					}
@@ -54,7 +54,7 @@ namespace NORLETEC.UAD.Implementation
 				{
 					if (int.TryParse(tokens[1].Substring(10), out i))
 					{
-						TagGroup = TagGroupType.Rental;
+						TagGroup = TagGroupType.ComparableRental;
 						ComparableNumber = i;
 						TagName = tokens[tokens.Length - 1];
 					}

@@ -1,7 +1,6 @@
 using System;
 using NORLETEC.NORLETECPermissions.Interop;
 using NORLETEC.UAD.Implementation;
-using NORLETEC.UAD.Interfaces;
 
 namespace NORLETEC.UAD.Licensing
 {

@@ -201,8 +201,9 @@ namespace NORLETEC.UAD.Managers
                 {
                     currentTagItem.DataSource = dataSource;
 
-                    // All Items in Comp loops are stored as "COMP".
-                    if (currentTagItem.Group == FormGroup.COMP)
+                    // Items of the comparable groups repeat once per comparable.
+                    if (currentTagItem.Group == TagGroupType.ComparableSales || currentTagItem.Group == TagGroupType.ComparableListing
+                        || currentTagItem.Group == TagGroupType.ComparableLand || currentTagItem.Group == TagGroupType.ComparableRental)
                     {
                         // Find out which sales page is being iterated over.
                         var iCompNumber = GetFieldCompNumber(currentField, currentTagItem);

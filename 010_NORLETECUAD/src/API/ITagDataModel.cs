@@ -14,7 +14,7 @@ namespace NORLETEC.UAD.API
         string FormName { get; }
         int PageNumber { get; }
         string TagName { get; }
-        FormGroup Group { get; }
+        TagGroupType Group { get; }
         TagValidProcessCollection ValidProcessCollection { get; }
         IParseValueData ParseValue { get; }
         Dictionary<string, IParsePathData> ParsePaths { get; }

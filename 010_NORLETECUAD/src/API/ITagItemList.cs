@@ -11,6 +11,6 @@ namespace NORLETEC.UAD.API
     public interface ITagItemList
     {
         void LoadFromXml(XDocument xmlDocument, IReportDataSource dataSource);
-        ITagItemList GetFilteredList(string formName, int pageNumber, FormGroup formGroup, string tagName);
+        ITagItemList GetFilteredList(string formName, int pageNumber, TagGroupType formGroup, string tagName);
     }
 }
