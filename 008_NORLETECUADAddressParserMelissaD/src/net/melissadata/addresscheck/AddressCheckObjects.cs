@@ -328,4 +328,250 @@ namespace NORLETEC.UAD.AddressParser.MelissaData.net.melissadata.addresscheck
             }
         }
     }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="urn:mdWebServiceAddress")]
+    public partial class ResponseArrayRecordAddress {
+        
+        private ResponseArrayRecordAddressCity cityField;
+        
+        private ResponseArrayRecordAddressState stateField;
+        
+        private string zipField;
+        
+        private string plus4Field;
+        
+        private ResponseArrayRecordAddressParsed parsedField;
+        
+        /// <remarks/>
+        public ResponseArrayRecordAddressCity City {
+            get {
+                return this.cityField;
+            }
+            set {
+                this.cityField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ResponseArrayRecordAddressState State {
+            get {
+                return this.stateField;
+            }
+            set {
+                this.stateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Zip {
+            get {
+                return this.zipField;
+            }
+            set {
+                this.zipField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Plus4 {
+            get {
+                return this.plus4Field;
+            }
+            set {
+                this.plus4Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ResponseArrayRecordAddressParsed Parsed {
+            get {
+                return this.parsedField;
+            }
+            set {
+                this.parsedField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="urn:mdWebServiceAddress")]
+    public partial class ResponseArrayRecordAddressCity {
+        
+        private string nameField;
+        
+        /// <remarks/>
+        public string Name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="urn:mdWebServiceAddress")]
+    public partial class ResponseArrayRecordAddressState {
+        
+        private string abbreviationField;
+        
+        /// <remarks/>
+        public string Abbreviation {
+            get {
+                return this.abbreviationField;
+            }
+            set {
+                this.abbreviationField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="urn:mdWebServiceAddress")]
+    public partial class ResponseArrayRecordAddressParsed {
+        
+        private string addressRangeField;
+        
+        private ResponseArrayRecordAddressParsedDirection directionField;
+        
+        private string streetNameField;
+        
+        private string suffixField;
+        
+        private ResponseArrayRecordAddressParsedSuite suiteField;
+        
+        /// <remarks/>
+        public string AddressRange {
+            get {
+                return this.addressRangeField;
+            }
+            set {
+                this.addressRangeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ResponseArrayRecordAddressParsedDirection Direction {
+            get {
+                return this.directionField;
+            }
+            set {
+                this.directionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string StreetName {
+            get {
+                return this.streetNameField;
+            }
+            set {
+                this.streetNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Suffix {
+            get {
+                return this.suffixField;
+            }
+            set {
+                this.suffixField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public ResponseArrayRecordAddressParsedSuite Suite {
+            get {
+                return this.suiteField;
+            }
+            set {
+                this.suiteField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="urn:mdWebServiceAddress")]
+    public partial class ResponseArrayRecordAddressParsedDirection {
+        
+        private string preField;
+        
+        private string postField;
+        
+        /// <remarks/>
+        public string Pre {
+            get {
+                return this.preField;
+            }
+            set {
+                this.preField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Post {
+            get {
+                return this.postField;
+            }
+            set {
+                this.postField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="urn:mdWebServiceAddress")]
+    public partial class ResponseArrayRecordAddressParsedSuite {
+        
+        private string nameField;
+        
+        private string rangeField;
+        
+        /// <remarks/>
+        public string Name {
+            get {
+                return this.nameField;
+            }
+            set {
+                this.nameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Range {
+            get {
+                return this.rangeField;
+            }
+            set {
+                this.rangeField = value;
+            }
+        }
+    }
 }

@@ -129,4 +129,30 @@ namespace NORLETEC.UAD.AddressParser.MelissaData.net.melissadata.addresscheck {
             return false;
         }
     }
+    
+    /// <remarks/>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    public delegate void doAddressCheckCompletedEventHandler(object sender, doAddressCheckCompletedEventArgs e);
+    
+    /// <remarks/>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.2556.0")]
+    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
+    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class doAddressCheckCompletedEventArgs : global::System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal doAddressCheckCompletedEventArgs(object[] results, global::System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public ResponseArray Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((ResponseArray)(this.results[0]));
+            }
+        }
+    }
 }
