@@ -4,6 +4,9 @@ using System;
 using System.IO;
 
 using NORLETEC.Framework.FileSystem;
+using NORLETEC.NORLETECPermissions.Interop;
+using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 
 namespace NORLETEC.Host
 {
@@ -13,13 +16,15 @@ namespace NORLETEC.Host
         {
             if (args.Length == 0)
             {
-                Console.Error.WriteLine("usage: Host tags <report file> [TAG=VALUE ...]");
+                Console.Error.WriteLine("usage: Host tags <report file> [TAG=VALUE ...] | parse <report file> <map file>");
                 return 2;
             }
             switch (args[0])
             {
                 case "tags":
                     return Tags(args);
+                case "parse":
+                    return Parse(args);
                 default:
                     Console.Error.WriteLine("unknown verb: " + args[0]);
                     return 2;
@@ -64,6 +69,26 @@ namespace NORLETEC.Host
                 report.Close();
             }
             return 0;
+        }
+
+        /// <summary>
+        /// Parses the UAD fields of a report file with a field map through the licensed COM entry,
+        /// handing in the host's permission provider (here the stand-in, which refuses), and
+        /// prints the result code.
+        /// </summary>
+        private static int Parse(string[] args)
+        {
+            if (args.Length != 3)
+            {
+                Console.Error.WriteLine("usage: Host parse <report file> <map file>");
+                return 2;
+            }
+            var fct = new Fct();
+            fct.SetProvider(new ACIPermissionsProviderClass());
+            fct.MapFile = Path.GetFullPath(args[2]);
+            ParsePdfViewResult result = fct.ParsePdfView(Path.GetFullPath(args[1]));
+            Console.WriteLine("{0} ({1}) {2}", result, (int)result, fct.LastErrorText);
+            return ParsePdfViewResult.Success == result ? 0 : 1;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace NORLETEC.UAD.DataModels
 	{
 		
 		/// <summary>
-		/// The default is AcceptsExpansionOnly, the strict mode in which a missed abbreviation
+		/// The default is Required, the strict mode in which a missed abbreviation
 		/// lookup throws.
 		/// </summary>
 		public PicklistItem(string name)

@@ -48,7 +48,7 @@ namespace NORLETEC.UAD.DataModels
 
         public bool IsValid(IReportDataSource dataSource, TagItem parentTagItem)
         {
-            // Missing tag data is treated as an empty string, so HasNoData is true and HasData
+            // Missing tag data is treated as an empty string, so Blank is true and NotBlank
             // false for absent tags.
             return IsValid(dataSource.ReadTagData(parentTagItem.ProcessTagPathReplacables(WhenTagname)) ?? string.Empty);
         }

@@ -19,15 +19,15 @@ namespace NORLETEC.UAD.Implementation
 {
     /// <summary>
     /// COM-visible entry point. Callers must call SetProvider before any parse, or every parse
-    /// stops with ProviderNotSpecified.
+    /// stops with LicenseProviderNotSet.
     /// </summary>
     [Guid("0DCA9397-7C19-42ad-AC79-3056044119A7")]
     [ComVisible( true )]
     public class Fct : API.IFct
     {
         /// <summary>
-        /// Order matters here: check the licence, parse, then consume one licence use. A use is
-        /// charged only after the parse succeeds, so a failed parse costs nothing.
+        /// Order matters here: check the licence, parse, run the rule file, then consume one licence
+        /// use. A use is charged only after the parse succeeds, so a failed parse costs nothing.
         /// </summary>
         public API.ParsePdfViewResult ParsePdfView(string reportFile)
         {
@@ -43,8 +43,11 @@ namespace NORLETEC.UAD.Implementation
 
             Trace.ForFct("NORLETEC.UAD - Fct - ParsePdfView(): MapFile=" + this.MapFile);
             // A fresh parser is built on every call, so its map is loaded from MapFile each time
-            // and never shares the cached _fctMap. An empty MapFile makes this initializer throw
-            // an ArgumentException, which reaches the caller before any result code is returned.
+            // and never shares the cached _fctMap. The parser rejects an empty MapFile.
+            if (string.IsNullOrEmpty(this.MapFile)) {
+                this.LastErrorText = "Map file was not specified.";
+                return API.ParsePdfViewResult.MapFileNotSpecified;
+            }
             API.IFctParser fctParser = new FctParser() { MapFile = this.MapFile };
             
             Trace.ForFct("NORLETEC.UAD - Fct - ParsePdfView(): fctParser.ParsePdfView");
@@ -55,9 +58,16 @@ namespace NORLETEC.UAD.Implementation
                 return result;
             }
 
+            Trace.ForFct("NORLETEC.UAD - Fct - ParsePdfView(): RunReviewMaster()");
+            result = this.RunReviewMaster(reportFile);
+            if ( API.ParsePdfViewResult.Success != result ) {
+                Trace.ForFct("NORLETEC.UAD - Fct - Exiting(3) ParsePdfView()");
+                return result;
+            }
+
             Trace.ForFct("NORLETEC.UAD - Fct - ParsePdfView(): ConsumeLicensed()");
             // The parse has already written its results by this point. A false here returns
-            // RapidtoAddonException even though the form data was filled.
+            // LicenseConsumptionFailed even though the form data was filled.
             if (!this.Permissions.ConsumeLicense()) {
                 this.LastErrorText = "License consumption failed.";
                 Trace.ForFct("NORLETEC.UAD - Fct - Exiting(2) ParsePdfView()");
@@ -85,6 +95,10 @@ namespace NORLETEC.UAD.Implementation
             }
 
             Trace.ForFct("NORLETEC.UAD - Fct - ParsePdfViewFromDataSource(): MapFile=" + this.MapFile);
+            if (string.IsNullOrEmpty(this.MapFile)) {
+                this.LastErrorText = "Map file was not specified.";
+                return API.ParsePdfViewResult.MapFileNotSpecified;
+            }
             API.IFctParser fctParser = new FctParser() { MapFile = this.MapFile };
 
             Trace.ForFct("NORLETEC.UAD - Fct - ParsePdfViewFromDataSource(): fctParser.ParsePdfView");
@@ -165,7 +179,7 @@ namespace NORLETEC.UAD.Implementation
                 formFieldLocation = RebuildFormFieldLocation(formFieldLocation);
                 API.ITagDataModel dataModel = GetTagDataModel(this._dataSource, formFieldLocation, this._fctMap);
                 // If no data model matched, dataModel is null here. The call then throws, and the
-                // catch below reports ExceptionOccurred.
+                // catch below reports Exception.
                 dataModel.ParsePdfView(formFieldLocation.ComparableNumber, this._fctMap.Picklists);
             }
             catch (Exception ex) {
@@ -303,8 +317,8 @@ namespace NORLETEC.UAD.Implementation
 
         /// <summary>
         /// Each exception type maps to a result code: a missing file gives MapFileNotFound, bad XML
-        /// or a bad operation gives ConfigFileNotValid, and an argument error gives
-        /// ConfigFileNotSpecified.
+        /// or a bad operation gives InvalidMapFile, and an argument error gives
+        /// MapFileNotSpecified.
         /// </summary>
         [ComVisible(false)]
         private API.ParsePdfViewResult InitializeFctMap(API.IReportDataSource dataSource)
@@ -395,7 +409,7 @@ namespace NORLETEC.UAD.Implementation
         }
 
         /// <summary>
-        /// Example: comparable number -1 means the subject property. The group is forced to Body
+        /// Example: comparable number -1 means the subject property. The group is forced to Subject
         /// and the number becomes 0. An input of 2 becomes 3 and keeps its group.
         /// </summary>
         [ComVisible(false)]

@@ -21,7 +21,7 @@ namespace NORLETEC.UAD.Implementation
 			TagGroup = TagGroupType.Subject;
 			ComparableNumber = 0;
 			// Only the second backslash segment picks the group. For example, "x\comp_sales_3\gla"
-			// gives Sales, comparable 3 and TagName "GLA".
+			// gives ComparableSales, comparable 3 and TagName "GLA".
 			String[] tokens = TagName.Split(new char[] { '\\' });
 			if (1 < tokens.Length)
 			{
@@ -32,8 +32,8 @@ namespace NORLETEC.UAD.Implementation
 				if (tokens[1].StartsWith("COMP_SALES_"))
 				{
 					// 11 is the length of "COMP_SALES_", and 10 below is the length of
-					// "COMP_LIST_" and "COMP_RENT_". If no number follows, the full upper-cased
-					// path stays as TagName under Subject.
+					// "COMP_LIST_", "COMP_RENT_" and "COMP_LAND_". If no number follows, the full
+					// upper-cased path stays as TagName under Subject.
 					if (int.TryParse(tokens[1].Substring(11), out i))
 					{
 						TagGroup = TagGroupType.ComparableSales;
@@ -55,6 +55,15 @@ namespace NORLETEC.UAD.Implementation
 					if (int.TryParse(tokens[1].Substring(10), out i))
 					{
 						TagGroup = TagGroupType.ComparableRental;
+						ComparableNumber = i;
+						TagName = tokens[tokens.Length - 1];
+					}
+				}
+				else if (tokens[1].StartsWith("COMP_LAND_"))
+				{
+					if (int.TryParse(tokens[1].Substring(10), out i))
+					{
+						TagGroup = TagGroupType.ComparableLand;
 						ComparableNumber = i;
 						TagName = tokens[tokens.Length - 1];
 					}

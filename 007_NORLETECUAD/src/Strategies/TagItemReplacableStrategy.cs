@@ -115,7 +115,7 @@ namespace NORLETEC.UAD.Strategies
         {
             public override string RenderReplaceable(int sectionNumber)
             {
-                return string.Format(CultureInfo.CurrentCulture, "LIST_COMP_{0}", sectionNumber);
+                return string.Format(CultureInfo.CurrentCulture, "COMP_LIST_{0}", sectionNumber);
             }
         }
 

@@ -8,7 +8,6 @@ namespace NORLETEC.UAD.Manager.Dialogs
     using System.Windows.Forms;
 
     using NORLETEC.Framework.Tags;
-    using NORLETEC.UAD.XPathHelpers;
 
 
     internal partial class ImprovementPropertyConditionForm : UADDialogForm
