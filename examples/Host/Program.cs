@@ -8,6 +8,9 @@ using NORLETEC.Framework.Forms;
 using NORLETEC.Framework.Forms.Sky;
 using NORLETEC.Framework.ReportUtils;
 using NORLETEC.MISMOTranslator.Components.Adaptors;
+using NORLETEC.NORLETECPermissions.Interop;
+using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 
 namespace NORLETEC.Host
 {
@@ -21,6 +24,7 @@ namespace NORLETEC.Host
                 Console.Error.WriteLine("       Host document <report file> [forms folder]");
                 Console.Error.WriteLine("       Host translate <report file> <export map> <out.xml>");
                 Console.Error.WriteLine("       Host import <MISMO xml> <report file> <import map>");
+                Console.Error.WriteLine("       Host parse <report file> <map file>");
                 return 2;
             }
             switch (args[0])
@@ -33,6 +37,8 @@ namespace NORLETEC.Host
                     return Translate(args);
                 case "import":
                     return Import(args);
+                case "parse":
+                    return Parse(args);
                 default:
                     Console.Error.WriteLine("unknown verb: " + args[0]);
                     return 2;
@@ -173,6 +179,26 @@ namespace NORLETEC.Host
             IAdaptorResult result = new XmlMapTranslatorAdaptor2().TranslateXmlFile(Path.GetFullPath(args[1]), Path.GetFullPath(args[2]), Path.GetFullPath(args[3]));
             Console.WriteLine("{0}: {1}", result.ResultCode, result.Description);
             return result.Succeeded ? 0 : 1;
+        }
+
+        /// <summary>
+        /// Parses the UAD fields of a report file with a field map through the licensed COM entry,
+        /// handing in the host's permission provider (here the stand-in, which refuses), and
+        /// prints the result code.
+        /// </summary>
+        private static int Parse(string[] args)
+        {
+            if (args.Length != 3)
+            {
+                Console.Error.WriteLine("usage: Host parse <report file> <map file>");
+                return 2;
+            }
+            var fct = new Fct();
+            fct.SetProvider(new ACIPermissionsProviderClass());
+            fct.MapFile = Path.GetFullPath(args[2]);
+            ParsePdfViewResult result = fct.ParsePdfView(Path.GetFullPath(args[1]));
+            Console.WriteLine("{0} ({1}) {2}", result, (int)result, fct.LastErrorText);
+            return ParsePdfViewResult.Success == result ? 0 : 1;
         }
     }
 }
