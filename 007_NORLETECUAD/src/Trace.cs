@@ -6,7 +6,7 @@ namespace NORLETEC.UAD
     /// Each switch reads its level from the application config under the name given. At the default
     /// level, which is off, nothing is written.
     /// </summary>
-    public static class Trace
+    internal static class Trace
     {
         public static TraceSwitch TagItemSwitch = new TraceSwitch("TagItemSwitch", "Switch in config file to trace for displaying misc messages.");
         public static TraceSwitch AddonManagerSwitch = new TraceSwitch("AddonManagerSwitch", "Switch in config file to trace for displaying misc messages.");

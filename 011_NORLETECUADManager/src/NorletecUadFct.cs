@@ -53,10 +53,10 @@ namespace NORLETEC.UAD.Manager
                 var number = formFieldLocation.ComparableNumber;
                 var @group = formFieldLocation.TagGroup;
                 // A comparable number of -1 marks a field outside any comparable, so its group is
-                // reset to Unknown before remapping.
+                // reset to Subject before remapping.
                 if (-1 == formFieldLocation.ComparableNumber)
                 {
-                    @group = TagGroupType.Unknown;
+                    @group = TagGroupType.Subject;
                 }
 
                 var pageNumber = formFieldLocation.PageNumber;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 using NORLETEC.UAD.Manager.Dialogs;
 using NORLETEC.UAD.Manager.Factories;
 using NORLETEC.UAD.DataModels;
@@ -256,7 +257,7 @@ namespace NORLETEC.UAD.Manager
             }
 
             Switches.ForUadManager("UadManager - ShowDialog() - Normal exit - LastErrorText = \"{0}\".", LastErrorText);
-            return ShowDialogResult.DialogSuccess;
+            return ShowDialogResult.Success;
         }
 
         /// <summary>
@@ -649,15 +650,15 @@ namespace NORLETEC.UAD.Manager
 
             switch (dialogHost.Options.WindowPosition)
             {
-                case Position.CenterOnWindow:
+                case Position.ApplicationCentered:
                     WorksheetMover.CenterOnWindow(worksheet, dialogHost, uadDialog);
                     break;
 
-                case Position.CenterOnScreen:
+                case Position.ScreenCentered:
                     WorksheetMover.CenterOnScreen(worksheet, dialogHost, uadDialog);
                     break;
 
-                case Position.KeepOnCurrentScreen:
+                case Position.AtField:
                     WorksheetMover.KeepOnCurrentScreen(worksheet, dialogHost, uadDialog);
                     break;
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 using NORLETEC.UAD.DataModels;
 using NORLETEC.UAD.Manager.Dialogs;
 
@@ -45,25 +46,25 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
             // The entry without a tag group is the subject column; the Comp entries reuse the same
             // field name and are told apart only by their comparable index.
             FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_AGE.1"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
 
             // Page 7 also carries an untagged subject entry, so the subject column repeats on the
             // continuation page.
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
         }
 
         /// <summary>
@@ -73,23 +74,23 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
         private void AddForm1073Fields(string formName)
         {
             FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_AGE.1"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
 
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.Comp, ComparableIndex.Comp15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_AGE.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 using NORLETEC.UAD.DataModels;
 using NORLETEC.UAD.Manager.Dialogs;
 
@@ -51,12 +52,12 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
             // so both must be listed for the subject and for every comparable.
             FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.1"));
             FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.2"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp3));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp3));
 
             // Page 6 lists the appraiser and supervisory appraiser address lines beside the
             // subject address, so the same dialog opens from any of them.
@@ -71,30 +72,30 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
             // pair is the subject column repeated there.
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1"));
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp15));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.Comp, ComparableIndex.Comp15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.2", TagGroupType.ComparableSales, ComparableIndex.Comp15));
         }
 
         /// <summary>
@@ -114,12 +115,12 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
             // adding both entries with the same index.
             FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_ADDRESS.1"));
             FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_UNIT_NUMBER.1"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp3));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
 
             // Page 6 repeats the subject unit number, which the 1004 layout does not have.
             FormFieldLocations.Add(new FormFieldLocation(formName, 6, "SUBJ_PROPERTY_ADDRESS.1"));
@@ -133,30 +134,30 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
             // Comparables 4 to 15 continue on page 7, again as address and unit pairs.
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1"));
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.Comp, ComparableIndex.Comp15));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.Comp, ComparableIndex.Comp15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_ADDRESS.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_UNIT_NUMBER.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
         }
 
         /// <summary>

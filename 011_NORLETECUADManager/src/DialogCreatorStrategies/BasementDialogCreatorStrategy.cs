@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 using NORLETEC.UAD.DataModels;
 using NORLETEC.UAD.Manager.Dialogs;
 
@@ -44,15 +45,15 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
 
 
             // The sale number is the fourth and fifth argument pair. The same field name on the
-            // same page is told apart only by TagGroupType.Sale and this index. Dropping either
+            // same page is told apart only by TagGroupType.ComparableSales and this index. Dropping either
             // would make the sale entries collide with the entries above that carry no sale
             // number.
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 3));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 3));
 
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1"));
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2"));
@@ -61,30 +62,30 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
             // Sale numbering continues from 4 on page 7, after the three sales on page 2. Sales 4
             // to 15 hold twelve sales, each with .1 and .2. Adding a sale here needs both lines
             // added.
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 15));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 15));
         }
 
         /// <summary>
@@ -98,41 +99,41 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
 
             // Sales 1 to 3 sit on the same page as the first pair without a sale number. The page
             // number must match that pair or these sales open from the wrong page.
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 3));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 3));
 
             // The second pair without a sale number and sales 4 to 15 are on page 7, as in the
             // 1004 family.
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1"));
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.Sale, 15));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.Sale, 15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.1", TagGroupType.ComparableSales, 15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BASMNT_FIN_ROOMS.2", TagGroupType.ComparableSales, 15));
         }
 
         /// <summary>

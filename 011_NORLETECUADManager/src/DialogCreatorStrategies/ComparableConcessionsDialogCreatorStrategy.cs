@@ -3,6 +3,7 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
     using System.Collections.Generic;
 
     using NORLETEC.UAD.API;
+    using NORLETEC.UAD.Implementation;
     using NORLETEC.UAD.DataModels;
     using NORLETEC.UAD.Manager.Dialogs;
 
@@ -48,41 +49,41 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
             // Every comparable gets two entries, one for the .1 line and one for the .2 line of
             // the concessions field. Either line can therefore be matched to this strategy and
             // open the same concessions dialog for that comparable.
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp1));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp1));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp1));
             // Comparables 2 and 3 reuse the same tag names as comparable 1. Only the
             // ComparableIndex tells the entries apart, so it must stay distinct for each pair on a
             // page.
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp2));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp2));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp3));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp3));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp3));
             // From comparable 4 onward the entries move to page 7, with the same pair of lines
             // each time. A form with fewer comparables than 15 still gets all fifteen registered.
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp4));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp4));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp5));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp5));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp6));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp6));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp7));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp7));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp8));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp8));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp9));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp9));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp10));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp10));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp11));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp11));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp12));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp12));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp13));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp13));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp14));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp14));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp15));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp15));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp15));
         }
 
         /// <summary>
@@ -94,36 +95,36 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
             // This follows the same two-lines-per-comparable pattern as the 1004 helper, but
             // comparables 1 to 3 are on page 3. Page 7 is shared by both layouts for comparables 4
             // to 15, so only this first block differs between the two helpers.
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp1));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp1));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp2));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp2));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp3));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp3));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp4));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp4));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp5));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp5));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp6));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp6));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp7));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp7));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp8));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp8));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp9));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp9));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp10));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp10));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp11));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp11));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp12));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp12));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp13));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp13));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp14));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp14));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.Collection, ComparableIndex.Comp15));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.Collection, ComparableIndex.Comp15));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp3));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SALE_FIN_CONCSSN.2", TagGroupType.ComparableSales, ComparableIndex.Comp15));
         }
 
         /// <inheritdoc />

@@ -3,6 +3,7 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
     using System.Collections.Generic;
 
     using NORLETEC.UAD.API;
+    using NORLETEC.UAD.Implementation;
     using NORLETEC.UAD.DataModels;
     using NORLETEC.UAD.Manager.Dialogs;
 
@@ -42,22 +43,22 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
             // Data source takes only the .1 line per comparable, unlike concessions, which
             // register both .1 and .2 lines. The result is one entry per comparable: 15 per form
             // name here.
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp1));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp2));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp3));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
             // Comparables 4 to 15 are on page 7, the same page as in the 1073 layout below.
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp4));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp5));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp6));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp7));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp8));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp9));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp10));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp11));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp12));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp13));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp14));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp15));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
         }
 
         /// <summary>
@@ -68,21 +69,21 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
         {
             // The condo layout places comparables 1 to 3 on page 3; everything else matches the
             // 1004 helper.
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp1));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp2));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp3));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp4));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp5));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp6));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp7));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp8));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp9));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp10));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp11));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp12));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp13));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp14));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.Collection, ComparableIndex.Comp15));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATA_SOURCE.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
         }
 
         /// <inheritdoc />

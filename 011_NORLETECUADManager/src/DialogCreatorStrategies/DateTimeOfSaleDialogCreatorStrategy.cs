@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 using NORLETEC.UAD.Manager.Dialogs;
 using NORLETEC.UAD.DataModels;
 
@@ -41,25 +42,25 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
         {
           
             // For these forms the first three comparables are on page 2.
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
 
 
             // Comparables 4 to 15 continue on page 7, so Comp1 to Comp15 each appear once per
             // form.
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
 
     
         }
@@ -72,23 +73,23 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
         private void AddForm1073Fields(string formName)
         {
 
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
 
 
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.Comparable, ComparableIndex.Comp15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DATE_TIME_O_SALE.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
 
 
         }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 using NORLETEC.UAD.Manager.Dialogs;
 using NORLETEC.UAD.DataModels;
 
@@ -44,24 +45,24 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
         {
             
             FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DESIGN.1"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
 
 
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.Comparable, ComparableIndex.Comp15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_DESIGN.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
 
 
         }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 using NORLETEC.UAD.DataModels;
 using NORLETEC.UAD.Manager.Dialogs;
 
@@ -42,25 +43,25 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
 
 			// Comment-link entries repeat the subject field and differ only by ComparableIndex;
 			// comparables 1 to 3 sit on page 2, 4 to 15 on page 7.
-			FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp1));
-			FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp2));
-			FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp3));
+			FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+			FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+			FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
 
 			// Sales Comparison Group
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1"));
 
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.CommentLink, ComparableIndex.Comp15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_SITE.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
         }
 
 		void AddForm1073Fields(string formName)

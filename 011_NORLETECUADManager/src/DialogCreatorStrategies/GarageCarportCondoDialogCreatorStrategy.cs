@@ -3,6 +3,7 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
     using System.Collections.Generic;
 
     using NORLETEC.UAD.API;
+    using NORLETEC.UAD.Implementation;
     using NORLETEC.UAD.DataModels;
     using NORLETEC.UAD.Manager.Dialogs;
 
@@ -51,23 +52,23 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
             // covers the page 3 field on its own, apart from comparables 1 to 3, which share the
             // same tag name.
             this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_GARAGE_CARPORT.1"));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp1));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp2));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp3));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
             // Page 7 gets its own index-free entry too, ahead of comparables 4 to 15.
             this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1"));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp4));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp5));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp6));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp7));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp8));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp9));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp10));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp11));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp12));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp13));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp14));
-            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.Collection, ComparableIndex.Comp15));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            this.FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_GARAGE_CARPORT.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
         }
 
         /// <inheritdoc />

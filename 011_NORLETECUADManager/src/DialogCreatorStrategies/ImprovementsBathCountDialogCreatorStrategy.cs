@@ -1,5 +1,5 @@
-using NORLETEC.Extensions;
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 
 namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
 {
@@ -47,52 +47,52 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
       FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BATHS.1"));
 
       //Add for Comp1 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp1));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
 
       //Add for Comp2 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp2));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
 
       //Add for Comp3 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp3));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
 
       //Add for Adjusments Section Field
       FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1"));
 
       //Add for Comp4 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp4));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
 
       //Add for Comp5 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp5));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
 
       //Add for Comp6 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp6));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
 
       //Add for Comp7 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp7));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
 
       //Add for Comp8 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp8));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
 
       //Add for Comp9 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp9));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
 
       //Add for Comp10 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp10));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
 
       //Add for Comp11 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp11));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
 
       //Add for Comp12 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp12));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
 
       //Add for Comp13 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp13));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
 
       //Add for Comp14 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp14));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
 
       //Add for Comp15 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp15));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
     }
 
     /// <summary>
@@ -108,52 +108,52 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
       FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BATHS.1"));
 
       //Add for Comp1 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp1));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
 
       //Add for Comp2 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp2));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
 
       //Add for Comp3 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp3));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
 
       //Add for Adjusments Section Field
       FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1"));
 
       //Add for Comp4 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp4));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
 
       //Add for Comp5 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp5));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
 
       //Add for Comp6 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp6));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
 
       //Add for Comp7 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp7));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
 
       //Add for Comp8 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp8));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
 
       //Add for Comp9 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp9));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
 
       //Add for Comp10 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp10));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
 
       //Add for Comp11 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp11));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
 
       //Add for Comp12 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp12));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
 
       //Add for Comp13 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp13));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
 
       //Add for Comp14 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp14));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
 
       //Add for Comp15 Section Field
-      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.Sales, ComparableIndex.Comp15));
+      FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_BATHS.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
-using NORLETEC.Extensions;
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 
 namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
 {

@@ -1,4 +1,5 @@
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 using NORLETEC.UAD.DataModels;
 using NORLETEC.UAD.Manager.Dialogs;
 using System.Collections.Generic;
@@ -50,26 +51,26 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
             // the same page and StaticId, so both the plain field and each per-comparable dialog
             // entry resolve to this strategy.
             FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_VIEW.1"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 2, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
 
             //Comparable sales 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, and 15 Grid Site View StaticIds
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1"));
             // All twelve entries share page 7 and StaticId "GS_VIEW.1" and differ only in the
             // comparable index, so Comp4 through Comp15 are told apart by the index alone.
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
         }
 
         /// <summary>
@@ -83,24 +84,24 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
             // Same as the 1004 page 2 entries, but on page 3; page 1 and page 7 entries match the
             // 1004 helper exactly.
             FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_VIEW.1"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp1));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp2));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp3));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp1));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp2));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 3, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp3));
 
             //Comparable sales 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, and 15 Grid Site View StaticIds
             FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1"));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp4));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp5));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp6));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp7));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp8));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp9));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp10));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp11));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp12));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp13));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp14));
-            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.Dialog, ComparableIndex.Comp15));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp4));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp5));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp6));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp7));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp8));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp9));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp10));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp11));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp12));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp13));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp14));
+            FormFieldLocations.Add(new FormFieldLocation(formName, 7, "GS_VIEW.1", TagGroupType.ComparableSales, ComparableIndex.Comp15));
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 using NORLETEC.UAD.DataModels;
 using NORLETEC.UAD.Manager.Dialogs;
 using System.Collections.Generic;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using NORLETEC.Framework.Tags;
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 using NORLETEC.UAD.DataModels;
 using LannoTro;
 

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 using NORLETEC.UAD.DataModels;
 
 namespace NORLETEC.UAD.Manager.Dialogs

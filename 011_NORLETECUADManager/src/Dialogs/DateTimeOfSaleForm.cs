@@ -8,23 +8,13 @@ namespace NORLETEC.UAD.Manager.Dialogs
 	using System.Windows.Forms;
 	using System.Globalization;
 
-	using NORLETECBinding = Interop.NORLETECPermissions;
 
 	using IReportDataSource = UAD.API.IReportDataSource;
 	using IFormFieldLocation = UAD.API.IFormFieldLocation;
-	using IFormDataRow = UAD.API.IFormDataRow;
 	using ITagDataModel = UAD.API.ITagDataModel;
-	using ITemplateLocation = UAD.API.ITemplateLocation;
 
 	using TagNameDescriptor = Framework.Tags.TagNameDescriptor;
 	
-	using FormIdentity = UAD.DataModels.FormIdentity;
-	using FormInstance = UAD.DataModels.FormInstance;
-	using FormTemplate = UAD.DataModels.FormTemplate;
-	using RelatedData = UAD.DataModels.RelatedData;
-    using FormTemplateRow = UAD.DataModels.FormTemplateRow;
-	using FormDataRow = UAD.DataModels.FormDataRow;
-	using TemplateIdentifier = UAD.DataModels.TemplateIdentifier;
 	using FctMap = UAD.DataModels.FctMap;
 
 

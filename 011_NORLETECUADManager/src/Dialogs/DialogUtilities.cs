@@ -27,10 +27,14 @@ namespace NORLETEC.UAD.Manager.Dialogs
         {
             Switches.ForDialogUtilities( "DialogUtilities - BuildFullTagDataPath()." );
 
+            // The descriptor takes the form group of the same name (ComparableSales is
+            // ComparableSalesGroup).
+            Framework.FormGroup formGroup;
+            Enum.TryParse( formFieldLocation.TagGroup + "Group", out formGroup );
             TagNameDescriptor tagNameDescriptor = new TagNameDescriptor
             {
                 FormName = formFieldLocation.FormName,
-                GroupType = formFieldLocation.TagGroup,
+                GroupType = formGroup,
                 TagName = formFieldLocation.TagName,
             };
 
@@ -103,10 +107,14 @@ namespace NORLETEC.UAD.Manager.Dialogs
                                                        && currentTagItem.Group == formFieldLocation.TagGroup
                                                        select currentTagItem );
 
+            // The descriptor takes the form group of the same name (ComparableSales is
+            // ComparableSalesGroup).
+            Framework.FormGroup formGroup;
+            Enum.TryParse( formFieldLocation.TagGroup + "Group", out formGroup );
             TagNameDescriptor tagNameDescriptor = new TagNameDescriptor
             {
                 FormName = formFieldLocation.FormName,
-                GroupType = formFieldLocation.TagGroup,
+                GroupType = formGroup,
                 TagName = formFieldLocation.TagName,
             };
 
@@ -431,7 +439,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
         {
             Switches.ForDialogUtilities( "DialogUtilities - SetPicklistOptionalSupport()." );
 
-            if ( !( picklist.Lookup == PicklistLookupContent.AddIfNotFound ) )
+            if ( !( picklist.Lookup == PicklistLookupContent.Optional ) )
             {
                 Switches.ForDialogUtilities( "DialogUtilities - Exiting(1) SetPicklistOptionalSupport()." );
 
@@ -874,14 +882,14 @@ namespace NORLETEC.UAD.Manager.Dialogs
 
                 IPicklistDataModel picklist = fctMapObject.Picklists[ pathKey ];
 
-                if ( !( picklist.Lookup == PicklistLookupContent.AddIfNotFound ) )
+                if ( !( picklist.Lookup == PicklistLookupContent.Optional ) )
                 {
                     Switches.ForDialogUtilities( "DialogUtilities - Exiting(1) GetOptionPicklistItem()." );
 
                     return null;
                 }
 
-                // A new item is returned for the first matching picklist. A non-AddIfNotFound
+                // A new item is returned for the first matching picklist. A non-Optional
                 // match stops the search at once with null.
                 return new DialogListItem { Text = picklist.NotFoundResult, Value = picklist.NotFoundResult, Tag = picklist.NotFoundResult };
             }

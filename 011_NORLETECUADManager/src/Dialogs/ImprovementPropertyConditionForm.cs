@@ -1,4 +1,5 @@
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.Implementation;
 using NORLETEC.UAD.DataModels;
 using System;
 
@@ -8,7 +9,6 @@ namespace NORLETEC.UAD.Manager.Dialogs
     using System.Windows.Forms;
 
     using NORLETEC.Framework.Tags;
-    using NORLETEC.UAD.XPathHelpers;
 
 
     internal partial class ImprovementPropertyConditionForm : UADDialogForm

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using NORLETEC.UAD.API;
 using NORLETEC.UAD.DataModels;
-using NORLETEC.UAD.DataModels.CommentParser;
 
 namespace NORLETEC.UAD.Manager.Dialogs
 {

@@ -5,6 +5,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
     using System.Drawing;
     using System.Windows.Forms;
     using NORLETEC.UAD.API;
+    using NORLETEC.UAD.Implementation;
     using NORLETEC.UAD.DataModels;
 
     /// <summary>
