@@ -144,7 +144,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
 
             this._tagDataModel = DialogUtilities.GetTagDataModel(this.DataSource, this.FormFieldLocation, this.FctMapObject);
             this._actualAgeIsEstimatedYnIndicatorTagPath = DialogUtilities.GetTagPathByPathName(this._tagDataModel, this.FormFieldLocation, "gse_age_is_estimated_yn");
-            this._actualAgeTagPath = DialogUtilities.GetTagPathByPathName(this._tagDataModel, this.FormFieldLocation, "sale_price_adjustment_description");
+            this._actualAgeTagPath = DialogUtilities.GetTagPathByPathName(this._tagDataModel, this.FormFieldLocation, "gse_age");
 
         }
 

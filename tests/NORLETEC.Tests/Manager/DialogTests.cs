@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -34,8 +35,10 @@ namespace NORLETEC.Tests.Manager
                 "commercialSpacePcntTextBox", "15", @"1073_05AUAD\UAD\SUBJECT\COMMERCIAL_SPACE_PERCENT.1=15", @"1073_05AUAD\SUBJECT\PROJ_COMMERCIAL_SPACE_CMNTS.1=15;Shops");
             yield return Row(F, 2, "GS_SALE_FIN_CONCSSN.1", 0, new[] { @"1004_05UAD\COMP_SALES_1\GS_SALE_PRICE.1=250000", @"1004_05UAD\COMP_SALES_1\GS_SALE_FIN_CONCSSN.1=ArmLth", @"1004_05UAD\COMP_SALES_1\GS_SALE_FIN_CONCSSN.2=Conv;0" },
                 "concessionAmountTextBox", "500", @"1004_05UAD\UAD\COMP_SALES_1\CONCESSION_AMOUNT.1=500", @"1004_05UAD\COMP_SALES_1\GS_SALE_FIN_CONCSSN.2=Conv;500");
-            yield return Row(F, 2, "GS_DATE_TIME_O_SALE.1", 0, new[] { @"1004_05UAD\COMP_SALES_1\GS_DATE_TIME_O_SALE.1=s03/24;c02/24" },
-                "listingStatusComboBox", "Settled sale", @"1004_05UAD\UAD\COMP_SALES_1\LISTING_STATUS.1=Settled sale", @"1004_05UAD\COMP_SALES_1\GS_DATE_TIME_O_SALE.1=s03/24;c02/24");
+            // Mono's date picker reads its Text only in its own format, so the stored dates start
+            // empty (Active) and the test picks the dates.
+            yield return Row(F, 2, "GS_DATE_TIME_O_SALE.1", 0, new[] { @"1004_05UAD\COMP_SALES_1\GS_DATE_TIME_O_SALE.1=Active;" },
+                "listingStatusComboBox=SettledSale|listingDateDatePicker=03/2024|contractDateDatePicker=02/2024", null, @"1004_05UAD\UAD\COMP_SALES_1\LISTING_STATUS.1=SettledSale", @"1004_05UAD\COMP_SALES_1\GS_DATE_TIME_O_SALE.1=s03/24;c02/24");
             yield return Row(F, 2, "GS_GARAGE_CARPORT.1", -1, new[] { @"1004_05UAD\SUBJECT\GS_GARAGE_CARPORT.1=2ga1dw" },
                 "cars1TextBox", "3", @"1004_05UAD\UAD\SUBJECT\GARAGE_CARS_1.1=3", @"1004_05UAD\SUBJECT\GS_GARAGE_CARPORT.1=3ga1dw");
             yield return Row(C, 3, "GS_GARAGE_CARPORT.1", -1, new[] { @"1073_05AUAD\SUBJECT\GS_GARAGE_CARPORT.1=1g2o;Assigned" },
@@ -48,7 +51,16 @@ namespace NORLETEC.Tests.Manager
 
         private static object[] Row(string form, int page, string tag, int comparable, string[] seed, string control, string value, params string[] expected)
         {
-            return new object[] { form, page, tag, comparable, seed, control, value, expected };
+            return new object[] { form, page, tag, comparable, seed, null == value ? control : control + "=" + value, expected };
+        }
+
+        /// <summary>
+        /// The edits, "control=value" joined by '|', as steps; the first edit's value is the one
+        /// that OK writes to the first expected tag.
+        /// </summary>
+        private static Action<Form>[] Edits(string edits)
+        {
+            return edits.Split('|').Select(edit => Set(edit.Substring(0, edit.IndexOf('=')), Value(edit))).ToArray();
         }
 
         private static IFormFieldLocation Location(string form, int page, string tag, int comparable)
@@ -67,7 +79,7 @@ namespace NORLETEC.Tests.Manager
 
         [Theory]
         [MemberData(nameof(Dialogs))]
-        public void OkWritesTheDialogsSubFieldsBack(string form, int page, string tag, int comparable, string[] seed, string control, string value, string[] expected)
+        public void OkWritesTheDialogsSubFieldsBack(string form, int page, string tag, int comparable, string[] seed, string edits, string[] expected)
         {
             using (var report = new UadReport(new[] { form }, seed))
             {
@@ -75,7 +87,7 @@ namespace NORLETEC.Tests.Manager
                 Assert.True(manager.HasDialog(Location(form, page, tag, comparable)), manager.LastErrorText);
                 Assert.False(manager.HasDialog(Location(form, page, "GS_REMARKS.1", comparable)));
 
-                var result = While(() => manager.ShowDialog(Location(form, page, tag, comparable), Host(), true), Set(control, value), Press("okButton"));
+                var result = While(() => manager.ShowDialog(Location(form, page, tag, comparable), Host(), true), Edits(edits).Concat(new[] { Press("okButton") }).ToArray());
 
                 Assert.True(ShowDialogResult.Success == result, result + " " + manager.LastErrorText);
                 Assert.Equal(expected.Select(Value), expected.Select(pair => report[Path(pair)]));
@@ -84,7 +96,7 @@ namespace NORLETEC.Tests.Manager
 
         [Theory]
         [MemberData(nameof(Dialogs))]
-        public void CancelAndReadOnlyWriteNothing(string form, int page, string tag, int comparable, string[] seed, string control, string value, string[] expected)
+        public void CancelAndReadOnlyWriteNothing(string form, int page, string tag, int comparable, string[] seed, string edits, string[] expected)
         {
             foreach (bool editable in new[] { true, false })
             {
@@ -93,11 +105,11 @@ namespace NORLETEC.Tests.Manager
                     var manager = report.Manager();
                     // A read-only dialog's OK does nothing; the dialog is then closed with Cancel.
                     var result = While(() => manager.ShowDialog(Location(form, page, tag, comparable), Host(), editable),
-                        Set(control, value), editable ? Press("cancelButton") : Press("okButton"), Close(DialogResult.Cancel));
+                        Edits(edits).Concat(new[] { editable ? Press("cancelButton") : Press("okButton"), Close(DialogResult.Cancel) }).ToArray());
 
                     Assert.True(ShowDialogResult.Cancelled == result, result + " " + manager.LastErrorText);
                     Assert.Equal(seed.Select(Value), seed.Select(pair => report[Path(pair)]));
-                    Assert.NotEqual(value, report[Path(expected[0])]);
+                    Assert.NotEqual(Value(edits.Split('|')[0]), report[Path(expected[0])]);
                 }
             }
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using NORLETEC.Framework.FileSystem;
 using NORLETEC.UAD.DataModels;
@@ -68,19 +69,66 @@ namespace NORLETEC.Tests.Manager
         public static T While<T>(Func<T> open, params Action<Form>[] steps)
         {
             var queue = new Queue<Action<Form>>(steps);
-            using (var timer = new Timer { Interval = 150 })
+            Exception failure = null;
+            int idle = 0;
+            ThreadExceptionEventHandler onError = (sender, e) => failure = failure ?? e.Exception;
+            Application.ThreadException += onError;
+            try
             {
-                timer.Tick += (sender, e) =>
+                using (var timer = new System.Windows.Forms.Timer { Interval = 150 })
                 {
-                    var top = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible);
-                    if (null != top && 0 < queue.Count)
+                    timer.Tick += (sender, e) =>
                     {
-                        queue.Dequeue()(top);
+                        var top = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible);
+                        if (null == top)
+                        {
+                            return;
+                        }
+                        try
+                        {
+                            if (0 < queue.Count)
+                            {
+                                queue.Dequeue()(top);
+                            }
+                            else if (40 < ++idle)
+                            {
+                                throw new InvalidOperationException(top.GetType().Name + " stayed open: " + Errors(top));
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            failure = failure ?? ex;
+                            top.DialogResult = DialogResult.Abort;
+                        }
+                    };
+                    timer.Start();
+                    T result = open();
+                    if (null != failure)
+                    {
+                        throw new InvalidOperationException("while the dialog was open: " + failure.Message, failure);
                     }
-                };
-                timer.Start();
-                return open();
+                    return result;
+                }
             }
+            finally
+            {
+                Application.ThreadException -= onError;
+            }
+        }
+
+        /// <summary>
+        /// The messages the form's error provider shows.
+        /// </summary>
+        private static string Errors(Form form)
+        {
+            var field = form.GetType().GetField("errorProvider", BindingFlags.Instance | BindingFlags.NonPublic);
+            var provider = null == field ? null : field.GetValue(form) as ErrorProvider;
+            var controls = new List<Control> { form };
+            for (int i = 0; i < controls.Count; i++)
+            {
+                controls.AddRange(controls[i].Controls.Cast<Control>());
+            }
+            return null == provider ? string.Empty : string.Join("; ", controls.Select(c => c.Name + ": " + provider.GetError(c)).Where(e => !e.EndsWith(": ")));
         }
 
         public static Action<Form> Press(string button)
@@ -105,6 +153,11 @@ namespace NORLETEC.Tests.Manager
                 if (target is ComboBox combo && combo.Items.Cast<object>().Any(item => item is NORLETEC.UAD.API.IDialogListItem))
                 {
                     combo.SelectedItem = combo.Items.Cast<NORLETEC.UAD.API.IDialogListItem>().First(item => item.Tag == value);
+                }
+                else if (target is DateTimePicker picker)
+                {
+                    picker.CustomFormat = "MM/yyyy";
+                    picker.Value = DateTime.ParseExact(value, "MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if (target is ButtonBase check && !(target is Button))
                 {
