@@ -69,7 +69,7 @@ namespace NORLETEC.Tests.UAD
             // Comparable 1 parses; comparable 2's text does not; comparable 4 (page 3) is parsed
             // by the map's page 7.
             Assert.Equal("12/11", tags[@"1004_05UAD\UAD\COMP_SALES_1\SALE_DATE.1"]);
-            Assert.Equal("11/11", tags[@"1004_05UAD\UAD\COMP_SALES_1\CONTRACT_DATE.1"]);
+            Assert.Equal("c11/11", tags[@"1004_05UAD\UAD\COMP_SALES_1\CONTRACT_DATE.1"]);
             Assert.Equal("X", tags[@"1004_05UAD\UAD\COMP_SALES_1\GS_DATE_TIME_O_SALE_PARSED_X.1"]);
             Assert.Equal(string.Empty, tags[@"1004_05UAD\UAD\COMP_SALES_2\GS_DATE_TIME_O_SALE_PARSED_X.1"]);
             Assert.False(tags.ContainsKey(@"1004_05UAD\UAD\COMP_SALES_2\SALE_DATE.1") && tags[@"1004_05UAD\UAD\COMP_SALES_2\SALE_DATE.1"].Length > 0);
@@ -133,10 +133,10 @@ namespace NORLETEC.Tests.UAD
         {
             var map = new FctMap(UadTestData.MapFile, new MemoryDataSource("1073_05AUAD", "NOTMAPPED"));
             Assert.Equal(new[] { "1073_05AUAD" }, map.Forms.Keys);
-            Assert.Equal(new[] { 3, 7 }, map.Forms["1073_05AUAD"].Keys);
+            Assert.Equal(new[] { 1, 2, 3, 7 }, map.Forms["1073_05AUAD"].Keys);
             Assert.True(map.HasFormPageField("1073_05AUAD", 7, "GS_DATE_TIME_O_SALE.1"));
             Assert.False(map.HasFormPageField("1004_05UAD", 2, "GS_VIEW.1"));
-            Assert.Equal(new[] { "ViewRating", "ViewFactor", "SaleType" }, map.Picklists.Keys);
+            Assert.Equal(new[] { "ViewRating", "ViewFactor", "SaleType", "FinancingType", "ListingStatus", "BasementExit", "GarageType", "ParkingType", "ConditionRating", "LevelOfWork", "Timeframe" }, map.Picklists.Keys);
         }
     }
 }

@@ -122,7 +122,7 @@ namespace NORLETEC.Tests.UAD
         [InlineData("1004_05UAD", 2, TagGroupType.ComparableSales, "GS_VIEW.1", 2)]
         [InlineData("1004_05UAD", 3, TagGroupType.ComparableSales, "GS_VIEW.1", 7)]
         [InlineData("1004_05UAD", 10, TagGroupType.ComparableSales, "GS_DATE_TIME_O_SALE.1", 7)]
-        [InlineData("1004_05UAD", 3, TagGroupType.Subject, "GS_VIEW.1", 3)]
+        [InlineData("1004_05UAD", 3, TagGroupType.Subject, "GS_VIEW.1", 7)]
         [InlineData("1073_05AUAD", 3, TagGroupType.ComparableSales, "GS_VIEW.1", 3)]
         [InlineData("1073_05AUAD", 4, TagGroupType.ComparableSales, "GS_DATE_TIME_O_SALE.1", 7)]
         [InlineData("OTHERFORM", 3, TagGroupType.ComparableSales, "GS_VIEW.1", 3)]
