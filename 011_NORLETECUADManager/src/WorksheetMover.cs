@@ -79,10 +79,10 @@ namespace NORLETEC.UAD.Manager {
                 worksheet.Top = screenBottom - worksheet.Height; // push it fully on the screen
             }
 
-            // Make sure Worksheet is on the screen. Technically point 0 on x axis is here, but let's be safe.
-            if (worksheet.Top < screenRectangle.X)
+            // Make sure Worksheet is on the screen. Technically point 0 on y axis is here, but let's be safe.
+            if (worksheet.Top < screenRectangle.Y)
             {
-                worksheet.Top = screenRectangle.X;
+                worksheet.Top = screenRectangle.Y;
             }
 
             Switches.ForUadManager("UadManager - Exiting WorksheetMover.KeepOnCurrentScreen()");

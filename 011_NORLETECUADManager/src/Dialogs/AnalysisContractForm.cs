@@ -289,6 +289,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
                         if (System.Windows.Forms.DialogResult.OK != dialog.ShowDialog())
                         {
                             if (0 == textBox.SelectionStart) textBox.SelectionLength = 0; // Return to the single point of focus
+                            return;
                         }
                         var selValue = dialog.SelectedItem;
 

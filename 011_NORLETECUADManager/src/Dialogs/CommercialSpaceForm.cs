@@ -345,6 +345,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
                         {
                             if (0 == input.SelectionStart)
                                 input.SelectionLength = 0;
+                            return;
                         }
 
                         string selectedItem = selectionDialog.SelectedItem;
@@ -376,8 +377,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
                             t = t.Substring(0, input.SelectionStart) + t.Substring(input.SelectionStart + input.SelectionLength);
                         }
 
-                        // Any caret at 0 discards all existing text, even if the selection was
-                        // cleared after a cancel.
+                        // Any caret at 0 discards all existing text.
                         if (0 == n)
                         {
                             t = s;

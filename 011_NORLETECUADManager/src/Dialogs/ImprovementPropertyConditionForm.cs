@@ -859,11 +859,11 @@ namespace NORLETEC.UAD.Manager.Dialogs
                             // A cancelled pick undoes the select-all so the original text is not
                             // left highlighted.
                             if (0 == target.SelectionStart) target.SelectionLength = 0;
+                            return;
                         }
                         string code = selectionForm.SelectedItem;
 
-                        // An empty selection, including after a cancel, stops here without
-                        // changing the text.
+                        // An empty selection stops here without changing the text.
                         if (0 == code.Length) return;
 
                         int i = code.IndexOf('-');

@@ -133,7 +133,9 @@ namespace NORLETEC.Tests.Manager
 
         public static Action<Form> Press(string button)
         {
-            return form => ((Button)Control(form, button)).PerformClick();
+            // Posted, so that a dialog the click opens runs its own loop outside this tick (Mono
+            // fires no tick while one is running).
+            return form => form.BeginInvoke((Action)((Button)Control(form, button)).PerformClick);
         }
 
         public static Action<Form> Close(DialogResult result)
