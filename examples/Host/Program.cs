@@ -10,12 +10,15 @@ using NORLETEC.Framework.ReportUtils;
 using NORLETEC.MISMOTranslator.Components.Adaptors;
 using NORLETEC.NORLETECPermissions.Interop;
 using NORLETEC.UAD.API;
+using NORLETEC.UAD.DataModels;
 using NORLETEC.UAD.Implementation;
+using NORLETEC.UAD.Manager;
 
 namespace NORLETEC.Host
 {
     public static class Program
     {
+        [STAThread]
         public static int Main(string[] args)
         {
             if (args.Length == 0)
@@ -25,6 +28,9 @@ namespace NORLETEC.Host
                 Console.Error.WriteLine("       Host translate <report file> <export map> <out.xml>");
                 Console.Error.WriteLine("       Host import <MISMO xml> <report file> <import map>");
                 Console.Error.WriteLine("       Host parse <report file> <map file>");
+                Console.Error.WriteLine("       Host dialog <report file> <map file> <form> <page> <tag> [comparable 1..15]");
+                Console.Error.WriteLine("       Host address <street> <city> <state> <zip>");
+                Console.Error.WriteLine("       Host license <licence number> <state> <full name> [enhanced]");
                 return 2;
             }
             switch (args[0])
@@ -39,6 +45,12 @@ namespace NORLETEC.Host
                     return Import(args);
                 case "parse":
                     return Parse(args);
+                case "dialog":
+                    return Dialog(args);
+                case "address":
+                    return Address(args);
+                case "license":
+                    return License(args);
                 default:
                     Console.Error.WriteLine("unknown verb: " + args[0]);
                     return 2;
@@ -193,12 +205,97 @@ namespace NORLETEC.Host
                 Console.Error.WriteLine("usage: Host parse <report file> <map file>");
                 return 2;
             }
-            var fct = new Fct();
+            var fct = new NorletecUadFct();
             fct.SetProvider(new ACIPermissionsProviderClass());
             fct.MapFile = Path.GetFullPath(args[2]);
             ParsePdfViewResult result = fct.ParsePdfView(Path.GetFullPath(args[1]));
             Console.WriteLine("{0} ({1}) {2}", result, (int)result, fct.LastErrorText);
             return ParsePdfViewResult.Success == result ? 0 : 1;
+        }
+
+        /// <summary>
+        /// Opens the UAD dialog of a form field (the subject's, or a comparable's) as the host does,
+        /// through UadManager.ShowDialog, then prints the result and the form's tags. A report file
+        /// that doesn't exist is made with the form in its pack.
+        /// </summary>
+        private static int Dialog(string[] args)
+        {
+            int page, comparable = 0;
+            if (args.Length < 6 || !int.TryParse(args[4], out page) || (args.Length > 6 && !int.TryParse(args[6], out comparable)))
+            {
+                Console.Error.WriteLine("usage: Host dialog <report file> <map file> <form> <page> <tag> [comparable 1..15]");
+                return 2;
+            }
+            if (!LicenseUtilities.Validate())
+            {
+                Console.Error.WriteLine("the file-system library is not licensed");
+                return 1;
+            }
+            string filename = Path.GetFullPath(args[1]), form = args[3];
+            if (!File.Exists(filename))
+            {
+                using (var report = new ReportFile())
+                {
+                    report.OpenFile(filename, LegacyOpenFlags.CreateReadWrite);
+                    report.DefaultConfigIniFile.PakEntryList.Add(new PakEntry(form));
+                    report.Close();
+                }
+            }
+            using (var dataSource = new RapidReportDataSource(filename))
+            {
+                var manager = new UadManager { MapFile = Path.GetFullPath(args[2]), DataSource = dataSource };
+                // The host numbers the subject -1 and the comparables from 0.
+                var location = new FormFieldLocation(form, page, args[5], 0 < comparable ? TagGroupType.ComparableSales : TagGroupType.Subject, comparable - 1);
+                var host = new DialogHost { Options = new DialogOptions { GuidanceState = Visibility.Show, WindowPosition = Position.ScreenCentered } };
+                ShowDialogResult result = manager.ShowDialog(location, host, true);
+                Console.WriteLine("{0} {1}", result, manager.LastErrorText);
+            }
+            using (var report = new ReportFile(filename, LegacyOpenFlags.OpenReadWrite))
+            {
+                foreach (string tag in report.GetStreamNames(@"\DATA\" + form, "*", true))
+                {
+                    Console.WriteLine("{0}={1}", tag, report.ReadTagData(tag));
+                }
+                report.Close();
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Checks an address through the COM wrapper against the address-check server of the
+        /// app.config's mdUrl and prints each address it answers.
+        /// </summary>
+        private static int Address(string[] args)
+        {
+            if (args.Length != 5)
+            {
+                Console.Error.WriteLine("usage: Host address <street> <city> <state> <zip>");
+                return 2;
+            }
+            var addresses = new NorletecAddressCheck().DoAddressCheck(args[1], "", "", args[2], args[3], args[4], "", "");
+            foreach (IAddressData address in addresses)
+            {
+                Console.WriteLine("{0} | {1} | {2} {3}", address.Validated ? "valid" : "not valid", address.ValidationMessage, address.StreetAddress, address.UnitCityStateZip);
+            }
+            return 0 < addresses.Count && addresses[0].Validated ? 0 : 1;
+        }
+
+        /// <summary>
+        /// Looks an appraiser's licence up through the COM wrapper (the enhanced one when asked)
+        /// at the registry service of the app.config's ASCQuerySvcSoap endpoint.
+        /// </summary>
+        private static int License(string[] args)
+        {
+            if (args.Length != 4 && !(args.Length == 5 && args[4] == "enhanced"))
+            {
+                Console.Error.WriteLine("usage: Host license <licence number> <state> <full name> [enhanced]");
+                return 2;
+            }
+            IAppraiserLicenseValidator validator = args.Length == 5 ? (IAppraiserLicenseValidator)new NorletecEnhancedAscAppraiserLicenseValidator() : new NorletecAscAppraiserLicenseValidator();
+            IAppraiserLicenseData data = validator.GetAppraiserLicenseData(args[1], args[2], args[3]);
+            Console.WriteLine("{0} | {1}", data.Validated ? "valid" : "not valid", data.ValidationMessage);
+            Console.WriteLine("{0} {1} {2}: {3} {4}, {5:d} to {6:d}", data.LicenseState, data.LicenseNumber, data.FullName, data.LicenseType, data.LicenseStatus, data.LicenseEffectiveDate, data.LicenseExpirationDate);
+            return data.Validated ? 0 : 1;
         }
     }
 }
