@@ -21,13 +21,17 @@ namespace NORLETEC.UAD.Manager.Factories
             new BasementDialogCreatorStrategy(),
             new CommercialSpaceDialogCreatorStrategy(),
             new ComparableConcessionsDialogCreatorStrategy(),
+            new ComparaleDataSourceDialogCreatorStrategy(),
             new DateTimeOfSaleDialogCreatorStrategy(),
             new GarageCarportDialogCreatorStrategy(),
             new GarageCarportCondoDialogCreatorStrategy(),
             new ImprovementPropertyConditionDialogCreatorStrategy(),
             new ImprovementsBathCountDialogCreatorStrategy(),
             new ImprovementsYearBuiltDialogCreatorStrategy(),
+            new LocationDialogCreatorStrategy(),
+            new QualityConstructionDialogCreatorStrategy(),
             new SiteViewDialogCreatorStrategy(),
+            new SubjectListingHistoryDialogCreatorStrategy(),
         };
 
         public static bool HasDialog(IFormFieldLocation location)
