@@ -24,6 +24,7 @@ namespace NORLETEC.Tests.UAD
             { @"1004_05UAD\COMP_SALES_1\GS_SALE_PRICE.1", "250,000" },
             { @"1004_05UAD\COMP_SALES_1\GS_SALE_FIN_CONCSSN.1", "ArmLth" },
             { @"1004_05UAD\COMP_SALES_2\GS_SALE_FIN_CONCSSN.1", "REO" },
+            { @"1004_05UAD\COMP_SALES_3\GS_DATA_SOURCE.1", "MLS #12;DOM 30" },
             { @"1073_05AUAD\COMP_SALES_5\GS_DATE_TIME_O_SALE.1", "s02/12;c01/12" },
         };
 
@@ -80,7 +81,9 @@ namespace NORLETEC.Tests.UAD
             Assert.Equal("Arms Length Sale", tags[@"1004_05UAD\UAD\COMP_SALES_1\SALE_TYPE.1"]);
             Assert.Equal("X", tags[@"1004_05UAD\UAD\COMP_SALES_1\ARMS_LENGTH.1"]);
             Assert.False(tags.ContainsKey(@"1004_05UAD\UAD\COMP_SALES_2\SALE_TYPE.1"));
-            // A field whose parse is NotParsedButValid is marked parsed as it is.
+            // The data source: its source(s) and days on market.
+            Assert.Equal("MLS #12", tags[@"1004_05UAD\UAD\COMP_SALES_3\DATA_SOURCE.1"]);
+            Assert.Equal("30", tags[@"1004_05UAD\UAD\COMP_SALES_3\DAYS_ON_MARKET.1"]);
             Assert.Equal("X", tags[@"1004_05UAD\UAD\COMP_SALES_3\GS_DATA_SOURCE_PARSED_X.1"]);
         }
 
@@ -136,7 +139,7 @@ namespace NORLETEC.Tests.UAD
             Assert.Equal(new[] { 1, 2, 3, 7 }, map.Forms["1073_05AUAD"].Keys);
             Assert.True(map.HasFormPageField("1073_05AUAD", 7, "GS_DATE_TIME_O_SALE.1"));
             Assert.False(map.HasFormPageField("1004_05UAD", 2, "GS_VIEW.1"));
-            Assert.Equal(new[] { "ViewRating", "ViewFactor", "SaleType", "FinancingType", "ListingStatus", "BasementExit", "GarageType", "ParkingType", "ConditionRating", "LevelOfWork", "Timeframe" }, map.Picklists.Keys);
+            Assert.Equal(new[] { "ViewRating", "ViewFactor", "SaleType", "FinancingType", "ListingStatus", "BasementExit", "GarageType", "ParkingType", "ConditionRating", "LevelOfWork", "Timeframe", "LocationRating", "LocationFactor", "QualityRating" }, map.Picklists.Keys);
         }
     }
 }
