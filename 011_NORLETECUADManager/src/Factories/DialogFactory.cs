@@ -17,6 +17,8 @@ namespace NORLETEC.UAD.Manager.Factories
         private static readonly List<IDialogCreatorStrategy> Strategies = new List<IDialogCreatorStrategy>
         {
             new ActualAgeDialogCreatorStrategy(),
+            new AddressDialogCreatorStrategy(),
+            new AddressOptionalDialogCreatorStrategy(),
             new AnalysisContractDialogCreatorStrategy(),
             new BasementDialogCreatorStrategy(),
             new CommercialSpaceDialogCreatorStrategy(),
