@@ -22,12 +22,16 @@ namespace NORLETEC.UAD.Manager.Factories
             new CommercialSpaceDialogCreatorStrategy(),
             new ComparableConcessionsDialogCreatorStrategy(),
             new DateTimeOfSaleDialogCreatorStrategy(),
+            new DesignStyleDialogCreatorStrategy(),
+            new DesignStyleCondoDialogCreatorStrategy(),
             new GarageCarportDialogCreatorStrategy(),
             new GarageCarportCondoDialogCreatorStrategy(),
             new ImprovementPropertyConditionDialogCreatorStrategy(),
             new ImprovementsBathCountDialogCreatorStrategy(),
             new ImprovementsYearBuiltDialogCreatorStrategy(),
+            new SiteDialogCreatorStrategy(),
             new SiteViewDialogCreatorStrategy(),
+            new SubjectConcessionsDialogCreatorStrategy(),
         };
 
         public static bool HasDialog(IFormFieldLocation location)
