@@ -136,7 +136,7 @@ namespace NORLETEC.Tests.UAD
             Assert.Equal(new[] { 1, 2, 3, 7 }, map.Forms["1073_05AUAD"].Keys);
             Assert.True(map.HasFormPageField("1073_05AUAD", 7, "GS_DATE_TIME_O_SALE.1"));
             Assert.False(map.HasFormPageField("1004_05UAD", 2, "GS_VIEW.1"));
-            Assert.Equal(new[] { "ViewRating", "ViewFactor", "SaleType", "FinancingType", "ListingStatus", "BasementExit", "GarageType", "ParkingType", "ConditionRating", "LevelOfWork", "Timeframe" }, map.Picklists.Keys);
+            Assert.Equal(new[] { "ViewRating", "ViewFactor", "SaleType", "FinancingType", "ListingStatus", "BasementExit", "GarageType", "ParkingType", "ConditionRating", "LevelOfWork", "Timeframe", "AttachmentType", "BuildingType" }, map.Picklists.Keys);
         }
     }
 }
