@@ -25,6 +25,8 @@ namespace NORLETEC.UAD.Manager.Factories
             new ComparableConcessionsDialogCreatorStrategy(),
             new ComparaleDataSourceDialogCreatorStrategy(),
             new DateTimeOfSaleDialogCreatorStrategy(),
+            new DesignStyleDialogCreatorStrategy(),
+            new DesignStyleCondoDialogCreatorStrategy(),
             new GarageCarportDialogCreatorStrategy(),
             new GarageCarportCondoDialogCreatorStrategy(),
             new ImprovementPropertyConditionDialogCreatorStrategy(),
@@ -32,7 +34,9 @@ namespace NORLETEC.UAD.Manager.Factories
             new ImprovementsYearBuiltDialogCreatorStrategy(),
             new LocationDialogCreatorStrategy(),
             new QualityConstructionDialogCreatorStrategy(),
+            new SiteDialogCreatorStrategy(),
             new SiteViewDialogCreatorStrategy(),
+            new SubjectConcessionsDialogCreatorStrategy(),
             new SubjectListingHistoryDialogCreatorStrategy(),
         };
 
