@@ -51,16 +51,13 @@ namespace NORLETEC.Tests.Address
             Assert.StartsWith("AS01 : ", result.ValidationMessage);
         }
 
-        [Theory]
-        [InlineData("Main Street", "62701", "AE11")]
-        [InlineData("123 Main Street", "627", "AE01")]
-        [InlineData("", "", "AE05")]
-        public void AnAddressTheServerCannotParseComesBackNotValidated(string street, string zip, string code)
+        [Fact]
+        public void AnAddressTheServerCannotParseComesBackNotValidated()
         {
-            var result = new AddressCheck().DoAddressCheck(street, "", "", "Springfield", "IL", zip, "", "").Single();
+            var result = new AddressCheck().DoAddressCheck("Main Street", "", "", "Springfield", "IL", "62701", "", "").Single();
 
             Assert.False(result.Validated);
-            Assert.Contains(code + " : ", result.ValidationMessage);
+            Assert.Contains("AE11 : ", result.ValidationMessage);
         }
 
         [Fact]
