@@ -1,173 +1,34 @@
-using System;
-using System.Windows.Forms;
-
-using NORLETEC.Framework.Tags;
-using NORLETEC.UAD.API;
-
 namespace NORLETEC.UAD.Manager.Dialogs
 {
     /// <summary>
     /// The design (style) of a unit in the sales grid of the 1073 forms: the building type, the
     /// building's number of stories and the design style, which the form shows as "MR5;Contemporary".
     /// </summary>
-    internal partial class DesignStyleCondoForm : UADDialogForm
+    internal partial class DesignStyleCondoForm : DesignStyleForm
     {
-        private ITagDataModel _tagDataModel;
-        private string _buildingTypeTagName;
-        private string _storiesTagName;
-        private string _designStyleTagName;
-        private int _helperTextPanelWidth;
-
         public DesignStyleCondoForm()
         {
             InitializeComponent();
         }
 
-        public override int GuidanceAreaWidth
+        protected override string TypePathName
         {
-            get { return guidancePanel.Width; }
+            get { return "building_type"; }
         }
 
-        private void DesignStyleCondoForm_Load(object sender, EventArgs e)
+        protected override string TypeError
         {
-            // Initialize resolves the tag names PopulateData reads and takes the guidance width
-            // before SetHelperTextVisibility can hide the panel.
-            Initialize();
-            helperTextWebBrowser.DocumentText = DialogHelperTextResource.DesignStyleCondo;
-            PopulateData();
-            SetHelperTextVisibility();
+            get { return "Building type must be chosen from the list."; }
         }
 
-        private void DesignStyleCondoForm_Shown(object sender, EventArgs e)
+        protected override string GuidanceText
         {
-            SetButtonLocations();
-            ValidateData();
+            get { return DialogHelperTextResource.DesignStyleCondo; }
         }
 
-        private void okButton_Click(object sender, EventArgs e)
+        protected override string StoriesError(string text)
         {
-            // Ctrl+Enter calls this directly, so a read-only dialog is stopped here.
-            if (!okButton.Enabled || !ValidateData())
-            {
-                return;
-            }
-
-            SaveData();
-            DialogResult = DialogResult.OK;
-            Close();
-        }
-
-        private void cancelButton_Click(object sender, EventArgs e)
-        {
-            DialogResult = DialogResult.Cancel;
-            Close();
-        }
-
-        private void input_Changed(object sender, EventArgs e)
-        {
-            ValidateData();
-        }
-
-        private void Initialize()
-        {
-            _helperTextPanelWidth = guidancePanel.Width;
-            okButton.Enabled = IsEditable;
-
-            _tagDataModel = DialogUtilities.GetTagDataModel(DataSource, FormFieldLocation, FctMapObject);
-            _buildingTypeTagName = DialogUtilities.GetTagPathByPathName(_tagDataModel, FormFieldLocation, "building_type");
-            _storiesTagName = DialogUtilities.GetTagPathByPathName(_tagDataModel, FormFieldLocation, "stories");
-            _designStyleTagName = DialogUtilities.GetTagPathByPathName(_tagDataModel, FormFieldLocation, "design_style");
-
-            // The blank first entry is what an unset field shows; validation refuses it.
-            buildingTypeComboBox.Items.Insert(0, new DialogListItem { Text = string.Empty, Value = string.Empty, Tag = string.Empty });
-            DialogUtilities.PopulateItemsControlFromPicklist(_tagDataModel, FormFieldLocation, FctMapObject, new TagNameDescriptor(_buildingTypeTagName), buildingTypeComboBox);
-        }
-
-        private void PopulateData()
-        {
-            DialogUtilities.ProcessUnparsedTagDataModel(DataSource, FormFieldLocation, _tagDataModel, FctMapObject);
-
-            DialogUtilities.SetDropdownSelectedItem(buildingTypeComboBox, DataSource.ReadTagData(_buildingTypeTagName) ?? string.Empty, true);
-            storiesTextBox.Text = DataSource.ReadTagData(_storiesTagName) ?? string.Empty;
-            designStyleTextBox.Text = DataSource.ReadTagData(_designStyleTagName) ?? string.Empty;
-        }
-
-        private bool ValidateData()
-        {
-            // &= runs every check, so each control's error mark is set or cleared.
-            var valid = true;
-            valid &= SetError(buildingTypeComboBox, string.IsNullOrEmpty(DialogUtilities.GetDropdownSelectedValue(buildingTypeComboBox)) ? "Building type must be chosen from the list." : null);
-            valid &= SetError(storiesTextBox, ValidationUtilities.IsValidPositiveInteger(storiesTextBox.Text) ? null : "Stories must be a whole number above zero.");
-            valid &= SetError(designStyleTextBox, string.IsNullOrEmpty(designStyleTextBox.Text.Trim()) ? "Design style must be supplied." : null);
-            return valid;
-        }
-
-        private bool SetError(Control control, string error)
-        {
-            errorProvider.SetError(control, error ?? string.Empty);
-            return null == error;
-        }
-
-        private void SaveData()
-        {
-            DialogUtilities.WriteTagData(DataSource, _buildingTypeTagName, DialogUtilities.GetDropdownSelectedValue(buildingTypeComboBox));
-            DialogUtilities.WriteTagData(DataSource, _storiesTagName, storiesTextBox.Text);
-            DialogUtilities.WriteTagData(DataSource, _designStyleTagName, designStyleTextBox.Text);
-            // Writes the field's pdf view from the sub-fields just stored.
-            DialogUtilities.WriteWrapupData(DataSource, FormFieldLocation, _tagDataModel, FctMapObject);
-        }
-
-        private void SetHelperTextVisibility()
-        {
-            if (ShowGuidance) return;
-
-            guidancePanel.Visible = false;
-            AdjustHelperTextWindowSize();
-        }
-
-        private void AdjustHelperTextWindowSize()
-        {
-            Width += guidancePanel.Visible ? _helperTextPanelWidth : -_helperTextPanelWidth;
-            buttonGuidance.Text = guidancePanel.Visible ? "Hide Guidance" : "Show Guidance";
-            buttonGuidance.Left = headerPanel.Width - buttonGuidance.Width - 8;
-        }
-
-        private void buttonGuidance_Click(object sender, EventArgs e)
-        {
-            guidancePanel.Visible = !guidancePanel.Visible;
-            AdjustHelperTextWindowSize();
-        }
-
-        private void controlButtonsPanel_SizeChanged(object sender, EventArgs e)
-        {
-            SetButtonLocations();
-        }
-
-        private void SetButtonLocations()
-        {
-            okButton.Left = controlButtonsPanel.Width - okButton.Width - 8;
-            cancelButton.Left = okButton.Left - cancelButton.Width - 8;
-        }
-
-        /// <summary>
-        /// KeyPreview is on: Enter ('\r') moves to the next field, Ctrl+Enter ('\n') acts as OK.
-        /// </summary>
-        protected override void OnKeyPress(KeyPressEventArgs e)
-        {
-            switch (e.KeyChar)
-            {
-                case '\r':
-                    e.Handled = true;
-                    SendKeys.Send("{TAB}");
-                    break;
-                case '\n':
-                    e.Handled = true;
-                    okButton_Click(null, null);
-                    break;
-                default:
-                    base.OnKeyPress(e);
-                    break;
-            }
+            return ValidationUtilities.IsValidPositiveInteger(text) ? null : "Stories must be a whole number above zero.";
         }
     }
 }

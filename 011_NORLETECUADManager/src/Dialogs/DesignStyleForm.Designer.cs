@@ -22,8 +22,8 @@ namespace NORLETEC.UAD.Manager.Dialogs
             this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.attachmentTypeLabel = new System.Windows.Forms.Label();
-            this.attachmentTypeComboBox = new System.Windows.Forms.ComboBox();
+            this.typeLabel = new System.Windows.Forms.Label();
+            this.typeComboBox = new System.Windows.Forms.ComboBox();
             this.storiesLabel = new System.Windows.Forms.Label();
             this.storiesTextBox = new System.Windows.Forms.TextBox();
             this.designStyleLabel = new System.Windows.Forms.Label();
@@ -62,8 +62,8 @@ namespace NORLETEC.UAD.Manager.Dialogs
             // 
             // panel2
             // 
-            this.panel2.Controls.Add(this.attachmentTypeLabel);
-            this.panel2.Controls.Add(this.attachmentTypeComboBox);
+            this.panel2.Controls.Add(this.typeLabel);
+            this.panel2.Controls.Add(this.typeComboBox);
             this.panel2.Controls.Add(this.storiesLabel);
             this.panel2.Controls.Add(this.storiesTextBox);
             this.panel2.Controls.Add(this.designStyleLabel);
@@ -72,21 +72,21 @@ namespace NORLETEC.UAD.Manager.Dialogs
             this.panel2.Font = new System.Drawing.Font("Tahoma", 9.75F);
             this.panel2.Name = "panel2";
             // 
-            // attachmentTypeLabel
+            // typeLabel
             // 
-            this.attachmentTypeLabel.AutoSize = true;
-            this.attachmentTypeLabel.Location = new System.Drawing.Point(20, 13);
-            this.attachmentTypeLabel.Name = "attachmentTypeLabel";
-            this.attachmentTypeLabel.Text = "Attachment Type:";
+            this.typeLabel.AutoSize = true;
+            this.typeLabel.Location = new System.Drawing.Point(20, 13);
+            this.typeLabel.Name = "typeLabel";
+            this.typeLabel.Text = "Attachment Type:";
             // 
-            // attachmentTypeComboBox
+            // typeComboBox
             // 
-            this.attachmentTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.attachmentTypeComboBox.Location = new System.Drawing.Point(150, 9);
-            this.attachmentTypeComboBox.Name = "attachmentTypeComboBox";
-            this.attachmentTypeComboBox.Size = new System.Drawing.Size(210, 24);
-            this.attachmentTypeComboBox.TabIndex = 1;
-            this.attachmentTypeComboBox.SelectedIndexChanged += new System.EventHandler(this.input_Changed);
+            this.typeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.typeComboBox.Location = new System.Drawing.Point(150, 9);
+            this.typeComboBox.Name = "typeComboBox";
+            this.typeComboBox.Size = new System.Drawing.Size(210, 24);
+            this.typeComboBox.TabIndex = 1;
+            this.typeComboBox.SelectedIndexChanged += new System.EventHandler(this.input_Changed);
             // 
             // storiesLabel
             // 
@@ -229,23 +229,24 @@ namespace NORLETEC.UAD.Manager.Dialogs
             this.ResumeLayout(false);
         }
 
-        private ErrorProvider errorProvider;
-        private Panel panel1;
-        private Panel panel2;
-        private Label attachmentTypeLabel;
-        private ComboBox attachmentTypeComboBox;
-        private Label storiesLabel;
-        private TextBox storiesTextBox;
-        private Label designStyleLabel;
-        private TextBox designStyleTextBox;
-        private Panel headerPanel;
-        private LannoTro.NORLETECOneButton buttonGuidance;
-        private Label headerLabel;
-        private Panel controlButtonsPanel;
-        private LannoTro.NORLETECOneButton cancelButton;
-        private LannoTro.NORLETECOneButton okButton;
-        private Panel guidancePanel;
-        private WebBrowser helperTextWebBrowser;
-        private Label guidanceTitleBar;
+        // Protected, so that the condominium dialog built on this one reaches them.
+        protected ErrorProvider errorProvider;
+        protected Panel panel1;
+        protected Panel panel2;
+        protected Label typeLabel;
+        protected ComboBox typeComboBox;
+        protected Label storiesLabel;
+        protected TextBox storiesTextBox;
+        protected Label designStyleLabel;
+        protected TextBox designStyleTextBox;
+        protected Panel headerPanel;
+        protected LannoTro.NORLETECOneButton buttonGuidance;
+        protected Label headerLabel;
+        protected Panel controlButtonsPanel;
+        protected LannoTro.NORLETECOneButton cancelButton;
+        protected LannoTro.NORLETECOneButton okButton;
+        protected Panel guidancePanel;
+        protected WebBrowser helperTextWebBrowser;
+        protected Label guidanceTitleBar;
     }
 }

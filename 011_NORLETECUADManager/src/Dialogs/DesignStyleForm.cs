@@ -15,7 +15,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
     internal partial class DesignStyleForm : UADDialogForm
     {
         private ITagDataModel _tagDataModel;
-        private string _attachmentTypeTagName;
+        private string _typeTagName;
         private string _storiesTagName;
         private string _designStyleTagName;
         private int _helperTextPanelWidth;
@@ -30,12 +30,30 @@ namespace NORLETEC.UAD.Manager.Dialogs
             get { return guidancePanel.Width; }
         }
 
+        /// <summary>
+        /// The path name of the type picklist's sub-field in the tag data model.
+        /// </summary>
+        protected virtual string TypePathName
+        {
+            get { return "attachment_type"; }
+        }
+
+        protected virtual string TypeError
+        {
+            get { return "Attachment type must be chosen from the list."; }
+        }
+
+        protected virtual string GuidanceText
+        {
+            get { return DialogHelperTextResource.DesignStyle; }
+        }
+
         private void DesignStyleForm_Load(object sender, EventArgs e)
         {
             // Initialize resolves the tag names PopulateData reads and takes the guidance width
             // before SetHelperTextVisibility can hide the panel.
             Initialize();
-            helperTextWebBrowser.DocumentText = DialogHelperTextResource.DesignStyle;
+            helperTextWebBrowser.DocumentText = GuidanceText;
             PopulateData();
             SetHelperTextVisibility();
         }
@@ -76,20 +94,20 @@ namespace NORLETEC.UAD.Manager.Dialogs
             okButton.Enabled = IsEditable;
 
             _tagDataModel = DialogUtilities.GetTagDataModel(DataSource, FormFieldLocation, FctMapObject);
-            _attachmentTypeTagName = DialogUtilities.GetTagPathByPathName(_tagDataModel, FormFieldLocation, "attachment_type");
+            _typeTagName = DialogUtilities.GetTagPathByPathName(_tagDataModel, FormFieldLocation, TypePathName);
             _storiesTagName = DialogUtilities.GetTagPathByPathName(_tagDataModel, FormFieldLocation, "stories");
             _designStyleTagName = DialogUtilities.GetTagPathByPathName(_tagDataModel, FormFieldLocation, "design_style");
 
             // The blank first entry is what an unset field shows; validation refuses it.
-            attachmentTypeComboBox.Items.Insert(0, new DialogListItem { Text = string.Empty, Value = string.Empty, Tag = string.Empty });
-            DialogUtilities.PopulateItemsControlFromPicklist(_tagDataModel, FormFieldLocation, FctMapObject, new TagNameDescriptor(_attachmentTypeTagName), attachmentTypeComboBox);
+            typeComboBox.Items.Insert(0, new DialogListItem { Text = string.Empty, Value = string.Empty, Tag = string.Empty });
+            DialogUtilities.PopulateItemsControlFromPicklist(_tagDataModel, FormFieldLocation, FctMapObject, new TagNameDescriptor(_typeTagName), typeComboBox);
         }
 
         private void PopulateData()
         {
             DialogUtilities.ProcessUnparsedTagDataModel(DataSource, FormFieldLocation, _tagDataModel, FctMapObject);
 
-            DialogUtilities.SetDropdownSelectedItem(attachmentTypeComboBox, DataSource.ReadTagData(_attachmentTypeTagName) ?? string.Empty, true);
+            DialogUtilities.SetDropdownSelectedItem(typeComboBox, DataSource.ReadTagData(_typeTagName) ?? string.Empty, true);
             storiesTextBox.Text = DataSource.ReadTagData(_storiesTagName) ?? string.Empty;
             designStyleTextBox.Text = DataSource.ReadTagData(_designStyleTagName) ?? string.Empty;
         }
@@ -98,8 +116,8 @@ namespace NORLETEC.UAD.Manager.Dialogs
         {
             // &= runs every check, so each control's error mark is set or cleared.
             var valid = true;
-            valid &= SetError(attachmentTypeComboBox, string.IsNullOrEmpty(DialogUtilities.GetDropdownSelectedValue(attachmentTypeComboBox)) ? "Attachment type must be chosen from the list." : null);
-            valid &= SetError(storiesTextBox, IsValidStories(storiesTextBox.Text) ? null : "Stories must be a number above zero with at most two decimals, e.g. 1.5.");
+            valid &= SetError(typeComboBox, string.IsNullOrEmpty(DialogUtilities.GetDropdownSelectedValue(typeComboBox)) ? TypeError : null);
+            valid &= SetError(storiesTextBox, StoriesError(storiesTextBox.Text));
             valid &= SetError(designStyleTextBox, string.IsNullOrEmpty(designStyleTextBox.Text.Trim()) ? "Design style must be supplied." : null);
             return valid;
         }
@@ -112,18 +130,19 @@ namespace NORLETEC.UAD.Manager.Dialogs
 
         /// <summary>
         /// The UAD number of stories: digits with up to two decimals, above zero ("1", "1.5", "2.75").
+        /// Returns the error shown, or null.
         /// </summary>
-        private static bool IsValidStories(string text)
+        protected virtual string StoriesError(string text)
         {
             decimal stories;
             return Regex.IsMatch(text, @"^\d{1,3}(\.\d{1,2})?$")
                 && decimal.TryParse(text, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out stories)
-                && stories > 0;
+                && stories > 0 ? null : "Stories must be a number above zero with at most two decimals, e.g. 1.5.";
         }
 
         private void SaveData()
         {
-            DialogUtilities.WriteTagData(DataSource, _attachmentTypeTagName, DialogUtilities.GetDropdownSelectedValue(attachmentTypeComboBox));
+            DialogUtilities.WriteTagData(DataSource, _typeTagName, DialogUtilities.GetDropdownSelectedValue(typeComboBox));
             DialogUtilities.WriteTagData(DataSource, _storiesTagName, storiesTextBox.Text);
             DialogUtilities.WriteTagData(DataSource, _designStyleTagName, designStyleTextBox.Text);
             // Writes the field's pdf view from the sub-fields just stored.

@@ -26,7 +26,7 @@ namespace NORLETEC.Tests.Manager
         {
             yield return new object[] { F, 2, "GS_DESIGN.1", 0, new[] { @"1004_05UAD\COMP_SALES_1\GS_DESIGN.1=DT2;Colonial" }, "storiesTextBox=2", new[] { "storiesTextBox=1.5" },
                 new[] { @"1004_05UAD\UAD\COMP_SALES_1\DESIGN_ATTACHMENT_TYPE.1=Detached", @"1004_05UAD\UAD\COMP_SALES_1\DESIGN_STORIES.1=1.5", @"1004_05UAD\COMP_SALES_1\GS_DESIGN.1=DT1.5;Colonial" } };
-            yield return new object[] { C, 3, "GS_DESIGN.1", -1, new[] { @"1073_05AUAD\SUBJECT\GS_DESIGN.1=MR5;Contemporary" }, "designStyleTextBox=Contemporary", new[] { "buildingTypeComboBox=High-Rise" },
+            yield return new object[] { C, 3, "GS_DESIGN.1", -1, new[] { @"1073_05AUAD\SUBJECT\GS_DESIGN.1=MR5;Contemporary" }, "designStyleTextBox=Contemporary", new[] { "typeComboBox=High-Rise" },
                 new[] { @"1073_05AUAD\UAD\SUBJECT\DESIGN_BUILDING_TYPE.1=High-Rise", @"1073_05AUAD\UAD\SUBJECT\DESIGN_STORIES.1=5", @"1073_05AUAD\SUBJECT\GS_DESIGN.1=HR5;Contemporary" } };
             yield return new object[] { F, 1, "SITE_AREA.1", -1, new[] { @"1004_05UAD\SUBJECT\SITE_AREA.1=8500 sf" }, "siteAreaTextBox=8500", new[] { "siteAreaTextBox=9000" },
                 new[] { @"1004_05UAD\UAD\SUBJECT\SITE_SIZE.1=9000", @"1004_05UAD\UAD\SUBJECT\SITE_SIZE_UNIT.1=sf", @"1004_05UAD\SUBJECT\SITE_AREA.1=9000 sf" } };
