@@ -1,7 +1,11 @@
 using System;
 using System.Configuration;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.ServiceModel.Configuration;
 
 namespace NORLETEC.Tests
 {
@@ -25,6 +29,39 @@ namespace NORLETEC.Tests
             if (Type.GetType("Mono.Runtime") == null)
                 return;
             RuntimeHelpers.RunClassConstructor(Type.GetType("System.Web.HttpRuntime, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", true).TypeHandle);
+            ReloadConfigurationSystem();
+        }
+
+        /// <summary>
+        /// Points the named client endpoint of this test assembly's config at the address.
+        /// </summary>
+        public static void SetEndpoint(string name, string address)
+        {
+            var config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            var client = (ClientSection)config.GetSection("system.serviceModel/client");
+            client.Endpoints.Cast<ChannelEndpointElement>().Single(endpoint => endpoint.Name == name).Address = new Uri(address);
+            config.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("system.serviceModel/client");
+            ReloadConfigurationSystem();
+        }
+
+        /// <summary>
+        /// A free port on this machine for a stand-in server, which a setting is then pointed at.
+        /// </summary>
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Mono's RefreshSection does nothing: a fresh configuration system reads the file anew.
+        /// </summary>
+        private static void ReloadConfigurationSystem()
+        {
             Type client = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem", true);
             typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, Activator.CreateInstance(client, true));

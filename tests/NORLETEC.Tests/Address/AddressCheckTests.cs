@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using NORLETEC.UAD.AddressParser.MelissaData;
 using NORLETEC.UAD.DataModels;
 using Xunit;
@@ -19,7 +17,7 @@ namespace NORLETEC.Tests.Address
 
         public AddressCheckTests()
         {
-            int port = FreePort();
+            int port = TestAppSettings.FreePort();
             _server = new MelissaDataServer.Server(port);
             _server.Start();
             TestAppSettings.Set("mdUrl", "http://127.0.0.1:" + port + "/");
@@ -28,15 +26,6 @@ namespace NORLETEC.Tests.Address
         public void Dispose()
         {
             _server.Dispose();
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         [Fact]
@@ -85,7 +74,7 @@ namespace NORLETEC.Tests.Address
         [Fact]
         public void WithNoAnswerFromTheServiceTheInputComesBackWholeAndNotValidated()
         {
-            TestAppSettings.Set("mdUrl", "http://127.0.0.1:" + FreePort() + "/");
+            TestAppSettings.Set("mdUrl", "http://127.0.0.1:" + TestAppSettings.FreePort() + "/");
 
             var result = new AddressCheck().DoAddressCheck("123 Main St", "Rear Building", "", "Springfield", "IL", "62701-1234", "", "").Single();
 

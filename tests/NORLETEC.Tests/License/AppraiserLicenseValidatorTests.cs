@@ -1,6 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using NORLETEC.Stubs.AscServer;
 using NORLETEC.UAD.API;
 using NORLETEC.UAD.AppraiserLicenseValidator.ASC;
@@ -17,11 +15,7 @@ namespace NORLETEC.Tests.License
 
         public AscServerFixture()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Server = new RegistryServer(port, RegistryServer.DefaultDataFile);
+            Server = new RegistryServer(TestAppSettings.FreePort(), RegistryServer.DefaultDataFile);
             Server.Start();
         }
 

@@ -1,10 +1,5 @@
 using System;
-using System.Configuration;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.ServiceModel.Configuration;
 using System.Windows.Forms;
 using NORLETEC.NORLETECPermissions.Interop;
 using NORLETEC.UAD.API;
@@ -147,14 +142,14 @@ namespace NORLETEC.Tests.Manager
         [Fact]
         public void TheAddressAndLicenceWrappersAskTheServers()
         {
-            int mdPort = FreePort(), ascPort = FreePort();
+            int mdPort = TestAppSettings.FreePort(), ascPort = TestAppSettings.FreePort();
             using (var md = new MelissaDataServer.Server(mdPort))
             using (var asc = new NORLETEC.Stubs.AscServer.RegistryServer(ascPort, NORLETEC.Stubs.AscServer.RegistryServer.DefaultDataFile))
             {
                 md.Start();
                 asc.Start();
                 TestAppSettings.Set("mdUrl", "http://127.0.0.1:" + mdPort + "/");
-                SetEndpoint("ASCQuerySvcSoap", asc.Address);
+                TestAppSettings.SetEndpoint("ASCQuerySvcSoap", asc.Address);
 
                 var checkedAddress = new NorletecAddressCheck().DoAddressCheck("123 north Main street", "", "", "Springfield", "IL", "62701", "", "").Single();
                 Assert.True(checkedAddress.Validated, checkedAddress.ValidationMessage);
@@ -173,31 +168,6 @@ namespace NORLETEC.Tests.Manager
         private static IDialogHost Host(Position position)
         {
             return new DialogHost { Options = new DialogOptions { GuidanceState = Visibility.Hide, WindowPosition = position } };
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        /// <summary>
-        /// Points the named client endpoint of this test assembly's config at the address, the way
-        /// TestAppSettings does for appSettings.
-        /// </summary>
-        private static void SetEndpoint(string name, string address)
-        {
-            var config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            var client = (ClientSection)config.GetSection("system.serviceModel/client");
-            client.Endpoints.Cast<ChannelEndpointElement>().Single(endpoint => endpoint.Name == name).Address = new Uri(address);
-            config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("system.serviceModel/client");
-            // Mono's RefreshSection does nothing: a fresh configuration system reads the file anew.
-            Type system = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem", true);
-            typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Activator.CreateInstance(system, true));
         }
 
         /// <summary>
