@@ -180,7 +180,7 @@ namespace NORLETEC.UAD.AddressParser.MelissaData
                 }
                 catch (Exception ex1)
                 {
-                    System.Diagnostics.Trace.WriteLine(ex1);
+                    Trace.WriteLine(ex1);
                     defaultErrorMessage = $"Exception encountered running a query on the Address WebService; {ex1.Message}";
                     // Up to WebServiceMaxRetry (5) attempts in all; each failure is traced and its
                     // message kept, so the last exception's text is the one reported.
@@ -196,7 +196,7 @@ namespace NORLETEC.UAD.AddressParser.MelissaData
             // request-level code, or when it returned no records.
             if (false == webserviceSuccessful || 0 < generalResult.Length || 0 == _resAddressCheck.Record.Length)
             {
-                if (0 < generalResult.Length) System.Diagnostics.Trace.WriteLine(generalResult);
+                if (0 < generalResult.Length) Trace.WriteLine(generalResult);
                 // The postal code is rebuilt as base, dash, plus-4: "12345" and "6789" give
                 // "12345-6789". With an empty plus-4 it stays "12345".
                 var data = new AddressData($"{addressLine1} {addressLine2}", suite, city, state, (postalCode + '-' + postalCodePlus4).TrimEnd(' ', '-'))
