@@ -58,6 +58,19 @@ namespace NORLETEC.Host
         }
 
         /// <summary>
+        /// The host licenses the file-system library before it makes any report file.
+        /// </summary>
+        private static bool Licensed()
+        {
+            if (LicenseUtilities.Validate())
+            {
+                return true;
+            }
+            Console.Error.WriteLine("the file-system library is not licensed");
+            return false;
+        }
+
+        /// <summary>
         /// Creates or opens a report file, writes the TAG=VALUE pairs given, then lists the tags and
         /// reads them back.
         /// </summary>
@@ -68,10 +81,8 @@ namespace NORLETEC.Host
                 Console.Error.WriteLine("usage: Host tags <report file> [TAG=VALUE ...]");
                 return 2;
             }
-            // The host licenses the library before it creates any report file.
-            if (!LicenseUtilities.Validate())
+            if (!Licensed())
             {
-                Console.Error.WriteLine("the file-system library is not licensed");
                 return 1;
             }
             string filename = Path.GetFullPath(args[1]);
@@ -108,9 +119,8 @@ namespace NORLETEC.Host
                 Console.Error.WriteLine("usage: Host document <report file> [forms folder]");
                 return 2;
             }
-            if (!LicenseUtilities.Validate())
+            if (!Licensed())
             {
-                Console.Error.WriteLine("the file-system library is not licensed");
                 return 1;
             }
             var formFileManager = args.Length > 2 ? new FormFileManager(Path.GetFullPath(args[2])) : new FormFileManager();
@@ -151,9 +161,8 @@ namespace NORLETEC.Host
                 Console.Error.WriteLine("usage: Host translate <report file> <export map> <out.xml>");
                 return 2;
             }
-            if (!LicenseUtilities.Validate())
+            if (!Licensed())
             {
-                Console.Error.WriteLine("the file-system library is not licensed");
                 return 1;
             }
             var adaptor = new XmlMapTranslatorAdaptor2();
@@ -183,9 +192,8 @@ namespace NORLETEC.Host
                 Console.Error.WriteLine("usage: Host import <MISMO xml> <report file> <import map>");
                 return 2;
             }
-            if (!LicenseUtilities.Validate())
+            if (!Licensed())
             {
-                Console.Error.WriteLine("the file-system library is not licensed");
                 return 1;
             }
             IAdaptorResult result = new XmlMapTranslatorAdaptor2().TranslateXmlFile(Path.GetFullPath(args[1]), Path.GetFullPath(args[2]), Path.GetFullPath(args[3]));
@@ -226,9 +234,8 @@ namespace NORLETEC.Host
                 Console.Error.WriteLine("usage: Host dialog <report file> <map file> <form> <page> <tag> [comparable 1..15]");
                 return 2;
             }
-            if (!LicenseUtilities.Validate())
+            if (!Licensed())
             {
-                Console.Error.WriteLine("the file-system library is not licensed");
                 return 1;
             }
             string filename = Path.GetFullPath(args[1]), form = args[3];
