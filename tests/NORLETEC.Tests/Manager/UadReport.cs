@@ -5,10 +5,9 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using NORLETEC.Framework.FileSystem;
+using NORLETEC.Tests.UAD;
 using NORLETEC.UAD.DataModels;
 using NORLETEC.UAD.Manager;
-using Xunit;
 
 namespace NORLETEC.Tests.Manager
 {
@@ -18,23 +17,14 @@ namespace NORLETEC.Tests.Manager
     /// </summary>
     internal sealed class UadReport : IDisposable
     {
-        public static readonly string MapFile = Path.Combine(Path.GetDirectoryName(typeof(UadReport).Assembly.Location), "FCTMap.xml");
+        public static readonly string MapFile = UadTestData.MapFile;
 
-        public readonly string FileName = Path.Combine(Path.GetTempPath(), "norletec-uad-" + Guid.NewGuid().ToString("N") + ".rpd");
+        public readonly string FileName;
         public readonly RapidReportDataSource DataSource;
 
         public UadReport(string[] forms, IEnumerable<string> tags)
         {
-            Assert.True(LicenseUtilities.Validate());
-            using (var report = new ReportFile())
-            {
-                report.OpenFile(FileName, LegacyOpenFlags.CreateReadWrite);
-                foreach (string form in forms)
-                {
-                    report.DefaultConfigIniFile.PakEntryList.Add(new PakEntry(form));
-                }
-                report.Close();
-            }
+            FileName = UadTestData.CreateReport(forms, new Dictionary<string, string>());
             DataSource = new RapidReportDataSource(FileName);
             foreach (string tag in tags)
             {
