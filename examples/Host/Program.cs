@@ -261,7 +261,7 @@ namespace NORLETEC.Host
             {
                 foreach (string tag in report.GetStreamNames(@"\DATA\" + form, "*", true))
                 {
-                    Console.WriteLine("{0}={1}", tag, report.ReadTagData(tag));
+                    Console.WriteLine("{0}={1}", tag, report.ReadTagData(form + @"\" + tag));
                 }
                 report.Close();
             }
