@@ -355,7 +355,6 @@ namespace NORLETEC.UAD.Manager.Dialogs
 		/// </summary>
 		private void SetDatePickerValue(ComboBox comboBoxControl, DateTimePicker datePicker, bool unknownDate, string dataTagPath)
 		{
-			var datePickerValue = string.Empty;
 			var datePickerCustomFormat = DatePickerCustomEditEmptyFormat;
 
 			// Unknown contract dates start blank. A stored "Unk" fails to parse below, so it also
@@ -380,13 +379,12 @@ namespace NORLETEC.UAD.Manager.Dialogs
 				DateTime dateValue;
 				if (DateTime.TryParse(cleanDateValue, out dateValue))
 				{
-					// e.g. a stored "c03/24" becomes "3/01/2024" and then shows as "03/01/2024" in
-					// the MM/yyyy picker.
-					datePickerValue = string.Format("{0:MM}/01/{0:yyyy}", dateValue);
+					// e.g. a stored "c03/24" becomes "3/01/2024", and the picker's Value is set to
+					// the 1st of that month, which shows as "03/2024" in the MM/yyyy picker.
 					datePickerCustomFormat = DatePickerCustomEditFormat;
 
 					datePicker.CustomFormat = datePickerCustomFormat;
-					datePicker.Text = datePickerValue;
+					datePicker.Value = new DateTime(dateValue.Year, dateValue.Month, 1);
                     // A non-null Tag marks a loaded date, so SetDatePickerCustomFormat will not
                     // replace it with today's month.
                     datePicker.Tag = dataTagPath;

@@ -35,8 +35,7 @@ namespace NORLETEC.Tests.Manager
                 "commercialSpacePcntTextBox", "15", @"1073_05AUAD\UAD\SUBJECT\COMMERCIAL_SPACE_PERCENT.1=15", @"1073_05AUAD\SUBJECT\PROJ_COMMERCIAL_SPACE_CMNTS.1=15;Shops");
             yield return Row(F, 2, "GS_SALE_FIN_CONCSSN.1", 0, new[] { @"1004_05UAD\COMP_SALES_1\GS_SALE_PRICE.1=250000", @"1004_05UAD\COMP_SALES_1\GS_SALE_FIN_CONCSSN.1=ArmLth", @"1004_05UAD\COMP_SALES_1\GS_SALE_FIN_CONCSSN.2=Conv;0" },
                 "concessionAmountTextBox", "500", @"1004_05UAD\UAD\COMP_SALES_1\CONCESSION_AMOUNT.1=500", @"1004_05UAD\COMP_SALES_1\GS_SALE_FIN_CONCSSN.2=Conv;500");
-            // Mono's date picker reads its Text only in its own format, so the stored dates start
-            // empty (Active) and the test picks the dates.
+            // The stored status is Active, so the dates start empty and the test picks them.
             yield return Row(F, 2, "GS_DATE_TIME_O_SALE.1", 0, new[] { @"1004_05UAD\COMP_SALES_1\GS_DATE_TIME_O_SALE.1=Active;" },
                 "listingStatusComboBox=SettledSale|listingDateDatePicker=03/2024|contractDateDatePicker=02/2024", null, @"1004_05UAD\UAD\COMP_SALES_1\LISTING_STATUS.1=SettledSale", @"1004_05UAD\COMP_SALES_1\GS_DATE_TIME_O_SALE.1=s03/24;c02/24");
             yield return Row(F, 2, "GS_GARAGE_CARPORT.1", -1, new[] { @"1004_05UAD\SUBJECT\GS_GARAGE_CARPORT.1=2ga1dw" },
@@ -91,6 +90,20 @@ namespace NORLETEC.Tests.Manager
 
                 Assert.True(ShowDialogResult.Success == result, result + " " + manager.LastErrorText);
                 Assert.Equal(expected.Select(Value), expected.Select(pair => report[Path(pair)]));
+            }
+        }
+
+        [Fact]
+        public void DateOfSaleOpensOnStoredDatesAndWritesThemBack()
+        {
+            const string sale = @"1004_05UAD\COMP_SALES_1\GS_DATE_TIME_O_SALE.1=s03/24;c02/24";
+            using (var report = new UadReport(new[] { F }, new[] { sale }))
+            {
+                var manager = report.Manager();
+                var result = While(() => manager.ShowDialog(Location(F, 2, "GS_DATE_TIME_O_SALE.1", 0), Host(), true), Press("okButton"));
+
+                Assert.True(ShowDialogResult.Success == result, result + " " + manager.LastErrorText);
+                Assert.Equal(Value(sale), report[Path(sale)]);
             }
         }
 
