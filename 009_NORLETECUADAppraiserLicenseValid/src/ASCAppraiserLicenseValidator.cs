@@ -125,8 +125,8 @@ namespace NORLETEC.UAD.AppraiserLicenseValidator.ASC
         }
 
         /// <summary>
-        /// Validated when the name given holds the licensee's first and last names and the licence
-        /// has not expired.
+        /// Validated when the name given holds the licensee's first and last names, the licence
+        /// has not expired and the registry lists it as active.
         /// </summary>
         protected virtual void Validate(AppraiserLicenseData result, DataRow row, string fullName)
         {
@@ -139,6 +139,10 @@ namespace NORLETEC.UAD.AppraiserLicenseValidator.ASC
             else if (result.LicenseExpirationDate < DateTime.Today)
             {
                 result.ValidationMessage = string.Format("License {0} expired on {1:d}.", result.LicenseNumber, result.LicenseExpirationDate);
+            }
+            else if (Text(row, "status") != "A")
+            {
+                result.ValidationMessage = string.Format("License {0} is not active in the ASC registry ({1}).", result.LicenseNumber, result.LicenseStatus);
             }
             else
             {

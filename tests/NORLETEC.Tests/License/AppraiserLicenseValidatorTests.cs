@@ -55,6 +55,7 @@ namespace NORLETEC.Tests.License
         [InlineData("RD9999", "FL", "Maria Ortega", "not found")]
         [InlineData("RD4417", "FL", "Mary Orton", "differs")]
         [InlineData("Indiana certified residential appraiser #CR40012345", "IN", "Daniel K. Weber", "expired on")]
+        [InlineData("CR7753", "GA", "Laura Bennett", "is not active")]
         public void LicenceThatFailsIsToldWhy(string number, string state, string fullName, string message)
         {
             IAppraiserLicenseData data = new ASCAppraiserLicenseValidator("ASCQuerySvcSoap", _address).GetAppraiserLicenseData(number, state, fullName);
