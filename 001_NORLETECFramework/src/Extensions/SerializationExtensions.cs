@@ -18,8 +18,8 @@ namespace NORLETEC.Framework.Extensions
             using (var ms = new MemoryStream())
             {
                 serializer.WriteObject(ms, obj);
-                // The bytes are decoded with the system ANSI code page (Encoding.Default).
-                return Encoding.Default.GetString(ms.ToArray());
+                // The bytes are decoded as UTF-8, the encoding the serializer writes.
+                return Encoding.UTF8.GetString(ms.ToArray());
             }
         }
 
@@ -42,7 +42,7 @@ namespace NORLETEC.Framework.Extensions
             using (var ms = new MemoryStream())
             {
                 serializer.Serialize(ms, obj);
-                return Encoding.Default.GetString(ms.ToArray());
+                return Encoding.UTF8.GetString(ms.ToArray()).TrimStart('\uFEFF');
             }
         }
 
