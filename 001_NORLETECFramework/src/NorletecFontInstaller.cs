@@ -70,8 +70,8 @@ namespace NORLETEC.Framework {
                             throw new System.ComponentModel.Win32Exception(lastError);
                         }
 
-                        // A zero return from AddFontResource is reported as AlreadyInstalled.
-                        response = (0 == addFontReturn ? Result.AlreadyInstalled : Result.SuccessfullyInstalled);
+                        // A zero return from AddFontResource is reported as ApiError.
+                        response = (0 == addFontReturn ? Result.ApiError : Result.SuccessfullyInstalled);
                     }
                 }
                
