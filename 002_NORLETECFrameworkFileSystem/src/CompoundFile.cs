@@ -865,7 +865,7 @@ namespace NORLETEC.Framework.FileSystem
 				if (@"\" == folder.Substring(0, 1))
 				{
 					// For "\A\B\C", the leading backslash is dropped, the library is asked to
-					// change to "A\B", and "C" is looked for there.
+					// change to the fully qualified "\A\B", and "C" is looked for there.
 					folder						= folder.Substring(1);
 				}
 
@@ -875,14 +875,17 @@ namespace NORLETEC.Framework.FileSystem
 				if (-1 != lastSlashIndex)
 				{
 					// More than one level deep.
-					path						= folder.Substring(0, lastSlashIndex);
+					path						= @"\" + folder.Substring(0, lastSlashIndex);
 					folder						= folder.Substring(lastSlashIndex+1);
 					
 					// Change to fully qualified folder
 					currentDir					= CWD;
 					// CWD is saved before the change so the finally block can return to it. CWD is
 					// never empty, so a saved value always triggers the restore.
-					RapidFileClass.ChDir(FileHandle, path);
+					if (1 != RapidFileClass.ChDir(FileHandle, path))
+					{
+						return false;
+					}
 				}
 
 				// Find the first folder.

@@ -110,6 +110,7 @@ namespace NORLETEC.Tests.FileSystem
                 Assert.Equal(new[] { "A2" }, report.GetStreamNames(@"\DATA\F", "*2"));
                 Assert.Equal(new[] { "G" }, report.GetStorageNames(@"\DATA\F"));
                 Assert.True(report.HasFolder(@"\DATA\F\G"));
+                Assert.False(report.HasFolder(@"\DATA\NONE\G"));
 
                 Assert.True(report.MkDir(@"\NEW"));
                 Assert.True(report.ChDir(@"\NEW"));
