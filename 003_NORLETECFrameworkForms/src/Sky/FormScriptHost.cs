@@ -41,7 +41,7 @@ namespace NORLETEC.Framework.Forms.Sky
         {
             // A form with no registered script is not an error; the caller's default is returned
             // unchanged.
-            if (!_formEvents.ContainsKey(formId))
+            if (!_formEvents.ContainsKey(formId) || _formEvents[formId].FormEvents == null)
             {
                 return defaultValue; 
             }
@@ -50,7 +50,7 @@ namespace NORLETEC.Framework.Forms.Sky
 
         public Point CallOnLocation(IScriptDataSource dataSource, string formId, int methodId, Point defaultValue)
         {
-            if (!_formEvents.ContainsKey(formId))
+            if (!_formEvents.ContainsKey(formId) || _formEvents[formId].FormEvents == null)
             {
                 return defaultValue;
             }
@@ -60,7 +60,7 @@ namespace NORLETEC.Framework.Forms.Sky
 
         public Size CallOnSize(IScriptDataSource dataSource, string formId, int methodId, Size defaultValue)
         {
-            if (!_formEvents.ContainsKey(formId))
+            if (!_formEvents.ContainsKey(formId) || _formEvents[formId].FormEvents == null)
             {
                 return defaultValue;
             }
@@ -84,14 +84,15 @@ namespace NORLETEC.Framework.Forms.Sky
             oCompilerParams.IncludeDebugInformation = false;
 
             Assembly entryAssembly = Assembly.GetExecutingAssembly();
-            // Only the file name is passed, not the full path, so the compiler has to find the
-            // file by name alone.
-            string entryLocation = Path.GetFileName(entryAssembly.Location);
+            // Full paths are passed so the compiler finds this assembly and the framework beside it
+            // regardless of the working directory.
+            string entryLocation = entryAssembly.Location;
+            string entryFolder = Path.GetDirectoryName(entryLocation);
             oCompilerParams.ReferencedAssemblies.Add(entryLocation); 
             oCompilerParams.ReferencedAssemblies.Add("System.dll");
             oCompilerParams.ReferencedAssemblies.Add("System.Drawing.dll");
-            oCompilerParams.ReferencedAssemblies.Add("NORLETEC.Framework40.dll");
-            oCompilerParams.ReferencedAssemblies.Add("NORLETEC.Framework40.Forms.dll");
+            oCompilerParams.ReferencedAssemblies.Add(Path.Combine(entryFolder, "NORLETEC.Framework40.dll"));
+            oCompilerParams.ReferencedAssemblies.Add(Path.Combine(entryFolder, "NORLETEC.Framework40.Forms.dll"));
 
             // Code is your actual code in string:
             CompilerResults oCompileResult = oDomProvider.CompileAssemblyFromSource(oCompilerParams, scriptSource); 

@@ -124,6 +124,9 @@ namespace NORLETEC.Tests.Forms
             host.AddScript("F", new FormScriptBuilder().CreateSource("F"));
 
             Assert.True(host.CallOnDisplay(new OptionsSource(), "OTHER", 0));
+            Assert.True(host.AddScript("BROKEN", "not a class").Errors.HasErrors);
+            Assert.False(host.CallOnDisplay(new OptionsSource(), "BROKEN", 0, false));
+            Assert.Equal(new Size(5, 6), host.CallOnSize(new OptionsSource(), "BROKEN", 0, new Size(5, 6)));
             Assert.Equal(new Point(7, 8), host.CallOnLocation(new OptionsSource(), "F", 3, new Point(7, 8)));
         }
     }
