@@ -75,10 +75,11 @@ namespace NORLETEC.Framework.ReportUtils
 				}
 
 				FieldCollection fields = form.Fields;
-				// Prefix match: the first field whose tag name starts with tagPath, ignoring case,
-				// is taken, so a shorter path can match a longer field name and list order decides
-				// among several matches.
-				var field = fields.FirstOrDefault(f => f.TagName.IndexOf(tagPath, StringComparison.CurrentCultureIgnoreCase) == 0);
+				// A field whose tag name equals tagPath, ignoring case, is preferred; failing that the
+				// first field whose tag name starts with tagPath is taken, so a shorter path can match
+				// a longer field name and list order decides among several such matches.
+				var field = fields.FirstOrDefault(f => string.Equals(f.TagName, tagPath, StringComparison.CurrentCultureIgnoreCase))
+					?? fields.FirstOrDefault(f => f.TagName.IndexOf(tagPath, StringComparison.CurrentCultureIgnoreCase) == 0);
 				if (field == null && (tagMustExist))
 					throw new InvalidOperationException(string.Format("Unable to write tag '{0}', field not found on form.", tagPath));
 				if (field == null)

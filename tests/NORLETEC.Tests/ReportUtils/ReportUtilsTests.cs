@@ -31,7 +31,7 @@ namespace NORLETEC.Tests.ReportUtils
         public ReportUtilsTests()
         {
             Assert.True(LicenseUtilities.Validate());
-            SaveForm("SUBJ", "SUBJ,SUBJ", "", true, false, NewField(@"\DATA\SUBJ\SUBJECT\ADDRESS"), NewField(@"\DATA\SUBJ\COMP_SALES_1\PRICE", FieldFlags.Numeric));
+            SaveForm("SUBJ", "SUBJ,SUBJ", "", true, false, NewField(@"\DATA\SUBJ\SUBJECT\ADDRESS_2", FieldFlags.Numeric), NewField(@"\DATA\SUBJ\SUBJECT\ADDRESS"), NewField(@"\DATA\SUBJ\COMP_SALES_1\PRICE", FieldFlags.Numeric));
             SaveForm("COMPS", "COMPS,COMP%NUM%,%PRIMARY%", "@1", false, true, NewField(@"\DATA\COMPS\COMP_SALES_1\PRICE", FieldFlags.Numeric), NewField(@"\DATA\COMPS\COMP_SALES_4\PRICE", FieldFlags.Numeric));
             SaveForm("PHOTOS", PhotosEntry, "", false, false, NewField(@"@12\PHOTO", FieldFlags.Image), NewField(@"@12\PHOTO_TITLE"));
             SaveForm("SKETCH", "SKETCH,FLOORPLANPAGE1,%PRIMARY%,Company_Logo_1", "", false, false, NewField(@"@1\DRAW_FILE.1", FieldFlags.Drawing));
