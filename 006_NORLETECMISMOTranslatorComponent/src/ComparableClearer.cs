@@ -46,9 +46,9 @@ public class ComparableClearer
                 }
 
                 string path = string.Format("{0}\\{1}",filePath, "UAD");
-                // The lookup uses the relative path "UAD" and not filePath, while the result is
+                // The lookup uses the full path filePath\UAD, and the result is
                 // joined onto filePath\UAD.
-                foreach (var storage in reportFile.GetStorageNames("UAD", nameFilter))
+                foreach (var storage in reportFile.GetStorageNames(path, nameFilter))
                 {
                     comparables.Add(Path.Combine(path, storage));
                 }                      
