@@ -27,15 +27,20 @@ public class VericodeRemediation
         {
             // The result is lowercased, so names that differ only by case map to the same value.
             inputString = inputString.ToLower();
-            //Remove bad file extensions from the file name; the folders keep their names
-            int nameStart = inputString.LastIndexOfAny(new[] { '\\', '/' }) + 1;
-            inputString = inputString.Substring(0, nameStart) + inputString.Substring(nameStart).Replace(".rem", string.Empty).Replace(".soap", string.Empty).Replace(".bat", string.Empty).
-                Replace(".exe", string.Empty).Replace(".com", string.Empty).Replace(".dll", string.Empty).Replace(".ocx", string.Empty);
+            string previous;
+            do
+            {
+                previous = inputString;
+                //Remove bad file extensions from the file name; the folders keep their names
+                int nameStart = inputString.LastIndexOfAny(new[] { '\\', '/' }) + 1;
+                inputString = inputString.Substring(0, nameStart) + inputString.Substring(nameStart).Replace(".rem", string.Empty).Replace(".soap", string.Empty).Replace(".bat", string.Empty).
+                    Replace(".exe", string.Empty).Replace(".com", string.Empty).Replace(".dll", string.Empty).Replace(".ocx", string.Empty);
 
-            //Removes ..\ which negates leaving the local file path
-             inputString =  inputString.Replace(@"..%5C", string.Empty).Replace(@"..\", string.Empty).Replace(@"..\", string.Empty).Replace(@"../", string.Empty);
+                //Removes ..\ which negates leaving the local file path
+                inputString =  inputString.Replace(@"..%5C", string.Empty).Replace(@"..\", string.Empty).Replace(@"..\", string.Empty).Replace(@"../", string.Empty);
 
-            inputString =  inputString.Replace("\0", string.Empty);
+                inputString =  inputString.Replace("\0", string.Empty);
+            } while (!string.Equals(inputString, previous));
 
             string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(inputString);
             // Only the name part without its extension is stripped of invalid file name
