@@ -465,9 +465,9 @@ namespace NORLETEC.MISMOTranslator.Components.Adaptors
                 }
             }
 
-            // With one image it is not removed, so ImportExtraPhotos also writes that same image
-            // as an extra photo.
-            if (1 == images.Count) return;
+            // The primary image is removed, so ImportExtraPhotos writes only the remaining images
+            // as extra photos.
+            if (0 == images.Count) return;
 
             images.RemoveAt(0);
         }

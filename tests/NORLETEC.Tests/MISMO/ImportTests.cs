@@ -32,6 +32,7 @@ namespace NORLETEC.Tests.MISMO
                 Assert.Equal("7 Lake Dr|262000", report.ReadTagData(@"\DATA\1004_05\COMP_SALES_2\ADDRESS") + "|" + report.ReadTagData(@"\DATA\1004_05\COMP_SALES_2\SALE_PRICE"));
                 Assert.Equal("SUBJECT_FRONT", report.ReadTagData(@"\DATA\SUBJECTPHOTOPAGE\SUBJECT_FRONT"));
                 Assert.Equal(new byte[] { 1, 2, 3 }, report.ReadStream(@"\IMAGES\SUBJECT_FRONT\IMAGE").RawData);
+                Assert.False(report.HasFolder(@"\IMAGES\EXTRA6_1_PHOTO_1"));
                 Assert.Equal("2.6", report.ReadTagData(@"\TRACKING\ORIGINAL_FILE\MISMO_VERSION.1"));
             }
         }
