@@ -474,7 +474,7 @@ namespace NORLETEC.UAD.DataModels
 
             // This type bypasses clearing and parsing, so the destination fields keep whatever
             // they already hold. The comparison ignores case under the current culture.
-            if ( true == ParseValue.Type.Equals("NotParsedButValid", StringComparison.CurrentCultureIgnoreCase) )
+            if ( true == string.Equals(ParseValue.Type, "NotParsedButValid", StringComparison.CurrentCultureIgnoreCase) )
             {
                 // Remember that we succeeded even though we didn't parse.
                 ParseSucceeded = true;
@@ -489,7 +489,7 @@ namespace NORLETEC.UAD.DataModels
             ClearDestinationUadFieldsForParse(replicatedSectionIndex);
 
             // We can proceed with the parse.
-            if ( true == ParseValue.Type.ToLower().Equals("extension") )
+            if ( true == "extension".Equals(ParseValue.Type?.ToLower()) )
             {
                 ParseSucceeded = ParsePdfViewUsingExtensionMethod(replicatedSectionIndex, picklists);
             }
@@ -1192,9 +1192,14 @@ namespace NORLETEC.UAD.DataModels
                 foreach ( Capture capture in match.Groups["data"]
                     .Captures )
                 {
-                    // Every capture of the repeated group is visited, not just the last one. Each
-                    // placeholder must appear only once in the template, because the dictionary is
-                    // filled with Add and a repeated key throws ArgumentException.
+                    // Every capture of the repeated group is visited, not just the last one. A
+                    // placeholder that appears more than once is looked up only the first time,
+                    // because String.Replace swaps every occurrence of it.
+                    if ( true == replacableDict.ContainsKey(capture.Value) )
+                    {
+                        continue;
+                    }
+
                     replacableDict = PopulatePdfViewReplacableDictionaryForKey(capture.Value, replicatedSectionIndex, picklists, replacableDict);
                 }
             }
@@ -1361,6 +1366,8 @@ namespace NORLETEC.UAD.DataModels
             Trace.ForTagItem("TagItem().GetPdfViewReplacableValueFromPdfViewTemplatedfViewTemplateReplacableValues()");
 
             IReplacableData replacableData = PdfViewTemplate.ReplacableValues[key][replacableValueKey];
+            string ifMatchTemplate = replacableData.IfMatchResult;
+            string ifNotMatchTemplate = replacableData.IfNotMatchResult;
             string valueToSearch = GetParsePathsResult(replacableData, replicatedSectionIndex, picklists);
             // When ValueToFind names another replacable in the same set, the search value becomes
             // ValueToFind itself. The comparison in GetReplacableValueResult then always matches,
@@ -1372,9 +1379,12 @@ namespace NORLETEC.UAD.DataModels
 
             // A null search value means the source group is not a parse path and ValueToFind is
             // not a key. The caller then adds nothing for this entry.
-            return null != valueToSearch
+            string result = null != valueToSearch
                        ? GetReplacableValueResult(replacableData, replicatedSectionIndex, picklists, valueToSearch)
                        : valueToSearch;
+            replacableData.IfMatchResult = ifMatchTemplate;
+            replacableData.IfNotMatchResult = ifNotMatchTemplate;
+            return result;
         }
 
         /// <summary>
@@ -1397,15 +1407,20 @@ namespace NORLETEC.UAD.DataModels
             Trace.ForTagItem("TagItem().GetPdfViewReplacableValueFromParseValueReplacableValues()");
 
             IReplacableData replacableData = ParseValue.ReplacableValues[key][replacableValueKey];
+            string ifMatchTemplate = replacableData.IfMatchResult;
+            string ifNotMatchTemplate = replacableData.IfNotMatchResult;
             string valueToSearch = GetParsePathsResult(replacableData, replicatedSectionIndex, picklists);
             if ( ParseValue.ReplacableValues.ContainsKey(replacableData.ValueToFind) )
             {
                 valueToSearch = GetReplacableDataResult(replacableData, replicatedSectionIndex, picklists);
             }
 
-            return null != valueToSearch
+            string result = null != valueToSearch
                        ? GetReplacableValueResult(replacableData, replicatedSectionIndex, picklists, valueToSearch)
                        : valueToSearch;
+            replacableData.IfMatchResult = ifMatchTemplate;
+            replacableData.IfNotMatchResult = ifNotMatchTemplate;
+            return result;
         }
 
         /// <summary>
@@ -1457,8 +1472,8 @@ namespace NORLETEC.UAD.DataModels
         {
             // Update the match and not match results with the new values (Pdf View).
             currentReplacableData.IfMatchResult = GetPdfView(currentReplacableData.IfMatchResult, replicatedSectionIndex, picklists);
-            // Both assignments persist on the shared replacable data object. A later render of the
-            // same entry starts from the text already rendered here.
+            // Both assignments are undone by the caller once the value is chosen, so a later render
+            // of the same entry starts from the original template text.
             currentReplacableData.IfNotMatchResult = GetPdfView(currentReplacableData.IfNotMatchResult, replicatedSectionIndex, picklists);
             string valueToSearch = currentReplacableData.ValueToFind;
             return valueToSearch;

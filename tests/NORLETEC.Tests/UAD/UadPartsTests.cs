@@ -111,6 +111,7 @@ namespace NORLETEC.Tests.UAD
             tagItem.ParsePdfView(-1, new Dictionary<string, IPicklistDataModel>());
             Assert.Equal(flag, dataSource.Tags[@"1004_05UAD\UAD\SUBJECT\HAS_POOL.1"]);
             Assert.Equal(shown, tagItem.GetPdfView(-1, new Dictionary<string, IPicklistDataModel>()));
+            Assert.Equal(shown + ", " + shown, ((TagItem)tagItem).GetPdfView("{shown}, {shown}", -1, new Dictionary<string, IPicklistDataModel>()));
         }
 
         /// <summary>
