@@ -280,7 +280,8 @@ namespace NORLETEC.UAD.DataModels
             {
                 // assume a number is being supplied
                 StreetNumber = Components[0];
-                StreetName = Components[1];
+                if (1 < Components.Length)
+                    StreetName = Components[1];
             }
             else
             {

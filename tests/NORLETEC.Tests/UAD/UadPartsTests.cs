@@ -163,6 +163,7 @@ namespace NORLETEC.Tests.UAD
         [Theory]
         [InlineData("12 Main St, Austin, TX 78701-1234", "12", "Main St", "", "Austin", "TX", "78701", "1234", "Austin, TX 78701-1234")]
         [InlineData("Main St, 4B, San Antonio, Texas 78201", "", "Main St", "4B", "San Antonio", "Texas", "78201", "", "San Antonio, Texas 78201")]
+        [InlineData("12, Austin, TX 78701", "12", "", "", "Austin", "TX", "78701", "", "Austin, TX 78701")]
         [InlineData("7 Elm Rd, Salem, New Hampshire", "7", "Elm Rd", "", "Salem", "New Hampshire", "", "", "Salem, New Hampshire ")]
         public void AddressesSplitIntoPartsAndFormatBack(string full, string number, string street, string unit, string city, string state, string zip, string plus4, string cityStateZip)
         {
