@@ -754,6 +754,8 @@ namespace NORLETEC.UAD.Manager.Dialogs
 				datePicker.Text = string.Empty;
 
 				SetDatePickerCustomFormat(datePicker);
+				datePicker.CustomFormat = DatePickerCustomEditEmptyFormat;
+				datePicker.Tag = null;
 			}
 		}
 
