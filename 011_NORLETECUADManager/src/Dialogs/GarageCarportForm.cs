@@ -227,8 +227,8 @@ namespace NORLETEC.UAD.Manager.Dialogs
       List<string> typeOrder = new List<string>(){"Attached Garage", "Detached Garage", "Built-in Garage", "Carport", "Driveway"};
 
       // Ranks each type by its position in typeOrder, with unknown or empty types ranked 6. ti is
-      // read once per outer pass and is not refreshed after a swap, so later comparisons in the
-      // same pass use the rank the slot had before the swap.
+      // refreshed after each swap, so later comparisons in the same pass use the slot's current
+      // rank.
       for (int i = 0; i < gc.Count - 1; i++)
       {
         int ti = typeOrder.IndexOf(gc[i].Type);
@@ -248,6 +248,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
             gc[i].Number = gc[j].Number;
             gc[j].Type = tempType;
             gc[j].Number = tempNumber;
+            ti = tj;
           }
           else if (tj == ti)
           {// sort by valid 'numbers', otherwise leave unchanged
