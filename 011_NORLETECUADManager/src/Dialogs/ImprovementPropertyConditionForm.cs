@@ -99,7 +99,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
             SetHelperTextVisibility();
             // The picklist button needs both a visible description box and a picklist for this
             // field. HideUnusedControls has already run inside Initialize.
-            picklistButton.Visible = descriptionOfOverallImprovementsTextBox.Visible && this.DataSource.HasPicklist(DialogUtilities.BuildFullTagDataPath(this.FormFieldLocation));
+            picklistButton.Visible = !string.IsNullOrEmpty(_improvementCommentsTagPath) && this.DataSource.HasPicklist(DialogUtilities.BuildFullTagDataPath(this.FormFieldLocation));
         }
 
         private void okButton_Click(object sender, EventArgs e)
@@ -398,9 +398,10 @@ namespace NORLETEC.UAD.Manager.Dialogs
         private void AdjustCommentsControls()
         {
             // The comments block moves up only when the Y/N, kitchen and bathroom rows are all
-            // hidden and the description itself is shown.
-            if (kitchensOrBathroomsUpdatedLabel.Visible || kitchenLevelOfWorkCompletedLabel.Visible ||
-                bathroomLevelOfWorkCompletedLabel.Visible || !descriptionOfOveralImprovementsLabel.Visible)
+            // hidden and the description itself is shown. This runs during Load, before the form
+            // is shown, so the tag paths tell which rows HideUnusedControls hid.
+            if (!string.IsNullOrEmpty(_areasUpdatedYesNoTagPath) || !string.IsNullOrEmpty(_area1NameTagPath) ||
+                !string.IsNullOrEmpty(_area2NameTagPath) || string.IsNullOrEmpty(_improvementCommentsTagPath))
             {
                 return;
             }
