@@ -85,7 +85,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
                     // A dash at index 0 is not a code separator, so "01-Good" matches on 'G' but
                     // "-Other" matches on '-'.
                     if (0 < dashIndex) itemText = itemText.Substring(dashIndex + 1).Trim(); // chop off code if there is one
-                    if ( kc == Char.ToUpper(itemText[0]) )
+                    if ( 0 < itemText.Length && kc == Char.ToUpper(itemText[0]) )
                     {
                         // unselect and reselect to get it to scroll
                         this.listBoxPicklistItems.SelectedIndex = -1;
@@ -103,7 +103,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
                 itemText = this.listBoxPicklistItems.Items[i] as string;
                 dashIndex = itemText.IndexOf('-');
                 if (0 < dashIndex) itemText = itemText.Substring(dashIndex + 1).Trim(); // chop off code if there is one
-                if (kc == Char.ToUpper(itemText[0]))
+                if (0 < itemText.Length && kc == Char.ToUpper(itemText[0]))
                 {
                     // unselect and reselect to get it to scroll
                     this.listBoxPicklistItems.SelectedIndex = -1;
