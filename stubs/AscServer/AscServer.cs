@@ -1,4 +1,4 @@
-// Stand-in for the national appraiser registry's query web service, the SOAP service that 009's
+// Stand-in for the national appraiser registry's query web service, the SOAP service that NORLETEC.UAD.AppraiserLicenseValidator.ASC's
 // ASCSvc proxy (ASCQuerySvcSoapClient) calls, which is not to be had here. A small SOAP 1.1 server
 // on 127.0.0.1 that answers the two calls of the proxy from a made-up registry data file
 // (registry.xml, beside it): GetQueryableFields lists the fields that can be queried (with their

@@ -1,6 +1,6 @@
 // Stand-in for the MelissaData address-check web service (SOAP, urn:MelissaDataAddressCheckService),
 // which can't be reached from here. A small SOAP 1.1 server on 127.0.0.1 that answers the
-// doAddressCheck call of 008's client proxy (net/melissadata/addresscheck/Service.cs): each request
+// doAddressCheck call of NORLETEC.UAD.AddressParser.MelissaData's client proxy (net/melissadata/addresscheck/Service.cs): each request
 // record is parsed and standardised by AddressStandardizer and sent back with its result codes.
 // It has no postal database and checks no customer ID or key of its own.
 // Start: mono MelissaDataServer.exe <port>   (the client's appSettings mdUrl is then

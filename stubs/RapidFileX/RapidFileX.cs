@@ -1,5 +1,5 @@
 // Stand-in for the RapidFileX report-file storage COM server (NORLETEC.RapidFileX.Interop), which
-// is not to be had here. Written from its callers (002's CompoundFile, ReportFile and 006's
+// is not to be had here. Written from its callers (NORLETEC.Framework.FileSystem's CompoundFile, ReportFile and NORLETEC.MISMOTranslator.Components.Adaptors's
 // WriteTagEx calls), it holds only the members they call and keeps everything in a real OLE
 // compound file through OpenMcdf 3.3.0: storages are folders, streams are files, a tag is a stream
 // with a 16-byte header, and INI files are text streams.
@@ -406,7 +406,7 @@ namespace NORLETEC.RapidFileX.Interop {
         }
 
         /// <summary>The unflushed copy of an INI file, else one parsed afresh from its stream.</summary>
-        /// <remarks>Parsed as 002's IniFile does: a "[...]" line starts a section, other lines split at their first '='.</remarks>
+        /// <remarks>Parsed as NORLETEC.Framework.FileSystem's IniFile does: a "[...]" line starts a section, other lines split at their first '='.</remarks>
         private static List<IniSection> Ini(OpenedFile f, string iniFile) {
             List<IniSection> ini;
             if (f.Inis.TryGetValue(PathKey(f, iniFile), out ini))

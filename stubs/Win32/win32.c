@@ -1,6 +1,6 @@
 /*
- * Stand-in for the Windows gdi32/user32 calls of the form canvas (001's
- * NORLETEC.Framework.WinAPI.Gdi32 and User32, called by 003's AbstractCanvas): CreateFontIndirect,
+ * Stand-in for the Windows gdi32/user32 calls of the form canvas (NORLETEC.Framework's
+ * NORLETEC.Framework.WinAPI.Gdi32 and User32, called by NORLETEC.Framework.Forms's AbstractCanvas): CreateFontIndirect,
  * SelectObject, GetTextMetrics, GetCharWidth and GetDC. Those exist only on Windows; under Mono,
  * gdi32 maps to libgdiplus, which lacks them. Mono reaches this library through the dllmap in the
  * .dll.config beside the importing assembly, so the DllImports stay as they are.

@@ -7,7 +7,7 @@ using Xunit;
 namespace NORLETEC.Tests.MISMO
 {
     /// <summary>
-    /// A temp folder for one test's files, the shipped maps, and report files made with 002 the way
+    /// A temp folder for one test's files, the shipped maps, and report files made with NORLETEC.Framework.FileSystem the way
     /// a host does it (library licensed first).
     /// </summary>
     internal sealed class MismoFiles : IDisposable

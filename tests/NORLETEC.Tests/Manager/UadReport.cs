@@ -12,7 +12,7 @@ using NORLETEC.UAD.Manager;
 namespace NORLETEC.Tests.Manager
 {
     /// <summary>
-    /// A report file made with 002 in the temp folder, with the given forms in its pak and the
+    /// A report file made with NORLETEC.Framework.FileSystem in the temp folder, with the given forms in its pak and the
     /// given tags written, opened as the dialogs' data source; the shipped FCTMap.xml is the map.
     /// </summary>
     internal sealed class UadReport : IDisposable

@@ -17,8 +17,8 @@ using static NORLETEC.Tests.Forms.FormTestData;
 namespace NORLETEC.Tests.ReportUtils
 {
     /// <summary>
-    /// Each test works on a report file of its own (made with 002) and a forms folder (made with
-    /// 003) holding a main form SUBJ, a replicated comparables form COMPS, a photo form PHOTOS
+    /// Each test works on a report file of its own (made with NORLETEC.Framework.FileSystem) and a forms folder (made with
+    /// NORLETEC.Framework.Forms) holding a main form SUBJ, a replicated comparables form COMPS, a photo form PHOTOS
     /// whose tags name its twelfth argument, and the sketch form SKETCH.
     /// </summary>
     public class ReportUtilsTests : IDisposable
