@@ -60,7 +60,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
             this.buttonCancel.TabIndex = 1;
             this.buttonCancel.Text = "X";
             this.buttonCancel.UseVisualStyleBackColor = true;
-            this.buttonCancel.Click += new System.EventHandler(this.button1_Click);
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
             // PicklistSelectionForm
             // 

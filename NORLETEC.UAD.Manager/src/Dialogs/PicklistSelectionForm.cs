@@ -121,7 +121,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
             this.listBoxPicklistItems.Focus();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             // Clears the selection so SelectedItem reads as empty after this cancel.
