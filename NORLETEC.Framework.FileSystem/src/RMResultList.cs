@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 namespace NORLETEC.Framework.FileSystem
 {
     /// <summary>
-    /// Implements a RuleMessage List object.  RL-1452.
+    /// Implements a RuleMessage List object.
     /// </summary>
     [ComVisible(false)]
     public class RMResultList : IList<IRMResult>, IRMResultList
