@@ -50,7 +50,7 @@ namespace NORLETEC.Framework.FileSystem
             {
                 // The stream must be a tag stream and have bit 0x1000 set. For example, Flags
                 // 0x1001 passes this check, but Flags 0x0001 does not.
-                return ((null != DataStream) && (DataStream.IsTag) && (0x1000 == (DataStream.Flags & 0x1000)));
+                return ((null != DataStream) && (DataStream.IsTag) && ((int)FieldFlags.Image == (DataStream.Flags & (int)FieldFlags.Image)));
             }
         }
 
@@ -63,7 +63,7 @@ namespace NORLETEC.Framework.FileSystem
             {
                 // This uses bit 0x4000. The redirector bits are tested independently, so one
                 // stream can report more than one kind.
-                return ((null != DataStream) && (DataStream.IsTag) && (0x4000 == (DataStream.Flags & 0x4000)));
+                return ((null != DataStream) && (DataStream.IsTag) && ((int)FieldFlags.Drawing == (DataStream.Flags & (int)FieldFlags.Drawing)));
             }
         }
 
@@ -76,7 +76,7 @@ namespace NORLETEC.Framework.FileSystem
             get
             {
                 // This uses bit 0x8000, for example Flags 0x8000 or 0xC000.
-                return ((null != DataStream) && (DataStream.IsTag) && (0x8000 == (DataStream.Flags & 0x8000)));
+                return ((null != DataStream) && (DataStream.IsTag) && ((int)FieldFlags.Map == (DataStream.Flags & (int)FieldFlags.Map)));
             }
         }
     } // end of class TagInfo
