@@ -1133,9 +1133,7 @@ namespace NORLETEC.Framework.FileSystem
 		/// <returns>True iff file has been opened before.</returns>
 		protected bool IniDictHasFile(string iniFilename)
 		{
-			bool retVal					= false;
-			retVal						= _IniDict.ContainsKey(iniFilename);
-			return retVal;
+			return _IniDict.ContainsKey(iniFilename);
 		}
 
 		/// <summary>
@@ -1157,9 +1155,7 @@ namespace NORLETEC.Framework.FileSystem
 		/// <returns>An instance of <see cref="IniFile"/> or null if not found.</returns>
 		protected IniFile GetIniInDict(string iniFilename)
 		{
-			IniFile retVal				= null;
-			retVal						= _IniDict[iniFilename];
-			return retVal;
+			return _IniDict[iniFilename];
 		}
 
 		/// <summary>

@@ -708,8 +708,7 @@ namespace NORLETEC.Framework.Tags
 
         private string BuildFormPart()
 		{
-            string nameOut = this.FormName;
-			return nameOut;
+			return this.FormName;
 		}
 
         private string HandleConfigIniReplaceables(string currentTagPath)
