@@ -633,10 +633,10 @@ namespace NORLETEC.Framework.FileSystem
                 this.RapidFileClass.CloseStream(streamHandle);
 
                 // check if it a directory
-                string dirName = this.ReadTagData(nodePath);
+                string tagData = this.ReadTagData(nodePath);
                 // A node that exists but reads as empty text is reported as a directory, so a
                 // value tag holding an empty string looks like a directory too.
-                if (0 != dirName.Length)
+                if (0 != tagData.Length)
                 {
                     retVal = NodeTypes.StreamWithData;
                 }
