@@ -33,9 +33,9 @@ namespace NORLETEC.Framework.ReportUtils
                 return entry;
             }
 
-            foreach (var command in _formFileManager.FormFilenames)
+            foreach (var formFilename in _formFileManager.FormFilenames)
             {
-                entry.TheForm = new Form(command);
+                entry.TheForm = new Form(formFilename);
                 // CommonRoot is compared case-sensitively, while the command-line paths below
                 // ignore case.
                 if (string.Compare(entry.TheForm.CommonRoot, dataStorage) == 0)
