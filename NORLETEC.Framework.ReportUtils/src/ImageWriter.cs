@@ -303,9 +303,9 @@ namespace NORLETEC.Framework.ReportUtils
             Match m = rex.Match(path);
             while (m.Success)
             {
-                int var;
-                int.TryParse(m.Value.Substring(1), out var);
-                path = path.Replace(m.Value, entry.CommandLineText.Split(new[] { ',' })[var - 1]);
+                int argumentNumber;
+                int.TryParse(m.Value.Substring(1), out argumentNumber);
+                path = path.Replace(m.Value, entry.CommandLineText.Split(new[] { ',' })[argumentNumber - 1]);
                 // The pattern is searched again after each replacement, because Replace changes
                 // every occurrence of the same token at once.
                 m = rex.Match(path);
