@@ -18,17 +18,17 @@ namespace NORLETEC.XmlMap.MapFunctions
 
             try
             {
-                var match = new Regex(regularExpression, RegexOptions.IgnorePatternWhitespace);
-                var matches = match.Match(data);
-                var names = match.GetGroupNames();
+                var regex = new Regex(regularExpression, RegexOptions.IgnorePatternWhitespace);
+                var match = regex.Match(data);
+                var names = regex.GetGroupNames();
                 foreach (var name in names)
                 {
                     // Group "0" is the whole match, so it is skipped; unmatched groups leave their
                     // placeholder in place.
-                    if(matches.Groups[name].Captures.Count != 0
+                    if(match.Groups[name].Captures.Count != 0
                         && !name.Equals("0"))
                     {
-                        var value = matches.Groups[name].Captures[0].Value;
+                        var value = match.Groups[name].Captures[0].Value;
                         toFormat = toFormat.Replace("{" + name + "}", value);
                     }
                 }
