@@ -38,13 +38,13 @@ namespace NORLETEC.Framework.Forms
 
         private string ExpandFieldInfo(byte[] additionalFormInfo)
         {
-            MemoryStream s = new MemoryStream(additionalFormInfo);
-            MemoryStream o = new MemoryStream();
-            NORLETEC.Framework.Utilities.IBytePairEncoder e = new Framework.Utilities.BytePairEncoder();
-            e.Expand(s, o);
+            MemoryStream input = new MemoryStream(additionalFormInfo);
+            MemoryStream output = new MemoryStream();
+            NORLETEC.Framework.Utilities.IBytePairEncoder encoder = new Framework.Utilities.BytePairEncoder();
+            encoder.Expand(input, output);
             // Decoding must use the same Encoding.Default that SaveDescriptions writes with, or
             // non-ASCII descriptions would not round-trip.
-            return new StreamReader(new MemoryStream(o.ToArray()), System.Text.Encoding.Default).ReadToEnd();
+            return new StreamReader(new MemoryStream(output.ToArray()), System.Text.Encoding.Default).ReadToEnd();
         }
 
         public AdditionalFormInfo SaveDescriptions(System.Collections.Generic.IEnumerable<IField> fields)
