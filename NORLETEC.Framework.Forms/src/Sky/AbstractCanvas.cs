@@ -299,22 +299,22 @@ namespace NORLETEC.Framework.Forms.Sky
 
         public int[] GetWidths( IntPtr dc )
         {
-            var _widths = new int[256];
+            var result = new int[256];
             var storage = new int[256];
             unsafe
             {
                 fixed ( int* pwidths = storage )
                 {
-                    var widths = new IntPtr( pwidths );
-                    Gdi32.GetCharWidth( dc, 0, 255, widths );
+                    var storagePointer = new IntPtr( pwidths );
+                    Gdi32.GetCharWidth( dc, 0, 255, storagePointer );
                     storage[13] = 0;
                     storage[10] = 0;
                     storage[10] = 0;
-                    storage.CopyTo( _widths, 0);
+                    storage.CopyTo( result, 0);
                 }
             }
 
-            return _widths;
+            return result;
         }
 
         protected int CalcTextLength( string text )
