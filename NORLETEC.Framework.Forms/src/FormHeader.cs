@@ -269,7 +269,7 @@ namespace NORLETEC.Framework.Forms
             writer.Write(this._created.ToOADate());
             // The icon is written as 2 bytes to match the ToInt16 read at offset 12.
             writer.Write((short)this._formIconId);
-            writer.Write((uint)this._originalSectionSize);
+            writer.Write(this._originalSectionSize);
             writer.Write((ushort)this._classifications);
             writer.Write(rs);    
 
