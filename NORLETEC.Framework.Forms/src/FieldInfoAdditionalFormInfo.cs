@@ -80,8 +80,7 @@ namespace NORLETEC.Framework.Forms
                         return null;
 
 
-                    MemoryStream x = this.CompressFieldInfo(stream);
-                    return new AdditionalFormInfo(AdditionalFormInfoType.FieldInfoList, x.ToArray());
+                    return new AdditionalFormInfo(AdditionalFormInfoType.FieldInfoList, this.CompressFieldInfo(stream).ToArray());
                 }
             }
         }

@@ -27,13 +27,9 @@ namespace NORLETEC.Framework.Forms
         {
             get
             {
-                Form f = null;
-
                 // The true argument makes the compare ignore case, so "ab1" finds a form whose id
                 // is "AB1".
-                f = this.First(x => 0 == string.Compare(x.FormId, formId, true));
-
-                return f;
+                return this.First(x => 0 == string.Compare(x.FormId, formId, true));
             }
         }
     }

@@ -275,19 +275,17 @@ namespace NORLETEC.Framework.ReportUtils
 
         private string BuildReplicatedPath(Context ctx, string redirectorPath)
         {
-            string path = redirectorPath;
             // Pack entries for this form are taken in pack order, and the layout position picks
             // the matching copy. A position past the copy count throws and is caught in Write.
             var pakEntries = ReportFile.DefaultConfigIniFile.PakEntryList.Where(p => 0 == string.Compare(p.Moniker, ctx.LayoutInfo.FormId, StringComparison.CurrentCultureIgnoreCase));
             var pakEntry = pakEntries.ToArray()[ctx.LayoutRecord.Position];
-            return SpecialCaseReplicatedFormTags(ctx, BuildPathCommon(ctx, pakEntry, path));
+            return SpecialCaseReplicatedFormTags(ctx, BuildPathCommon(ctx, pakEntry, redirectorPath));
         }
 
         private string BuildPath(Context ctx, string redirectorPath)
         {
-            string path = redirectorPath;
             var pakEntry = ReportFile.DefaultConfigIniFile.PakEntryList.FirstOrDefault(p => 0 == string.Compare(p.Moniker, ctx.LayoutInfo.FormId, StringComparison.CurrentCultureIgnoreCase));
-            return BuildPathCommon(ctx, pakEntry, path);
+            return BuildPathCommon(ctx, pakEntry, redirectorPath);
         }
 
         private string BuildPathCommon(Context ctx, IPakEntry entry, string path)

@@ -201,9 +201,7 @@ namespace NORLETEC.Framework.ReportUtils
             var replicatedIndex = 1;
             if (_entryIndexDict.ContainsKey(entry.Moniker))
             {
-                var i = _entryIndexDict;
-                var key = entry.Moniker;
-                replicatedIndex = _entryIndexDict[entry.Moniker] = i[key] + 1;
+                replicatedIndex = _entryIndexDict[entry.Moniker] = _entryIndexDict[entry.Moniker] + 1;
             }
             else
             {

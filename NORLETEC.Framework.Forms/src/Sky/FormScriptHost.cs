@@ -95,8 +95,7 @@ namespace NORLETEC.Framework.Forms.Sky
             oCompilerParams.ReferencedAssemblies.Add(Path.Combine(entryFolder, "NORLETEC.Framework40.Forms.dll"));
 
             // Code is your actual code in string:
-            CompilerResults oCompileResult = oDomProvider.CompileAssemblyFromSource(oCompilerParams, scriptSource); 
-            return oCompileResult;
+            return oDomProvider.CompileAssemblyFromSource(oCompilerParams, scriptSource);
         }
         IDictionary<string, FormEventsInfo> _formEvents = new Dictionary<string, FormEventsInfo>(StringComparer.CurrentCultureIgnoreCase) ;  
     }
