@@ -42,11 +42,11 @@ namespace NORLETEC.Framework.ReportUtils
             try
             {
                 // As the MISMO import writes a sketch: the drawing tag of the sketch form, with
-                // the drawing flag (16384) and format 12288, names the raster stream that holds
+                // the drawing flag and format 12288, names the raster stream that holds
                 // the sketch, and the sketch form joins the pack once.
                 ITagInfo tagInfo = new TagInfo
                 {
-                    DataStream = new NORLETECCompoundStream { Name = SketchTag, TagData = SketchRaster, Flags = 16384, Format = 12288 }
+                    DataStream = new NORLETECCompoundStream { Name = SketchTag, TagData = SketchRaster, Flags = (ushort)FieldFlags.Drawing, Format = 12288 }
                 };
                 ReportFile.WriteTagInfo(SketchTag, tagInfo, TagOptions.TagStream);
                 ReportFile.WriteStream(new NORLETECCompoundStream(string.Format(RedirectedImageData.DrawingWMFPathTempl, SketchRaster), data));
