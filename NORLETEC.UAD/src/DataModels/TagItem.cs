@@ -1026,16 +1026,16 @@ namespace NORLETEC.UAD.DataModels
                 // The result is cleared before the lookup. An ApplicationException from the lookup
                 // therefore returns an empty string, not the typed data.
                 result = string.Empty;
-                string resultAbbr = picklistDataModel.LookupExpandedEntry(data);
+                string expandedEntry = picklistDataModel.LookupExpandedEntry(data);
                 // Typed text that is not in an expanded-lookup picklist is kept in the "other"
                 // field, while the returned value is the picklist's not-found result.
                 if ( PicklistLookupContent.Optional.Equals(picklistDataModel.Lookup) &&
-                     picklistDataModel.NotFoundResult == resultAbbr && 0 < picklistOtherPath.Length )
+                     picklistDataModel.NotFoundResult == expandedEntry && 0 < picklistOtherPath.Length )
                 {
                     dataSource.WriteTagData(picklistOtherPath, data);
                 }
 
-                result = resultAbbr;
+                result = expandedEntry;
             }
             catch ( ApplicationException ex )
             {
@@ -1303,7 +1303,7 @@ namespace NORLETEC.UAD.DataModels
 
             foreach ( string replacableValueKey in PdfViewTemplate.ReplacableValues[key].Keys )
             {
-                string value = this.GetPdfViewReplacableValueFromPdfViewTemplatedfViewTemplateReplacableValues(key, 
+                string value = this.GetPdfViewReplacableValueFromPdfViewTemplateReplacableValues(key, 
                     replicatedSectionIndex, picklists, replacableValueKey);
 
                 if ( null != value )
@@ -1347,7 +1347,7 @@ namespace NORLETEC.UAD.DataModels
         }
 
         /// <summary>
-        /// Syntax:  private string GetPdfViewReplacableValueFromPdfViewTemplatedfViewTemplateReplacableValues ( string key,
+        /// Syntax:  private string GetPdfViewReplacableValueFromPdfViewTemplateReplacableValues ( string key,
         ///      int replicatedSectionIndex, Dictionary&lt;string, IPicklistDataModel> picklists,
         ///      string replacableValueKey )
         /// Returns: Returns the Pdf view replacable value.
@@ -1359,11 +1359,11 @@ namespace NORLETEC.UAD.DataModels
         /// <param name="picklists">The picklists.</param>
         /// <param name="replacableValueKey">The replacable value key.</param>
         /// <returns>Returns a string that is the PDF view.</returns>
-        private string GetPdfViewReplacableValueFromPdfViewTemplatedfViewTemplateReplacableValues(string key,
+        private string GetPdfViewReplacableValueFromPdfViewTemplateReplacableValues(string key,
             int replicatedSectionIndex, IDictionary<string, IPicklistDataModel> picklists, 
             string replacableValueKey)
         {
-            Trace.ForTagItem("TagItem().GetPdfViewReplacableValueFromPdfViewTemplatedfViewTemplateReplacableValues()");
+            Trace.ForTagItem("TagItem().GetPdfViewReplacableValueFromPdfViewTemplateReplacableValues()");
 
             IReplacableData replacableData = PdfViewTemplate.ReplacableValues[key][replacableValueKey];
             string ifMatchTemplate = replacableData.IfMatchResult;
