@@ -54,9 +54,9 @@ namespace NORLETEC.UAD.Managers
                 throw new System.InvalidOperationException("<forms> missing <page>.");
             }
 
-            foreach (var currentFormQurPageElement in formPageCollection)
+            foreach (var currentPageElement in formPageCollection)
             {
-                ValidatePageElement(currentFormQurPageElement);
+                ValidatePageElement(currentPageElement);
             }
         }
 
