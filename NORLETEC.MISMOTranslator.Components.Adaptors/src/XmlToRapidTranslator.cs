@@ -198,12 +198,12 @@ namespace NORLETEC.MISMOTranslator.Components.Adaptors
                     // A checkbox writes "X" only when the value parses as true; false or
                     // unparsable values leave the tag untouched.
                     bool result;
-                    var xPathXZValue = string.Empty;
+                    var checkboxValue = string.Empty;
                     bool.TryParse(xPathValue, out result);
-                    if (result) { xPathXZValue = "X"; }
+                    if (result) { checkboxValue = "X"; }
                     else { return; }
 
-                    xPathValue = xPathXZValue;
+                    xPathValue = checkboxValue;
                 }
 
                 WriteTag(reportFileObject, translatedPath, xPathValue);
@@ -232,13 +232,12 @@ namespace NORLETEC.MISMOTranslator.Components.Adaptors
         {
             var formName = string.Empty;
 
-            // Despite its name this is the index of the first backslash; for example "FORM\TAG"
-            // gives "FORM". A leading backslash or no backslash gives an empty name.
-            var firstPeriodIndex = tagPath.IndexOf('\\');
+            // For example "FORM\TAG" gives "FORM". A leading backslash or no backslash gives an empty name.
+            var firstBackslashIndex = tagPath.IndexOf('\\');
 
-            if (0 < firstPeriodIndex)
+            if (0 < firstBackslashIndex)
             {
-                formName = tagPath.Substring(0, firstPeriodIndex);
+                formName = tagPath.Substring(0, firstBackslashIndex);
             }
 
             return formName;
