@@ -159,13 +159,13 @@ namespace NORLETEC.UAD.DataModels
 		public bool RemoveDataStorage(string storagePath)
 		{
 			var success = true;
-			var wasOpen = false;
+			var openedHere = false;
 
 			if (!ReportFile.IsOpen)
 			{
-				// wasOpen is set only when this call does the opening, so the Close below leaves a
+				// openedHere is set only when this call does the opening, so the Close below leaves a
 				// file the caller already had open still open.
-				wasOpen = true;
+				openedHere = true;
 				Open();
 			}
 
@@ -173,7 +173,7 @@ namespace NORLETEC.UAD.DataModels
 			if (ReportFile.HasFolder(storagePath))
 				success = ReportFile.RmDir(storagePath);
 
-			if (wasOpen)
+			if (openedHere)
 			{
 				Close();
 			}
@@ -187,19 +187,19 @@ namespace NORLETEC.UAD.DataModels
 		/// <returns></returns>
 		public bool HasDataStorage(string storagePath)
 		{
-			var wasOpen = false;
+			var openedHere = false;
 
 			// Same rule as RemoveDataStorage: the file is closed afterwards only if it was opened
 			// here.
 			if (!ReportFile.IsOpen)
 			{
-				wasOpen = true;
+				openedHere = true;
 				Open();
 			}
 
 			var result = ReportFile.HasFolder(storagePath);
 
-			if (wasOpen)
+			if (openedHere)
 			{
 				Close(); 
 			}
