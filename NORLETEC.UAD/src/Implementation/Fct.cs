@@ -416,15 +416,15 @@ namespace NORLETEC.UAD.Implementation
         private static API.IFormFieldLocation RebuildFormFieldLocation(API.IFormFieldLocation formFieldLocation)
         {
             Trace.ForFct("NORLETEC.UAD - Fct - RebuildFormFieldLocation()");
-            int formNumber = formFieldLocation.ComparableNumber;
+            int comparableNumber = formFieldLocation.ComparableNumber;
             API.TagGroupType tagGroupType = formFieldLocation.TagGroup;
             if (-1 == formFieldLocation.ComparableNumber) {
                 tagGroupType = API.TagGroupType.Subject;
             }
 
-            formNumber++;
+            comparableNumber++;
             formFieldLocation = new FormFieldLocation(formFieldLocation.FormName, formFieldLocation.PageNumber,
-                formFieldLocation.TagName, tagGroupType, formNumber);
+                formFieldLocation.TagName, tagGroupType, comparableNumber);
             Trace.ForFct("NORLETEC.UAD - Fct - Exiting RebuildFormFieldLocation()");
 
             return formFieldLocation;
