@@ -110,11 +110,11 @@ namespace NORLETEC.MISMOTranslator.Components.Adaptors
             return result;
         }
 
-        private IAdaptorResult ConvertResult(NORLETEC.XmlMap.ComInterfaces.ITranslatorResult translateXmlFile)
+        private IAdaptorResult ConvertResult(NORLETEC.XmlMap.ComInterfaces.ITranslatorResult translatorResult)
         {
             // The inner result must not be null; a null here throws inside the try and is reported
             // as an exception.
-            return new AdaptorResult(ConvertErrorCode(translateXmlFile.ResultCode), translateXmlFile.Description);
+            return new AdaptorResult(ConvertErrorCode(translatorResult.ResultCode), translatorResult.Description);
         }
 
         /// <summary>
