@@ -39,16 +39,16 @@ namespace NORLETEC.MISMOTranslator.Components.Adaptors.Extensions
 
             try
             {
-                var naviator = doc.CreateNavigator();
-                var expression = naviator.Compile(mismoXPath);
+                var navigator = doc.CreateNavigator();
+                var expression = navigator.Compile(mismoXPath);
 
                 // Boolean XPath expressions return "True" or "False" rather than node values.
                 if (XPathResultType.Boolean == expression.ReturnType)
                 {
-                    bool isBool = (bool)naviator.Evaluate(mismoXPath);
+                    bool isBool = (bool)navigator.Evaluate(mismoXPath);
                     return isBool ? Boolean.TrueString : Boolean.FalseString;
                 }
-                var iterator = naviator.Select(expression);
+                var iterator = navigator.Select(expression);
                 foreach (XPathNavigator iter in iterator)
                 {
                     if (iter.Value != null)
