@@ -81,7 +81,7 @@ namespace NORLETEC.MISMOTranslator.Components.Adaptors
 
                 // The result is reassigned by Translate below, so the check at the end reports
                 // whichever step failed, either loading the map or translating.
-                if (result.ResultCode == 0)
+                if (result.ResultCode == ErrorCode.Success)
                 {
                     // The using block disposes the report file even if Translate throws. The
                     // explicit Close only covers the normal path.
@@ -93,7 +93,7 @@ namespace NORLETEC.MISMOTranslator.Components.Adaptors
 
                         // Xml is replaced only on success. After a failed translation, it keeps
                         // the value from any earlier call.
-                        if (result.ResultCode == 0)
+                        if (result.ResultCode == ErrorCode.Success)
                         {
                             this.Xml = destinationAdaptor.XmlString;
                         }
@@ -107,7 +107,7 @@ namespace NORLETEC.MISMOTranslator.Components.Adaptors
 
                 // A nonzero code is not thrown. The caller must inspect the returned result or
                 // LastError.
-                if (result.ResultCode != 0)
+                if (result.ResultCode != ErrorCode.Success)
                 {
                     this.LastError = result.Description;
                 }
