@@ -233,9 +233,7 @@ namespace NORLETEC.UAD.DataModels
 		/// <returns></returns>
 		public string GetPicklistItems(string tagPath)
 		{
-			var result = string.Empty;
-
-			return result;
+			return string.Empty;
 		}
 
 		/// <summary>
@@ -246,9 +244,7 @@ namespace NORLETEC.UAD.DataModels
 		/// <returns></returns>
 		public string GetPicklistItemDescription(string tagPath, string itemLabel)
 		{
-			var result = string.Empty;
-
-			return result;
+			return string.Empty;
 		}
 		#endregion
 

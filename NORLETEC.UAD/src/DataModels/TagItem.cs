@@ -652,10 +652,8 @@ namespace NORLETEC.UAD.DataModels
         {
             Trace.ForTagItem("TagItem().GetExtensionDataForParsePdfView()");
 
-            string data = GetDataFromExtensionMethodInterfaces(sourceProperty, groupName, picklists, replicatedSectionIndex,
-                out var result);
-            processedTagPath = result;
-            return data;
+            return GetDataFromExtensionMethodInterfaces(sourceProperty, groupName, picklists, replicatedSectionIndex,
+                out processedTagPath);
         }
 
 
@@ -1475,8 +1473,7 @@ namespace NORLETEC.UAD.DataModels
             // Both assignments are undone by the caller once the value is chosen, so a later render
             // of the same entry starts from the original template text.
             currentReplacableData.IfNotMatchResult = GetPdfView(currentReplacableData.IfNotMatchResult, replicatedSectionIndex, picklists);
-            string valueToSearch = currentReplacableData.ValueToFind;
-            return valueToSearch;
+            return currentReplacableData.ValueToFind;
         }
 
         /// <summary>

@@ -167,9 +167,7 @@ namespace NORLETEC.UAD.Managers
             get {
                 Assembly currentAssembly = Assembly.GetExecutingAssembly();
                 AssemblyName assemblyName = currentAssembly.GetName();
-                string assemblyInfo = String.Format("Name: \"{0}\"  Version: \"{1}.{2}.{3}.{4}\"", assemblyName.Name, assemblyName.Version.Major, assemblyName.Version.Minor, assemblyName.Version.Build, assemblyName.Version.Revision);
-
-                return assemblyInfo;
+                return String.Format("Name: \"{0}\"  Version: \"{1}.{2}.{3}.{4}\"", assemblyName.Name, assemblyName.Version.Major, assemblyName.Version.Minor, assemblyName.Version.Build, assemblyName.Version.Revision);
             }
         }
 
