@@ -639,9 +639,9 @@ namespace NORLETEC.UAD.Manager.Dialogs
             Close();
         }
 
-        private void Window_Loaded(object sender, EventArgs e)
+        private void BasementForm_Load(object sender, EventArgs e)
         {
-            Switches.ForDialogs("BasementForm - Window_Loaded()");
+            Switches.ForDialogs("BasementForm - BasementForm_Load()");
             // Initialize must come first because it builds the tag models and tag paths that
             // PopulateData reads.
             Initialize();
@@ -654,7 +654,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
             // This is done last, so the form width changes once, after the content is set.
             SetHelperTextVisibility();
 
-            Switches.ForDialogs("BasementForm - Exiting Window_Loaded()");
+            Switches.ForDialogs("BasementForm - Exiting BasementForm_Load()");
         }
 
         void PopulateData()
@@ -1498,7 +1498,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
             this.MinimumSize = new System.Drawing.Size(328, 289);
             this.Name = "BasementForm";
             this.Text = "UAD Compliance";
-            this.Load += new EventHandler(this.Window_Loaded);
+            this.Load += new EventHandler(this.BasementForm_Load);
             this.Shown += new EventHandler(this.BasementForm_Shown);
             this.Layout += new LayoutEventHandler(this.BasementForm_Layout);
             ((ISupportInitialize)(this.errorProvider)).EndInit();

@@ -242,7 +242,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
             this.commercialSpaceYesRadioButton.TabIndex = 4;
             this.commercialSpaceYesRadioButton.Text = "Yes";
             this.commercialSpaceYesRadioButton.UseVisualStyleBackColor = false;
-            this.commercialSpaceYesRadioButton.CheckedChanged += new System.EventHandler(this.commercialSpaceYesNoCheckbox_CheckedChanged);
+            this.commercialSpaceYesRadioButton.CheckedChanged += new System.EventHandler(this.commercialSpaceYesRadioButton_CheckedChanged);
             // 
             // commercialSpacePcntTextBox
             // 

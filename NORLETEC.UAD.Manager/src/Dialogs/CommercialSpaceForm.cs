@@ -290,7 +290,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
         /// container, so it runs on every Yes/No switch. The marks are written to the data source
         /// at each switch, not only on OK, and the tag paths are then looked up again.
         /// </summary>
-        private void commercialSpaceYesNoCheckbox_CheckedChanged(object sender, System.EventArgs e)
+        private void commercialSpaceYesRadioButton_CheckedChanged(object sender, System.EventArgs e)
         {
             SaveCommercialSpaceYesNo();
             LoadTagDataModel();

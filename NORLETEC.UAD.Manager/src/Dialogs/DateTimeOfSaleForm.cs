@@ -97,7 +97,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
         /// <summary>
         /// Initialize tool window and populate with data
         /// </summary>
-        private void Window_Loaded(object sender, EventArgs e)
+        private void DateTimeOfSaleForm_Load(object sender, EventArgs e)
 		{
             // Initialize must run first: it resolves the tag names and fills the picklist that
             // PopulateData reads. It also records the guidance width that SetHelperTextVisibility
@@ -403,12 +403,12 @@ namespace NORLETEC.UAD.Manager.Dialogs
             DialogUtilities.JumpToRequestedWebBrowserAnchor(helperTextWebBrowser, "DateTimeOfSale");
         }
 
-        private void listingStatus1ComboBox_Enter(object sender, EventArgs e)
+        private void listingStatusComboBox_Enter(object sender, EventArgs e)
 		{
             DialogUtilities.JumpToRequestedWebBrowserAnchor(helperTextWebBrowser, "StatusType");
 		}
 
-		private void listingDate1DatePicker_Enter(object sender, EventArgs e)
+		private void listingDateDatePicker_Enter(object sender, EventArgs e)
 		{
             DialogUtilities.JumpToRequestedWebBrowserAnchor(helperTextWebBrowser, "CorrespondingDate");
 
@@ -446,7 +446,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
 			}
         }
 
-		private void contractDate1DatePicker_Enter(object sender, EventArgs e)
+		private void contractDateDatePicker_Enter(object sender, EventArgs e)
 		{
             DialogUtilities.JumpToRequestedWebBrowserAnchor(helperTextWebBrowser, "CorrespondingDate");
 
@@ -459,7 +459,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
 			SetDatePickerCustomFormat(datePicker);
 		}
 
-		private void listingStatus1ComboBox_SelectedIndexChanged(object sender, EventArgs e)
+		private void listingStatusComboBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			var comboBox = sender as ComboBox;
 			// The listing date applies only when a status is chosen and it is not Active. The
@@ -933,7 +933,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
 			this.contractDateDatePicker.Size = new System.Drawing.Size(105, 23);
 			this.contractDateDatePicker.TabIndex = 8;
 			this.contractDateDatePicker.Leave += new System.EventHandler(this.contractDateDatePicker_Leave);
-			this.contractDateDatePicker.Enter += new System.EventHandler(this.contractDate1DatePicker_Enter);
+			this.contractDateDatePicker.Enter += new System.EventHandler(this.contractDateDatePicker_Enter);
 			// 
 			// listingDateDatePicker
 			// 
@@ -947,7 +947,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
 			this.listingDateDatePicker.Size = new System.Drawing.Size(85, 23);
 			this.listingDateDatePicker.TabIndex = 6;
 			this.listingDateDatePicker.Leave += new System.EventHandler(this.listingDateDatePicker_Leave);
-			this.listingDateDatePicker.Enter += new System.EventHandler(this.listingDate1DatePicker_Enter);
+			this.listingDateDatePicker.Enter += new System.EventHandler(this.listingDateDatePicker_Enter);
 			// 
 			// listingStatusComboBox
 			// 
@@ -959,9 +959,9 @@ namespace NORLETEC.UAD.Manager.Dialogs
 			this.listingStatusComboBox.Name = "listingStatusComboBox";
 			this.listingStatusComboBox.Size = new System.Drawing.Size(105, 24);
 			this.listingStatusComboBox.TabIndex = 4;
-			this.listingStatusComboBox.SelectedIndexChanged += new System.EventHandler(this.listingStatus1ComboBox_SelectedIndexChanged);
+			this.listingStatusComboBox.SelectedIndexChanged += new System.EventHandler(this.listingStatusComboBox_SelectedIndexChanged);
 			this.listingStatusComboBox.Leave += new System.EventHandler(this.listingStatusComboBox_Leave);
-			this.listingStatusComboBox.Enter += new System.EventHandler(this.listingStatus1ComboBox_Enter);
+			this.listingStatusComboBox.Enter += new System.EventHandler(this.listingStatusComboBox_Enter);
 			this.listingStatusComboBox.TextChanged += new System.EventHandler(this.listingStatusComboBox_TextChanged);
 			// 
 			// contractLabel
@@ -1162,7 +1162,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
 			this.KeyPreview = true;
 			this.Name = "DateTimeOfSaleForm";
 			this.Text = "UAD Compliance";
-			this.Load += new System.EventHandler(this.Window_Loaded);
+			this.Load += new System.EventHandler(this.DateTimeOfSaleForm_Load);
 			this.Shown += new System.EventHandler(this.DateTimeOfSaleForm_Shown);
 			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.DateTimeOfSaleForm_Layout);
 			((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();

@@ -76,7 +76,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
         #region Control Event Handlers
 
         // Load
-        private void GarageCarportWinFormsDialog_Load(object sender, EventArgs e)
+        private void GarageCarportCondoForm_Load(object sender, EventArgs e)
         {
             // Order matters. Initialize resolves the tag paths that PopulateData reads, and it
             // records the guidance width before SetHelperTextVisibility may hide the panel and
@@ -124,7 +124,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
         #region Control Events
 
         // Layout
-        private void GarageCarportForm_Layout(object sender, LayoutEventArgs e)
+        private void GarageCarportCondoForm_Layout(object sender, LayoutEventArgs e)
         {
             // Layout can fire while the designer code resumes layout, before Load has built the
             // tag model.
@@ -785,9 +785,9 @@ namespace NORLETEC.UAD.Manager.Dialogs
             this.KeyPreview = true;
             this.Name = "GarageCarportCondoForm";
             this.Text = "UAD Compliance";
-            this.Load += new EventHandler(this.GarageCarportWinFormsDialog_Load);
+            this.Load += new EventHandler(this.GarageCarportCondoForm_Load);
             this.Shown += new EventHandler(this.GarageCarportCondoForm_Shown);
-            this.Layout += new LayoutEventHandler(this.GarageCarportForm_Layout);
+            this.Layout += new LayoutEventHandler(this.GarageCarportCondoForm_Layout);
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
             this.panel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);

@@ -112,7 +112,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
 
 
 
-		private void GarageCarportWinFormsDialog_Load(object sender, System.EventArgs e)
+		private void GarageCarportForm_Load(object sender, System.EventArgs e)
 		{
 		  // Initialize must run first because PopulateData reads through the tag paths it sets.
 		  Initialize();
@@ -542,7 +542,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
       ValidateData();
     }
 
-    private void typeTextBox_Leave(Object sender, EventArgs e)
+    private void typeComboBox_Leave(Object sender, EventArgs e)
     {
       ValidateData();
     }
@@ -770,7 +770,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
       this.type5ComboBox.Name = "type5ComboBox";
       this.type5ComboBox.Size = new System.Drawing.Size(120, 24);
       this.type5ComboBox.TabIndex = 23;
-      this.type5ComboBox.Leave += new System.EventHandler(this.typeTextBox_Leave);
+      this.type5ComboBox.Leave += new System.EventHandler(this.typeComboBox_Leave);
       // 
       // type5Label
       // 
@@ -816,7 +816,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
       this.type4ComboBox.Name = "type4ComboBox";
       this.type4ComboBox.Size = new System.Drawing.Size(120, 24);
       this.type4ComboBox.TabIndex = 19;
-      this.type4ComboBox.Leave += new System.EventHandler(this.typeTextBox_Leave);
+      this.type4ComboBox.Leave += new System.EventHandler(this.typeComboBox_Leave);
       // 
       // type4Label
       // 
@@ -862,7 +862,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
       this.type3ComboBox.Name = "type3ComboBox";
       this.type3ComboBox.Size = new System.Drawing.Size(120, 24);
       this.type3ComboBox.TabIndex = 15;
-      this.type3ComboBox.Leave += new System.EventHandler(this.typeTextBox_Leave);
+      this.type3ComboBox.Leave += new System.EventHandler(this.typeComboBox_Leave);
       // 
       // type3Label
       // 
@@ -908,7 +908,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
       this.type2ComboBox.Name = "type2ComboBox";
       this.type2ComboBox.Size = new System.Drawing.Size(120, 24);
       this.type2ComboBox.TabIndex = 11;
-      this.type2ComboBox.Leave += new System.EventHandler(this.typeTextBox_Leave);
+      this.type2ComboBox.Leave += new System.EventHandler(this.typeComboBox_Leave);
       // 
       // type2Label
       // 
@@ -954,7 +954,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
       this.type1ComboBox.Name = "type1ComboBox";
       this.type1ComboBox.Size = new System.Drawing.Size(120, 24);
       this.type1ComboBox.TabIndex = 7;
-      this.type1ComboBox.Leave += new System.EventHandler(this.typeTextBox_Leave);
+      this.type1ComboBox.Leave += new System.EventHandler(this.typeComboBox_Leave);
       // 
       // type1Label
       // 
@@ -1162,7 +1162,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
       this.KeyPreview = true;
       this.Name = "GarageCarportForm";
       this.Text = "UAD Compliance";
-      this.Load += new System.EventHandler(this.GarageCarportWinFormsDialog_Load);
+      this.Load += new System.EventHandler(this.GarageCarportForm_Load);
       this.Shown += new System.EventHandler(this.GarageCarportForm_Shown);
       this.Layout += new System.Windows.Forms.LayoutEventHandler(this.GarageCarportForm_Layout);
       ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
