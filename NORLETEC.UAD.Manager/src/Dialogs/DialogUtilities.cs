@@ -808,10 +808,10 @@ namespace NORLETEC.UAD.Manager.Dialogs
 
             if ( -1 != indexOfLastPeriod )
             {
-                string localPadronPDFName = sourceTagName.Substring( 0, indexOfLastPeriod );
-                string localPadronImageSuffix = sourceTagName.Substring( indexOfLastPeriod );
+                string nameBeforeExtension = sourceTagName.Substring( 0, indexOfLastPeriod );
+                string extension = sourceTagName.Substring( indexOfLastPeriod );
 
-                returnValue = localPadronPDFName + parsedValidationSuffix + localPadronImageSuffix;
+                returnValue = nameBeforeExtension + parsedValidationSuffix + extension;
             }
             else
             {
