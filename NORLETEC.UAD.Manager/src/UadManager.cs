@@ -300,11 +300,11 @@ namespace NORLETEC.UAD.Manager
             Switches.ForUadManager("UadManager - GetTagPathByPathName()");
 
             LastErrorText = string.Empty;
-            string tagData = string.Empty;
+            string tagPath = string.Empty;
 
             try
             {
-                tagData = DialogUtilities.GetTagPathByPathName(_tagDataModel, _formFieldLocation, nameOfPathInMap, useOtherPath);
+                tagPath = DialogUtilities.GetTagPathByPathName(_tagDataModel, _formFieldLocation, nameOfPathInMap, useOtherPath);
 
             }
             catch (Exception e)
@@ -315,7 +315,7 @@ namespace NORLETEC.UAD.Manager
             }
 
             Switches.ForUadManager("UadManager - Exiting GetTagPathByPathName()");
-            return tagData;
+            return tagPath;
         }
         public void ProcessUnparsedTagDataModel()
         {
