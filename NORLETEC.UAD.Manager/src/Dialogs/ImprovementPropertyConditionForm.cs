@@ -831,14 +831,14 @@ namespace NORLETEC.UAD.Manager.Dialogs
 
         private void picklistButton_Click(object sender, EventArgs e)
         {
-            string    parent = DialogUtilities.BuildFullTagDataPath(this.FormFieldLocation);
+            string    tagPath = DialogUtilities.BuildFullTagDataPath(this.FormFieldLocation);
             TextBox   target = this.descriptionOfOverallImprovementsTextBox;
 
             try
             {
-                   if (DataSource.HasPicklist(parent))
+                   if (DataSource.HasPicklist(tagPath))
                 {
-                    string picklist = DataSource.GetPicklistItems(parent);
+                    string picklist = DataSource.GetPicklistItems(tagPath);
 
                     if (0 < picklist.Length)
                     {
@@ -875,7 +875,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
 
                         if (0 == code.Length) return;
 
-                        string text = DataSource.GetPicklistItemDescription(parent, code).Trim();
+                        string text = DataSource.GetPicklistItemDescription(tagPath, code).Trim();
 
                         if (0 == text.Length) return;
 
