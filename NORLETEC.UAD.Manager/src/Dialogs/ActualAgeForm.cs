@@ -221,9 +221,9 @@ namespace NORLETEC.UAD.Manager.Dialogs
 			int numericAge = 0;
             // Trimmed so surrounding spaces neither fail the parse nor get rejected.
             string age = actualAgeTextBox.Text.Trim();
-			bool isNumericLongStringValue = int.TryParse(age, out numericAge);
+			bool isNumeric = int.TryParse(age, out numericAge);
 
-            if (string.IsNullOrEmpty(age) || !isNumericLongStringValue)
+            if (string.IsNullOrEmpty(age) || !isNumeric)
             {
                 errorProvider.SetError(this.actualAgeTextBox, "Please provide a valid age value");
                 return false;
