@@ -162,7 +162,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
 
         private void PopulateData()
         {
-            //--> TFS 481060 versions of UAD prior to 18.2.1 stored the commercialSpaceDescription in the wrong cell. 
+            // Versions of UAD prior to 18.2.1 stored the commercialSpaceDescription in the wrong cell.
             if (this._commentsTagName.ToUpper().Contains(@"\UAD\"))
             {
                 // ToUpper makes the match case-insensitive. The clear runs before the description
@@ -247,7 +247,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
         {
             switch (e.KeyChar)
             {
-                case (char)13:      // Enter (UK's Return) key
+                case '\r':         // Enter (UK's Return) key
                     // Past the first character, Enter is left to the multiline box as a new line.
                     // At position 0 it acts as Tab.
                     if (this.commercialSpaceDescriptionTextBox.Focused && 0 < this.commercialSpaceDescriptionTextBox.SelectionStart)
@@ -258,7 +258,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
                     break;
 
                 // Ctrl+Enter arrives in KeyPress as a line feed, not a carriage return.
-                case (char)10:      // Ctrl+Enter (Ctrl+Return) key
+                case '\n':         // Ctrl+Enter (Ctrl+Return) key
                     e.Handled = true;
                     this.okButton_Click(null, null);
                     break;
@@ -462,8 +462,8 @@ namespace NORLETEC.UAD.Manager.Dialogs
         }
         private void commercialSpaceDescriptionTextBox_Enter(object sender, EventArgs e)
         {
-            // for TFS 338450: Ref #1 - At the time the user clicks in this control, 
-            //                 set the field to be read with HOME selected.
+            // At the time the user clicks in this control, set the field to be read with HOME
+            // selected.
             this.commercialSpaceDescriptionTextBox.SelectionStart = 0;
             // With the caret at 0, Enter moves to the next control instead of starting a new line,
             // and a picklist pick replaces the whole text.
