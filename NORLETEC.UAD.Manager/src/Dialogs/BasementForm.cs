@@ -975,7 +975,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
         {
             // The combo box is handled here in KeyDown. Enter with exactly Ctrl submits, and any
             // other Enter moves to the next control.
-            if(e.KeyValue != 13)
+            if(e.KeyValue != (int)Keys.Return)
             {
                 return;
             }

@@ -410,15 +410,15 @@ namespace NORLETEC.UAD.Manager.Dialogs
     {
       switch (e.KeyChar)
       {
-        case (char)13:
+        case '\r':
           // Allow dropdowns to complete their selected value by tabbing to the next tab enabled control
           e.Handled = true;
           SendKeys.Send("{TAB}");
           break;
 
-        // With KeyPreview on, Ctrl+Enter reaches the form as a line feed (10), while plain Enter
-        // arrives as 13 above.
-        case (char)10:
+        // With KeyPreview on, Ctrl+Enter reaches the form as a line feed, while plain Enter
+        // arrives as a carriage return above.
+        case '\n':
           e.Handled = true;
           okButton_Click(null, null);
           break;

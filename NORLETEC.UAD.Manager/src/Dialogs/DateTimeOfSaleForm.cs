@@ -729,9 +729,9 @@ namespace NORLETEC.UAD.Manager.Dialogs
 
 		private void ComboBoxKeyDown(object sender, KeyEventArgs e)
 		{
-			// Key value 13 is Enter. Ctrl+Enter commits, and plain Enter tabs on. Both are marked
-			// handled so the combo box does not act on the key.
-			if (e.KeyValue != 13) return;
+			// Ctrl+Enter commits, and plain Enter tabs on. Both are marked handled so the combo box
+			// does not act on the key.
+			if (e.KeyValue != (int)Keys.Return) return;
 
 			if (e.KeyCode == Keys.Return && e.Modifiers == Keys.Control)
 			{

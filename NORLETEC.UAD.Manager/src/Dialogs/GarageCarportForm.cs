@@ -443,12 +443,12 @@ namespace NORLETEC.UAD.Manager.Dialogs
 			// Take care of Enter or Tab key input NOT caught by the designated top and bottom controls.
 			switch (e.KeyChar)
 			{
-				case (char)13:	// Enter/Return
+				case '\r':	// Enter/Return
 					e.Handled = true;
 					// KeyPreview is set, so the form sees these keys before the focused control.
 					SendKeys.Send("{TAB}");
 					break;
-				case (char)10:	// Enter/Return from numeric keypad
+				case '\n':	// Ctrl+Enter
 					e.Handled = true;
 					// Passes null sender and args. The handler uses neither, and its Enabled check
 					// still applies.

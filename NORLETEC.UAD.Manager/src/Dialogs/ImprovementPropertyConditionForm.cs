@@ -808,8 +808,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
 
         private void ComboBoxKeyDown(object sender, KeyEventArgs e)
         {
-            // 13 is the Return key value.
-            if (e.KeyValue != 13)
+            if (e.KeyValue != (int)Keys.Return)
             {
                 // Nothing required for keys other than RETURN
             }

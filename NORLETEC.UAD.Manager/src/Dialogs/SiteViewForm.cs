@@ -501,9 +501,9 @@ namespace NORLETEC.UAD.Manager.Dialogs
 
         private void ComboBoxKeyDown(object sender, KeyEventArgs e)
         {
-            // KeyValue 13 is Enter. The combos are handled at KeyDown so Enter advances focus
-            // instead of being taken by the combo.
-            if (e.KeyValue != 13) return;
+            // The combos are handled at KeyDown so Enter advances focus instead of being taken by
+            // the combo.
+            if (e.KeyValue != (int)Keys.Return) return;
 
             // Modifiers must be exactly Control, so Ctrl+Shift+Enter falls through and tabs.
             if (e.KeyCode == Keys.Return && e.Modifiers == Keys.Control)
