@@ -50,9 +50,8 @@ namespace NORLETEC.UAD.Manager.DialogCreatorStrategies
                                                                 currentItem.TagGroup   == location.TagGroup &&
                                                                 currentItem.ComparableNumber == location.ComparableNumber);
 
-            var count = items.Count();
             // Any match is enough; duplicate entries do not change the answer.
-            return (0 != count);
+            return 0 != items.Count();
         }
 
         private static bool IsSupportedForm(string formName)

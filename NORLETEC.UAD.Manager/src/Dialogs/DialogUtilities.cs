@@ -389,18 +389,12 @@ namespace NORLETEC.UAD.Manager.Dialogs
 
         public static string ReadRawTagData( IFormFieldLocation formFieldLocation, ITagDataModel tagDataModel )
         {
-            string tagRawDataPath = BuildRawTagPath( formFieldLocation, tagDataModel );
-            string returnValue = tagDataModel.DataSource.ReadTagData( tagRawDataPath ) ?? string.Empty;
-
-            return returnValue;
+            return tagDataModel.DataSource.ReadTagData( BuildRawTagPath( formFieldLocation, tagDataModel ) ) ?? string.Empty;
         }
 
         public static string BuildRawTagPath( IFormFieldLocation formFieldLocation, ITagDataModel tagDataModel )
         {
-            string rawPath = tagDataModel.RawPath;
-            string returnValue = tagDataModel.ProcessTagPathReplacables( rawPath, formFieldLocation.ComparableNumber );
-
-            return returnValue;
+            return tagDataModel.ProcessTagPathReplacables( tagDataModel.RawPath, formFieldLocation.ComparableNumber );
         }
 
         public static void WriteRawTagDefaultData( IFormFieldLocation formFieldLocation, ITagDataModel tagDataModel )

@@ -232,8 +232,7 @@ namespace NORLETEC.UAD.Manager.Dialogs
             PopulateCars(_type2TagPath, _cars2TagPath);
             PopulateCars(_type3TagPath, _cars3TagPath);
 
-            string description = this.DataSource.ReadTagData(_descriptionTagPath) ?? string.Empty;
-            this.descriptionTextBox.Text = description;
+            this.descriptionTextBox.Text = this.DataSource.ReadTagData(_descriptionTagPath) ?? string.Empty;
         }
 
         /// <summary>
