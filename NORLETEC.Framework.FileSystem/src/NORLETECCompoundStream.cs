@@ -293,12 +293,14 @@ namespace NORLETEC.Framework.FileSystem
                 if ( RawDataTypes.Tag == DataType )
                 {
                     byte[] baData;
-                    // The length is cast to ushort, so it wraps above 65535. It is written into
-                    // the old array before the header is copied, so the new array picks it up.
-                    System.BitConverter.GetBytes( (ushort)value.Length ).CopyTo( _RawData, LENGTH_OFFSET );
-                    baData = new byte[ TAG_HEADER_LENGTH + value.Length ];
+                    byte[] baValue = Encoding.Default.GetBytes( value );
+                    // The length is the encoded byte count, cast to ushort, so it wraps above
+                    // 65535. It is written into the old array before the header is copied, so the
+                    // new array picks it up.
+                    System.BitConverter.GetBytes( (ushort)baValue.Length ).CopyTo( _RawData, LENGTH_OFFSET );
+                    baData = new byte[ TAG_HEADER_LENGTH + baValue.Length ];
                     System.Array.Copy( _RawData, baData, TAG_HEADER_LENGTH );
-                    Encoding.Default.GetBytes( value ).CopyTo( baData, TAG_HEADER_LENGTH );
+                    baValue.CopyTo( baData, TAG_HEADER_LENGTH );
                     _RawData = baData;
                 }
                 else

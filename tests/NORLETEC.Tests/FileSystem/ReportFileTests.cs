@@ -88,6 +88,8 @@ namespace NORLETEC.Tests.FileSystem
                 Assert.True(tag.IsTag);
                 Assert.Equal("value", tag.TagData);
                 Assert.Equal(5, tag.DataLength);
+                var accented = new NORLETECCompoundStream { Name = @"\DATA\F\NAME", TagData = "Zo\u00EB" };
+                Assert.Equal(new object[] { "Zo\u00EB", Encoding.Default.GetByteCount("Zo\u00EB") }, new object[] { accented.TagData, (int)accented.DataLength });
                 Assert.Equal(new byte[] { 1, 2, 3 }, report.ReadStream(@"\RAW\BYTES").RawData);
                 Assert.Equal(3, report.GetStreamLength(@"\RAW\BYTES"));
                 Assert.Equal(NodeTypes.StreamWithData, report.GetNodeType(@"\DATA\F\T"));
