@@ -61,7 +61,7 @@ namespace NORLETEC.Framework.Forms
             pEntry.FunctionName = "e.VLINE";
             pEntry.ParameterId = new ParameterId[]
             									{
-            										ParameterId.IntVMI, ParameterId.Int, ParameterId.Int
+            										ParameterId.IntVMI, ParameterId.Int, ParameterId.LineType
             									};
             m_FunctionDictionary.Add(FormFunctionId.DrawVLine, pEntry);
 

@@ -7,6 +7,7 @@ using NORLETEC.Framework.Forms;
 using NORLETEC.Framework.Forms.Modules;
 using NORLETEC.Framework.InteropServices;
 using Xunit;
+using LineType = NORLETEC.Framework.Forms.Designer.LineType;
 using static NORLETEC.Tests.Forms.FormTestData;
 
 namespace NORLETEC.Tests.Forms
@@ -62,6 +63,7 @@ namespace NORLETEC.Tests.Forms
             script.Add(new FormFunction(FormFunctionId.SetFontEx, new FunctionParam(ParameterId.LogFont, font)));
             script.Add(new FormFunction(FormFunctionId.InsertBMP, new FunctionParam(ParameterId.Bitmap, new Bitmap(3, 2))));
             script.Add(new FormFunction(FormFunctionId.InsertBMPByFile, S(@"C:\logo.bmp")));
+            script.Add(new FormFunction(FormFunctionId.DrawVLine, P(-50), P(1), P((int)LineType.Dotted)));
             form.Save(Path.Combine(folder, "X.frm"));
 
             var loaded = new Form(Path.Combine(folder, "X.frm"))[0][0][1].FormFunctions[(int)FunctionGroup.DrawBanner];
@@ -70,6 +72,7 @@ namespace NORLETEC.Tests.Forms
             Assert.Equal(new object[] { -33, 700, "NORLETEC Sans Bold" }, new object[] { loadedFont.lfHeight, loadedFont.lfWeight, loadedFont.lfFaceName });
             Assert.Equal(new Size(3, 2), ((Bitmap)loaded[1].Params[0].Value).Size);
             Assert.Equal(@"C:\logo.bmp", loaded[2].Params[0].Value);
+            Assert.Equal(ParameterId.LineType, loaded[3].GetParamType(2));
             Assert.True(loaded[1].IsVisibleObject());
             Assert.False(loaded[0].IsVisibleObject());
         }
