@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using NORLETEC.Framework.FileSystem;
 
 namespace NORLETEC.Framework.ReportUtils
@@ -34,7 +36,12 @@ namespace NORLETEC.Framework.ReportUtils
                 onlyname = onlyname.Substring(0, onlyname.Length - 1);
             }
             // The extension goes only into the config entry; the data tag is \ATTACHMENTS\ plus
-            // the bare name, so "photo.jpg" and "photo.png" share one tag name.
+            // the bare name. A name another attachment already holds takes on its extension
+            // ("photo.jpg" after "photo.png" becomes "photo_jpg"), so each keeps its own data.
+            while (ReportFile.DefaultConfigIniFile.PakEntryList.Any(entry => entry.IsAttachment && string.Equals(entry.CommandLineText, onlyname, StringComparison.OrdinalIgnoreCase)))
+            {
+                onlyname += "_" + fi.Extension.TrimStart('.');
+            }
             ReportFile.DefaultConfigIniFile.PakEntryList.Add(new PakEntry(fi.Extension, onlyname));
 
             var tagName = AttachmentsFolder + onlyname;

@@ -145,7 +145,7 @@ namespace NORLETEC.Tests.ReportUtils
             using (var report = Create())
             {
                 new AttachmentWriter(report).Write(Pdf(2), "report.pdf");
-                new AttachmentWriter(report).Write(new byte[] { 1, 2 }, "notes.txt");
+                new AttachmentWriter(report).Write(new byte[] { 1, 2 }, "report.txt");
                 report.Close();
             }
             var target = new PdfDocument();
