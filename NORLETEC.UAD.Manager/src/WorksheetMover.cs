@@ -53,9 +53,9 @@ namespace NORLETEC.UAD.Manager {
         {
             Switches.ForUadManager("UadManager - WorksheetMover.KeepOnCurrentScreen()");
 
-            // Only the primary screen's bounds are used. Right and bottom are measured once, from
-            // the anchor position, before any adjustment.
-            Rectangle screenRectangle = Screen.PrimaryScreen.Bounds;
+            // The bounds are those of the screen that holds the anchor position. Right and bottom
+            // are measured once, from the anchor position, before any adjustment.
+            Rectangle screenRectangle = Screen.FromPoint(worksheet.Location).Bounds;
             int right = worksheet.Left + WorksheetWidth(worksheet, dialogHost, uadDialog);
             int bottom = worksheet.Top + worksheet.Height;
             int screenRight = screenRectangle.X + screenRectangle.Width;
