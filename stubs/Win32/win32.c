@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Windows gdi32/user32 calls of the form canvas (NORLETEC.Framework's
  * NORLETEC.Framework.WinAPI.Gdi32 and User32, called by NORLETEC.Framework.Forms's AbstractCanvas): CreateFontIndirect,
- * SelectObject, GetTextMetrics, GetCharWidth and GetDC. Those exist only on Windows; under Mono,
+ * SelectObject, DeleteObject, GetTextMetrics, GetCharWidth, GetDC and ReleaseDC. Those exist only on Windows; under Mono,
  * gdi32 maps to libgdiplus, which lacks them. Mono reaches this library through the dllmap in the
  * .dll.config beside the importing assembly, so the DllImports stay as they are.
  *
@@ -45,7 +45,8 @@ typedef struct {
 static const LOGFONTA stock_font = { DEFAULT_CELL_HEIGHT, 0, 0, 0, 700, 0, 0, 0, 0, 0, 0, 0, 0, "System" };
 
 /* Fonts made by CreateFontIndirect: handle n + 2 is fonts[n]. Equal LOGFONTs share a handle, so
- * the table grows only with the distinct fonts made (the callers delete none). */
+ * the table grows only with the distinct fonts made, and DeleteObject keeps the entry for the
+ * next CreateFontIndirect of the same font. */
 static LOGFONTA *fonts;
 static size_t font_count, font_capacity;
 static pthread_mutex_t fonts_lock = PTHREAD_MUTEX_INITIALIZER;
@@ -167,6 +168,18 @@ void *SelectObject(void *hdc, void *hgdiobj)
     previous = dc->font;
     dc->font = (uintptr_t)hgdiobj;
     return (void *)previous;
+}
+
+int32_t DeleteObject(void *hObject)
+{
+    LOGFONTA font;
+    return font_of((uintptr_t)hObject, &font);
+}
+
+int32_t ReleaseDC(void *hWnd, void *hdc)
+{
+    (void)hWnd;
+    return dc_of(hdc) != NULL;
 }
 
 int32_t GetTextMetrics(void *hdc, TEXTMETRICA *lptm)

@@ -264,7 +264,8 @@ namespace NORLETEC.Framework.Forms.Sky
 
             for ( int index = 0; index < text.Length; index++ )
             {
-                totalTextLength = xPos = xPos + _fontWidths[text[index]];
+                // As in CalcTextLength, a character past the width table counts as zero width.
+                totalTextLength = xPos = xPos + ( text[index] < _fontWidths.Length ? _fontWidths[text[index]] : 0 );
 
                 var charDistance = totalTextLength - previousXPos;
 
@@ -293,6 +294,8 @@ namespace NORLETEC.Framework.Forms.Sky
             _fontWidths = GetWidths( hDC );
 
             Gdi32.SelectObject( hDC, hOldFont );
+            Gdi32.DeleteObject( hNewFont );
+            User32.ReleaseDC( IntPtr.Zero, hDC );
         }
 
         #endregion

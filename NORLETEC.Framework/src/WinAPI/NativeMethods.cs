@@ -20,6 +20,9 @@ namespace NORLETEC.Framework.WinAPI
         public static extern IntPtr SelectObject(IntPtr hdc, IntPtr hgdiobj);
 
         [DllImport("gdi32.dll")]
+        public static extern bool DeleteObject(IntPtr hObject);
+
+        [DllImport("gdi32.dll")]
         public static extern bool GetTextMetrics(IntPtr hdc, out TEXTMETRIC lptm);
 
         [DllImport("gdi32.dll")]
@@ -33,6 +36,9 @@ namespace NORLETEC.Framework.WinAPI
     {
         [DllImport("user32.dll")]
         public static extern IntPtr GetDC(IntPtr hWnd);
+
+        [DllImport("user32.dll")]
+        public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
     }
 
     /// <summary>
