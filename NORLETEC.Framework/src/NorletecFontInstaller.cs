@@ -34,8 +34,8 @@ namespace NORLETEC.Framework {
         /// <returns></returns>
         /// <exception cref="Win32Exception"></exception>
         public Result VerifyNorletecFonts() {
-            // This value is overwritten on every pass, so the returned value reflects only the
-            // last font processed.
+            // Each font written overwrites this value, so the returned value reflects only the
+            // last font written; a font already in the Fonts folder leaves it as it is.
             var response = Result.AlreadyInstalled;
             var thisAssembly = System.Reflection.Assembly.GetAssembly(typeof(NorletecFontInstaller));
             
@@ -57,7 +57,12 @@ namespace NORLETEC.Framework {
                         // NORLETECSans-Bold.ttf inside the Fonts folder.
                         var savedItem = System.IO.Path.Combine(fontFolder, resourceName).Replace("NORLETEC.Framework.Resources.", string.Empty);
 
-                        // Overwrites any existing file of the same name.
+                        // A font file already there is left alone: Windows locks a loaded font file,
+                        // so writing over it would throw.
+                        if (System.IO.File.Exists(savedItem))
+                        {
+                            continue;
+                        }
                         System.IO.File.WriteAllBytes(savedItem, t);
 
                         // tell Windows the font exists
