@@ -318,10 +318,10 @@ public class NorletecMismoTranslatorNet : INorletecMismoTranslatorNet
                 if (formNode == null)
                 {
                     formNode = doc.XPathSelectElement("/VALUATION_RESPONSE/REPORT");
-                    // Element("FORM") returns the first FORM child, so if REPORT already holds
-                    // another FORM the attributes land on that one and not on the new element.
-                    formNode.Add(new XElement("FORM"));
-                    formNode = formNode.Element("FORM");
+                    // The attributes go on the new FORM, even when REPORT already holds another.
+                    var newForm = new XElement("FORM");
+                    formNode.Add(newForm);
+                    formNode = newForm;
                     formNode.SetAttributeValue("AppraisalReportContentType", "AppraisalForm");
                     formNode.SetAttributeValue("AppraisalReportContentName", primaryForm);
                     formNode.SetAttributeValue("AppraisalReportContentIdentifier", type);

@@ -90,6 +90,7 @@ namespace NORLETEC.Tests.MISMO
         [Theory]
         [InlineData("2.6GSE", "<FORM AppraisalReportContentType='AppraisalForm' />", "/VALUATION_RESPONSE/REPORT/EMBEDDED_FILE[@_Type='PDF']/DOCUMENT")]
         [InlineData("2.6", "", PrimaryForm + "[@AppraisalReportContentName='1004_05']/IMAGE[@_SequenceIdentifier='1']/EMBEDDED_FILE[@_Type='PDF']/DOCUMENT")]
+        [InlineData("2.6", "<FORM AppraisalReportContentType='Addendum' />", "/VALUATION_RESPONSE/REPORT/FORM[@AppraisalReportContentType='Addendum']/following-sibling::FORM[@AppraisalReportContentName='1004_05']/IMAGE[@_SequenceIdentifier='1']/EMBEDDED_FILE[@_Type='PDF']/DOCUMENT")]
         public void MergePdfEmbedsThePdfWhereTheMismoVersionPutsIt(string version, string form, string pdfPath)
         {
             var xmlPath = _files.Write("appraisal.xml", "<VALUATION_RESPONSE MISMOVersionID='" + version + "'><REPORT AppraisalFormType='FNM1004'>" + form + "</REPORT></VALUATION_RESPONSE>");
